@@ -1,0 +1,20 @@
+using System;
+namespace BrareDor
+{
+	/// <summary>
+	/// Sorts SiteMapItem entries by ChangeFrequency, ascending; other objects throw
+	/// InvalidCastException.
+	/// </summary>
+	internal class ChangeFrequencyComparer : System.Collections.IComparer
+	{
+		int System.Collections.IComparer.Compare(object x, object y)
+		{
+			return this.Compare(x, y);
+		}
+		protected virtual int Compare(object x, object y)
+		{
+			int result = ((SiteMapItem)x).ChangeFrequency.CompareTo(((SiteMapItem)y).ChangeFrequency);
+			return result;
+		}
+	}
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Windows.Forms;
+using BELVOVEX.NET;
+using SitemapGenerator.GoogleSitemapGeneratorPro.Forms;
+
+namespace BrareDor
+{
+	/// <summary>
+	/// Holds expiry-date handlers for clearing the date, setting it to the current time, or copying
+	/// the sitemap default.
+	/// </summary>
+	internal class ExpirationDateMenuBuilder : MenuBuilder
+	{
+		private void OnClickNone(object sender, EventArgs e)
+		{
+			int i;
+			int[] itemIndices = null;
+
+			itemIndices = CreateSelectedIndicesArray();
+			for (i = 0; i < itemIndices.Length; i++)
+			{
+				((SitemapItemVideo)SiteMap.This.GetItem(itemIndices[i])).ExpirationDate = null;
+			}
+		}
+
+		private void OnClickNow(object sender, EventArgs e)
+		{
+			int i;
+			int[] itemIndices = null;
+
+			itemIndices = CreateSelectedIndicesArray();
+			for (i = 0; i < itemIndices.Length; i++)
+			{
+				// DateTime.Now is read inside the loop, so entries in one click can differ by a
+				// few ticks.
+				DateTime dt = DateTime.Now;
+				((SitemapItemVideo)SiteMap.This.GetItem(itemIndices[i])).ExpirationDate = dt;
+			}
+		}
+
+		private void OnClickDefault(object sender, EventArgs e)
+		{
+			int i;
+			int[] itemIndices = null;
+
+			itemIndices = CreateSelectedIndicesArray();
+			// Each entry gets the sitemap-wide expiry date, which can be null.
+			for (i = 0; i < itemIndices.Length; i++)
+			{
+				((SitemapItemVideo)SiteMap.This.GetItem(itemIndices[i])).ExpirationDate = ((SitemapVideo)SiteMap.This).ExpirationDate;
+			}
+		}
+	}
+}

@@ -1,0 +1,248 @@
+namespace BrareDor {
+	using System;
+	using System.Text.RegularExpressions;
+
+	internal partial class ImageInfoClass {
+
+		/// <summary>
+		/// Static members
+		/// </summary>
+		static Regex s_ScrRegex = new Regex(@"\ssrc\s*=\s*('.*?'|"".*?""|.*?(\s|\>))", RegexOptions.IgnoreCase);
+		/// <summary>
+		/// Each attribute pattern needs leading whitespace, so "data-src" or "srcset" does not
+		/// match "src". Values may be single-quoted, double-quoted or bare; a bare value runs up to
+		/// the next space or '&gt;'.
+		/// </summary>
+		static Regex s_AltRegex = new Regex(@"\salt\s*=\s*('.*?'|"".*?""|.*?(\s|\>))", RegexOptions.IgnoreCase);
+		static Regex s_TitleRegex = new Regex(@"\stitle\s*=\s*('.*?'|"".*?""|.*?(\s|\>))", RegexOptions.IgnoreCase);
+		static Regex s_StyleRegex = new Regex(@"\sstyle\s*=\s*('.*?'|"".*?""|.*?(\s|\>))", RegexOptions.IgnoreCase);
+		static Regex s_ClassRegex = new Regex(@"\sclass\s*=\s*('.*?'|"".*?""|.*?(\s|\>))", RegexOptions.IgnoreCase);
+		static Regex s_IDRegex = new Regex(@"\sid\s*=\s*('.*?'|"".*?""|.*?(\s|\>))", RegexOptions.IgnoreCase);
+		static Regex s_WidthRegex = new Regex(@"\swidth\s*=\s*('.*?'|"".*?""|.*?(\s|\>))", RegexOptions.IgnoreCase);
+		static Regex s_HeightRegex = new Regex(@"\sheight\s*=\s*('.*?'|"".*?""|.*?(\s|\>))", RegexOptions.IgnoreCase);
+		static Regex s_AlignRegex = new Regex(@"\salign\s*=\s*('.*?'|"".*?""|.*?(\s|\>))", RegexOptions.IgnoreCase);
+
+		/// <summary>
+		/// Strips one surrounding quote, one edge space and a trailing '&gt;' left by the attribute
+		/// patterns. Example: "'a.png'" becomes "a.png".
+		/// </summary>
+		static Regex s_Finalizer = new Regex(@"^""|^'|""$|'$|^\s|\s$|\>$", RegexOptions.IgnoreCase);
+		/// <summary>
+		/// Any "//x/" sequence counts as absolute, so protocol-relative "//cdn/x.png" is not joined
+		/// with a base.
+		/// </summary>
+		static Regex s_DomenRegex = new Regex(@"//.*?/");
+		static Regex s_InComplateRegex = new Regex(@"^http", RegexOptions.IgnoreCase);
+		/// <summary>
+		/// Only the first &lt;base&gt; tag is used.
+		/// </summary>
+		static Regex s_BaseRegex = new Regex(@"<base.*?>", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+		/// <summary>
+		/// Group 2 holds the value because group 1 is the attribute name. GetBaseUrl reads group 2.
+		/// </summary>
+		static Regex m_MainRegex = new Regex(@"\s(href|src|action|cite|data)\s*=\s*('.*?'|"".*?""|.*?(\s|\>))", RegexOptions.IgnoreCase);
+		
+		/// <summary>
+		/// Constructor's
+		/// </summary>
+		public ImageInfoClass(string imageTag, string htmlContent, string itemUrl, bool useImageSize, bool useImageWidthHeight, bool includeInternalImages, string includeImagesStr, bool useIncludeRegex, string excludeImagesStr, bool useExcludeRegex) {
+			m_UseImageSize = useImageSize;
+			m_UseImageWidthHeight = useImageWidthHeight;
+			m_IncludeInternalImages = includeInternalImages;
+			m_IncludeImageStr = includeImagesStr;
+			m_UseIncludeRegex = useIncludeRegex;
+			m_ExcludeImageStr = excludeImagesStr;
+			m_UseExcludeRegex = useExcludeRegex;
+
+			// An invalid pattern throws here, out of the constructor. ValidateControl checks the
+			// same settings beforehand.
+			if (m_UseIncludeRegex) {
+				m_IncludeRegex = new Regex(m_IncludeImageStr, RegexOptions.IgnoreCase);
+			}
+			if (m_UseExcludeRegex) {
+				m_ExcludeRegex = new Regex(m_ExcludeImageStr, RegexOptions.IgnoreCase);
+			}
+			// When the source is rejected, the extension and attributes are never read, and Scr is
+			// left empty.
+			if (! GetImageScr(imageTag, GetBaseUrl(htmlContent), itemUrl)) {
+				return;
+			} 
+			GetImageExt();
+			GetImageAttributes(imageTag);
+		}
+
+		/// <summary>
+		/// Private members
+		/// </summary>
+		private bool GetImageScr(string imageTag, string baseUrl, string itemUrl) {
+			Match scrMatch = null;
+			string itemDomain, scrDomain;
+			Uri itemUri, scrUri;
+			Uri myUri = null;
+			scrUri = null;
+			itemUri = null;
+			scrDomain = null;
+			itemDomain = null;
+
+			scrMatch = s_ScrRegex.Match(imageTag);
+			if (!scrMatch.Success) {
+				m_Scr = string.Empty;
+				return false;
+			} 
+			// An empty include or exclude string turns that filter off entirely, rather than
+			// matching nothing.
+			bool inString_include = string.IsNullOrEmpty(m_IncludeImageStr);
+			bool inString_exlude = string.IsNullOrEmpty(m_ExcludeImageStr);
+			m_Scr = s_Finalizer.Replace(scrMatch.Groups[1].Value, "");
+			// Relative sources are resolved against the page's <base> value if there is one,
+			// otherwise against the item URL without its query.
+			if (IsInCompalteUrl(m_Scr)) {
+				if (string.IsNullOrEmpty(baseUrl)) {
+					myUri = new Uri(itemUrl);
+					m_Scr = ConcatUrls(myUri.GetLeftPart(UriPartial.Path), m_Scr);
+				} else {
+					m_Scr = ConcatUrls(baseUrl, m_Scr);
+				}
+			}
+			// Include and exclude are applied to the resolved address, so plain-text terms can
+			// match host parts.
+			if (! inString_include && !CheckFilter(m_Scr, m_IncludeImageStr, m_UseIncludeRegex, true)) {
+				m_Scr = string.Empty;
+				return false;
+			}
+			if (!inString_exlude && CheckFilter(m_Scr, m_ExcludeImageStr, m_UseExcludeRegex, false)) {
+				m_Scr = string.Empty;
+				return false;
+			}
+			
+			// Both addresses must parse as absolute URIs here. A relative base makes new Uri
+			// throw. Hosts are compared case-sensitively.
+			if (m_IncludeInternalImages) {
+				itemUri = new Uri(itemUrl);
+				scrUri = new Uri(m_Scr);
+				itemDomain = itemUri.Host;
+				scrDomain = scrUri.Host;
+				if (! itemDomain.Equals(scrDomain)) {
+					m_Scr = string.Empty;
+					return false;
+				}
+			}
+			return true;
+		}		
+
+		/// <summary>
+		/// In plain-text mode the filter is a comma list. Each term is trimmed and matched as a
+		/// case-sensitive substring. For "a, ,b" the blank middle term trims to "" and matches
+		/// every URL. Regex mode ignores the filter string and uses the prebuilt pattern.
+		/// </summary>
+		private bool CheckFilter(string url, string filter, bool @checked, bool isInclude) {
+			string[] regexStr = null;
+			if (!@checked) {
+				regexStr = filter.Split(new char[] { ',' });
+				for (int index = 0; index < regexStr.Length; index++) {
+					if (url.Contains(regexStr[index].Trim())) {
+						return true;
+					}
+				}
+				return false;
+			}
+			if (isInclude) {
+				return m_IncludeRegex.IsMatch(url);
+			}
+			return m_ExcludeRegex.IsMatch(url);
+		}
+
+		private string GetBaseUrl(string url) {
+			Match baseMatch = null;
+			Match mainMatch = null;
+			baseMatch = s_BaseRegex.Match(url);
+			if (!baseMatch.Success)
+				return null;
+
+			mainMatch = m_MainRegex.Match(baseMatch.Groups[0].Value);
+			if (!mainMatch.Success)
+				return null;
+
+			return s_Finalizer.Replace(mainMatch.Groups[2].Value, "");
+		}
+		/// <summary>
+		/// True when the address neither starts with "http" (any case) nor contains "//host/".
+		/// </summary>
+		private bool IsInCompalteUrl(string url) {
+			if (s_InComplateRegex.IsMatch(url) || s_DomenRegex.IsMatch(url)) {
+				return false;
+			}
+			return true;
+		}
+
+		#region Properties and Fields
+		public string Scr {
+			get { return m_Scr; }
+			set { m_Scr = value; }
+		}
+		public string Extension {
+			get { return m_Extension; }
+			set { m_Extension = value; }
+		}
+		public string Alt {
+			get { return m_Alt; }
+			set { m_Alt = value; }
+		}
+		public string Class {
+			get { return m_Class; }
+			set { m_Class = value; }
+		}
+		public string Id {
+			get { return m_Id; }
+			set { m_Id = value; }
+		}
+		public string Style {
+			get { return m_Style; }
+			set { m_Style = value; }
+		}
+		public int Width {
+			get { return m_Width; }
+			set { m_Width = value; }
+		}
+		public int Height {
+			get { return m_Height; }
+			set { m_Height = value; }
+		}
+		public int Size {
+			get { return m_Size; }
+			set { m_Size = value; }
+		}
+		public int Align {
+			get { return m_Align; }
+			set { m_Align = value; }
+		}
+		public string Title {
+			get { return m_Title; }
+			set { m_Title = value; }
+		}
+		#endregion
+
+		#region MyRegion
+		private string m_Scr;
+		private string m_Extension;
+		private string m_Alt;
+		private string m_Class;
+		private string m_Id;
+		private string m_Style;
+		private string m_Title;
+		private int m_Height;
+		private int m_Width;
+		private int m_Align;
+		private int m_Size;
+		private bool m_UseImageSize;
+		private bool m_UseImageWidthHeight;
+		private bool m_IncludeInternalImages;
+		private string m_IncludeImageStr;
+		private bool m_UseIncludeRegex;
+		private string m_ExcludeImageStr;
+		private bool m_UseExcludeRegex;
+		private Regex m_IncludeRegex;
+		private Regex m_ExcludeRegex;
+		#endregion
+	}
+}

@@ -1,0 +1,7 @@
+using System.Collections;
+namespace BrareDor
+{
+	internal partial class LastModifiedComparer : System.Collections.IComparer
+	{
+	}
+}

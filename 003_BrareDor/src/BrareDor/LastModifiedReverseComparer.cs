@@ -1,0 +1,7 @@
+using System.Collections;
+namespace BrareDor
+{
+	internal partial class LastModifiedReverseComparer : System.Collections.IComparer
+	{
+	}
+}

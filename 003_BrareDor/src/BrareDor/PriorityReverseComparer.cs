@@ -1,0 +1,19 @@
+using System;
+namespace BrareDor
+{
+	/// <summary>
+	/// Operands are swapped, so entries sort by Priority in descending order.
+	/// </summary>
+	internal class PriorityReverseComparer : System.Collections.IComparer
+	{
+		int System.Collections.IComparer.Compare(object x, object y)
+		{
+			return this.Compare(x, y);
+		}
+		protected virtual int Compare(object x, object y)
+		{
+			int result = ((SiteMapItem)y).Priority.CompareTo(((SiteMapItem)x).Priority);
+			return result;
+		}
+	}
+}

@@ -1,0 +1,36 @@
+using System.Windows.Forms;
+using ES.FTPDirectoryInfo;
+using BELVOVEX.NET;
+
+namespace BrareDor
+{
+	/// <summary>
+	/// Summary description for SitemapFactoryMobile.
+	/// </summary>
+	internal class SitemapFactoryMobile : SiteMapFactory
+	{
+		/// <summary>
+		/// Sets the localised name and description shown for the mobile sitemap type.
+		/// </summary>
+		public SitemapFactoryMobile(string id, int imageIndex) : base( id, imageIndex )
+		{
+			m_Name = LangDic.GetText("str_GoogleMobile");
+			m_Description = LangDic.GetText("str_GoogleMobileDesc");
+		}
+
+		public override SiteMap InitSiteMap()
+		{
+			SiteMap map = new SitemapMobile( this );
+			return map;
+		}
+		/// <summary>
+		/// Always returns true, so this type never blocks on validation.
+		/// </summary>
+		public override bool ValidateControl(TabControl tc, ToolTip toolTip, bool settings)
+		{
+			bool returnValue = true;
+
+			return returnValue;
+		}
+	}
+}
