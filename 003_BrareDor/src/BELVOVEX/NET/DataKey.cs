@@ -286,7 +286,25 @@ namespace BELVOVEX.NET
             {
                 return defValue;
             }
-			return defValue;
+            return (Color)value;
+        }
+        /// <summary>
+        /// The reader matching SetDateTime: a boxed DateTime, or defValue when the value is missing
+        /// or of another type.
+        /// </summary>
+        public ValueType GetDateTime(string valueName, ValueType defValue)
+        {
+            object value = null;
+            value = GetValue(valueName);
+            if (!(value is DateTime))
+            {
+                return defValue;
+            }
+            return (ValueType)value;
+        }
+        public ValueType GetDateTime(string valueName)
+        {
+            return GetDateTime(valueName, null);
         }
         public MemoryStream GetBuffer(string valueName)
         {
@@ -487,6 +505,56 @@ namespace BELVOVEX.NET
                 sub = new DataKey();
                 sub.Load(br, false);
                 subKeys.Add(subKeyName, sub);
+            }
+        }
+
+        public void Save(BinaryWriter bw)
+        {
+            Save(bw, true);
+        }
+        /// <summary>
+        /// Writes the layout that Load(BinaryReader, bool) reads. A value of a type Load has no tag
+        /// for is left out.
+        /// </summary>
+        public void Save(BinaryWriter bw, bool bHeader)
+        {
+            List<KeyValuePair<string, object>> saved = new List<KeyValuePair<string, object>>();
+            foreach (KeyValuePair<string, object> pair in values)
+            {
+                if (pair.Value is uint || pair.Value is int || pair.Value is bool || pair.Value is float || pair.Value is double
+                    || pair.Value is string || pair.Value is DateTime || pair.Value is Color || pair.Value is MemoryStream)
+                    saved.Add(pair);
+            }
+            if (bHeader)
+            {
+                bw.Write(ms_Header);
+            }
+            bw.Write(saved.Count);
+            foreach (KeyValuePair<string, object> pair in saved)
+            {
+                object value = pair.Value;
+                if (value is uint) { bw.Write((byte)DataValueType.DVTYPE_UINT); bw.Write(pair.Key); bw.Write((uint)value); }
+                else if (value is int) { bw.Write((byte)DataValueType.DVTYPE_INT); bw.Write(pair.Key); bw.Write((int)value); }
+                else if (value is bool) { bw.Write((byte)DataValueType.DVTYPE_BOOL); bw.Write(pair.Key); bw.Write((bool)value); }
+                else if (value is float) { bw.Write((byte)DataValueType.DVTYPE_FLOAT); bw.Write(pair.Key); bw.Write((float)value); }
+                else if (value is double) { bw.Write((byte)DataValueType.DVTYPE_DOUBLE); bw.Write(pair.Key); bw.Write((double)value); }
+                else if (value is string) { bw.Write((byte)DataValueType.DVTYPE_STRING); bw.Write(pair.Key); bw.Write((string)value); }
+                else if (value is DateTime) { bw.Write((byte)DataValueType.DVTYPE_DATETIME); bw.Write(pair.Key); bw.Write(((DateTime)value).ToBinary()); }
+                else if (value is Color) { bw.Write((byte)DataValueType.DVTYPE_COLOR); bw.Write(pair.Key); bw.Write(((Color)value).ToArgb()); }
+                else
+                {
+                    byte[] data = ((MemoryStream)value).ToArray();
+                    bw.Write((byte)DataValueType.DVTYPE_BUFFER);
+                    bw.Write(pair.Key);
+                    bw.Write(data.Length);
+                    bw.Write(data);
+                }
+            }
+            bw.Write(subKeys.Count);
+            foreach (KeyValuePair<string, DataKey> sub in subKeys)
+            {
+                bw.Write(sub.Key);
+                sub.Value.Save(bw, false);
             }
         }
 
