@@ -26,6 +26,14 @@ public partial class Globals
         DoShellCommand(url + URLParams);
     }
 
+    /// <summary>
+    /// Opens a page or file with the program the system gives it.
+    /// </summary>
+    public static void DoShellCommand(string cmd)
+    {
+        System.Diagnostics.Process.Start(cmd);
+    }
+
     public static string GetURLParams()
     {
         // The language extension comes first as a path segment, so the query always follows "/".

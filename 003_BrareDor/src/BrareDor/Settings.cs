@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.IO;
 using BELVOVEX.NET;
 using System.Windows.Forms;
 
@@ -147,6 +148,27 @@ namespace BrareDor
                 }
             }
         }
+		/// <summary>
+		/// Reads the settings file into the root key; without a file (the first start) the key stays
+		/// empty. Then selects the saved language, English by default (LangDic.FileName must be set).
+		/// </summary>
+		public static void Load()
+		{
+			if (File.Exists(FileName))
+			{
+				Settings.m_RootKey.Load(FileName);
+			}
+			LangDic.LanguageExt = "en";
+			int lang = Settings.m_RootKey.GetInt("Language", -1);
+			if (lang >= 0 && lang < LangDic.LanguageHeaders.Count)
+			{
+				LangDic.LanguageIndex = lang;
+			}
+		}
+		public static void Save()
+		{
+			Settings.m_RootKey.Save(FileName);
+		}
 		public static bool GetBool(string str)
 		{
 			bool b = false;
