@@ -578,6 +578,28 @@ namespace BELVOVEX.Methods
 
 
         /// <summary>
+        /// Get the list row of ISO 3166 value, in the order InitializeISO3166ListView adds the
+        /// labels. If value doesn't exist, function will return -1.
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public static int GetISO3166ValueIndex(string value)
+        {
+            int index = 0;
+
+            // The match is exact on the bare code, so "ES" gives the row of "SPAIN (ES)".
+            foreach (string isoValue in m_ISO3166.Values)
+            {
+                if (isoValue == value)
+                    return index;
+                index++;
+            }
+
+            return -1;
+        }
+
+
+        /// <summary>
         /// Initialize codes from ISO 639-2.
         /// </summary>
         /// <param name="comboBox"></param>

@@ -1,7 +1,11 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BELVOVEX.Methods;
 using BELVOVEX.NET;
+using Microsoft.Win32;
 using Xunit;
 
 namespace BrareDor.Tests
@@ -50,6 +54,46 @@ namespace BrareDor.Tests
             Assert.Equal(Color.FromArgb(1, 2, 3, 4).ToArgb(), loaded.GetColor("c", Color.Empty).ToArgb());
             Assert.Equal(new byte[] { 9, 8, 7 }, loaded.GetBuffer("m").ToArray());
             Assert.Equal("value", loaded.GetSubKey("sub").GetString("inner"));
+        }
+
+        [Fact]
+        public void RecentFileListSurvivesSaveAndLoad()
+        {
+            string path = "Software\\DrasaLin\\BrareDor\\Tests";
+            RecentFileList list = new RecentFileList();
+            list.RegPath = path;
+            list.AddFile("a.smwp");
+            list.AddFile("b.smwp");
+            list.AddFile("c.smwp");
+            list.SaveList();
+            list.RemoveFile("a.smwp");
+            list.SaveList();
+
+            RecentFileList loaded = new RecentFileList();
+            loaded.RegPath = path;
+            loaded.LoadList();
+            Registry.CurrentUser.DeleteSubKeyTree(path, false);
+            ToolStripMenuItem menu = new ToolStripMenuItem();
+            loaded.UpdateMenu(menu, null);
+            Assert.Equal(2, menu.DropDownItems.Count);
+            Assert.Equal("c.smwp", loaded.GetFile(0));
+            Assert.Equal("b.smwp", loaded.GetFile(1));
+        }
+
+        [Fact]
+        public void StandardsLookups()
+        {
+            ListView countries = new ListView();
+            Standards.InitializeISO3166ListView(countries);
+            Assert.Equal("ES", Standards.GetISO3166Value("SPAIN (ES)"));
+            Assert.Equal("SPAIN (ES)", countries.Items[Standards.GetISO3166ValueIndex("ES")].Text);
+            Assert.Equal(-1, Standards.GetISO3166ValueIndex("XX"));
+
+            ComboBox languages = new ComboBox();
+            Standards.InitializeISO6392Combo(languages);
+            Assert.Contains("English (eng)", languages.Items.Cast<string>());
+            Assert.Equal("eng", Standards.GetISO369Value("English (eng)"));
+            Assert.Equal("eng", Standards.GetISO369Value("eng"));
         }
     }
 }

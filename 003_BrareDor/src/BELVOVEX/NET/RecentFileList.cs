@@ -83,6 +83,15 @@ namespace BELVOVEX.NET
 		}
 
 		/// <summary>
+		/// REQUIRED.  Sets/Returns the registry key, the same as RootRegKey.
+		/// </summary>
+		public string RegPath
+		{
+			get { return strRootKey; }
+			set { strRootKey = value; }
+		}
+
+		/// <summary>
 		/// Optional.  Sets/Returns the registry sub key
 		/// </summary>
 		public string SubRegKey
@@ -193,6 +202,68 @@ namespace BELVOVEX.NET
 		{
 			// An index outside 0 to Count-1 throws ArgumentOutOfRangeException.
 			return (string)fileNames[index];
+		}
+
+		/// <summary>
+		/// Loads the list from the current user's registry key; without a saved list it stays empty.
+		/// </summary>
+		public void LoadList()
+		{
+			fileNames.Clear();
+			using (RegistryKey key = Registry.CurrentUser.OpenSubKey(GetRegKeyString()))
+			{
+				if (key == null)
+					return;
+				for (int i = 0; i < maxItems; i++)
+				{
+					string fileName = key.GetValue(strFileEntry + " " + i) as string;
+					if (fileName == null)
+						break;
+					fileNames.Add(fileName);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Saves the list as "File 0".."File n" values under the current user's registry key.
+		/// </summary>
+		public void SaveList()
+		{
+			// The key is written afresh, so entries of a longer earlier list do not come back.
+			Registry.CurrentUser.DeleteSubKeyTree(GetRegKeyString(), false);
+			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(GetRegKeyString()))
+			{
+				for (int i = 0; i < fileNames.Count; i++)
+					key.SetValue(strFileEntry + " " + i, fileNames[i]);
+			}
+		}
+
+		/// <summary>
+		/// Enables the recent files item only while the list holds files.
+		/// </summary>
+		public void InitMenu(ToolStripMenuItem rootMenuItem)
+		{
+			rootMenuItem.Enabled = fileNames.Count > 0;
+		}
+
+		/// <summary>
+		/// Updates the ToolStrip menu item specified with the recently opened files, as the MenuItem
+		/// overload does.
+		/// </summary>
+		public void UpdateMenu(ToolStripMenuItem rootMenuItem, EventHandler e)
+		{
+			rootMenuItem.DropDownItems.Clear();
+			if (fileNames.Count == 0)
+			{
+				rootMenuItem.DropDownItems.Add(strNoItems).Enabled = false;
+				rootMenuItem.Enabled = false;
+			}
+			else
+			{
+				rootMenuItem.Enabled = true;
+				for (int i = 0; i < fileNames.Count; i++)
+					rootMenuItem.DropDownItems.Add(fileNames[i], null, e);
+			}
 		}
 
 		/// <summary>
