@@ -1,17 +1,17 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using BELVOVEX.Controls;
+using ES.Controls;
 
 namespace BrareDor
 {
 	public class OpenFromInetEditForm : Form
 	{
 		private Label labelLink;
-		private BELVOVEX.Controls.FadeButton buttonCancel;
-		private BELVOVEX.Controls.FadeButton buttonOK;
+		private ES.Controls.FadeButton buttonCancel;
+		private ES.Controls.FadeButton buttonOK;
 		private CustomTextBox textBoxLink;
-		private BELVOVEX.Controls.CustomSitemapPanel customSitemapPanel;
+		private ES.Controls.CustomSitemapPanel customSitemapPanel;
         private System.ComponentModel.Container components;
 
         public OpenFromInetEditForm()
@@ -64,10 +64,10 @@ namespace BrareDor
 		public void InitializeComponent()
         {
 			this.labelLink = new System.Windows.Forms.Label();
-			this.buttonCancel = new BELVOVEX.Controls.FadeButton();
-			this.buttonOK = new BELVOVEX.Controls.FadeButton();
-			this.textBoxLink = new BELVOVEX.Controls.CustomTextBox();
-			this.customSitemapPanel = new BELVOVEX.Controls.CustomSitemapPanel();
+			this.buttonCancel = new ES.Controls.FadeButton();
+			this.buttonOK = new ES.Controls.FadeButton();
+			this.textBoxLink = new ES.Controls.CustomTextBox();
+			this.customSitemapPanel = new ES.Controls.CustomSitemapPanel();
 			this.SuspendLayout();
 			// labelLink
 			// 
@@ -93,13 +93,13 @@ namespace BrareDor
 			this.buttonCancel.FadingSpeed = 15;
 			this.buttonCancel.FlatAppearance.BorderSize = 0;
 			this.buttonCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.buttonCancel.GroupPosition = BELVOVEX.Controls.FadeButton.GroupPos.Left;
+			this.buttonCancel.GroupPosition = ES.Controls.FadeButton.GroupPos.Left;
 			this.buttonCancel.IsPressed = false;
 			this.buttonCancel.KeepPress = false;
 			this.buttonCancel.Location = new System.Drawing.Point(443, 99);
 			this.buttonCancel.Name = "buttonCancel";
 			this.buttonCancel.Radius = 6;
-			this.buttonCancel.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.All;
+			this.buttonCancel.ShowBase = ES.Controls.FadeButton.EShowBase.All;
 			this.buttonCancel.Size = new System.Drawing.Size(75, 23);
 			this.buttonCancel.TabIndex = 2;
 			this.buttonCancel.Text = "Cancel";
@@ -121,13 +121,13 @@ namespace BrareDor
 			this.buttonOK.FadingSpeed = 15;
 			this.buttonOK.FlatAppearance.BorderSize = 0;
 			this.buttonOK.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.buttonOK.GroupPosition = BELVOVEX.Controls.FadeButton.GroupPos.Left;
+			this.buttonOK.GroupPosition = ES.Controls.FadeButton.GroupPos.Left;
 			this.buttonOK.IsPressed = false;
 			this.buttonOK.KeepPress = false;
 			this.buttonOK.Location = new System.Drawing.Point(362, 99);
 			this.buttonOK.Name = "buttonOK";
 			this.buttonOK.Radius = 6;
-			this.buttonOK.ShowBase = BELVOVEX.Controls.FadeButton.EShowBase.All;
+			this.buttonOK.ShowBase = ES.Controls.FadeButton.EShowBase.All;
 			this.buttonOK.Size = new System.Drawing.Size(75, 23);
 			this.buttonOK.TabIndex = 1;
 			this.buttonOK.Text = "OK";
