@@ -225,7 +225,7 @@ namespace BrareDor {
         private FadeButton buttonMinimizeToTray;
         private FadeButton buttonCloseCrawler;
         private GradientToolTip toolTipWarning;
-        private SiteMapListView listView;
+        private VirtualListView listView;
         private ToolStripMenuItem toolStripFind;
         private ToolStripMenuItem toolStripFindNext;
         private ToolStripMenuItem toolStripImprtXmlFile;
@@ -328,7 +328,7 @@ namespace BrareDor {
                 SiteMap.MainFormControl = this;
                 // The URL list is built here and not in InitializeComponent. It runs in virtual
                 // mode, so rows come only from OnRetrieveVirtualItem.
-                this.listView = new BrareDor.SiteMapListView();
+                this.listView = new VirtualListView();
                 this.listView.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom  | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
                 this.listView.HideSelection = false;
                 this.listView.GridLines = true;
