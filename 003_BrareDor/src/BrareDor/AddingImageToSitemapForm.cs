@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
-using ES.Library;
 
 namespace BrareDor
 {

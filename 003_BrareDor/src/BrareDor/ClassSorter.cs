@@ -6,7 +6,6 @@ using System.Runtime.Remoting.Messaging;
 using System.Security.Cryptography;
 
 using ES.Controls;
-using ES.Library;
 
 namespace BrareDor
 {

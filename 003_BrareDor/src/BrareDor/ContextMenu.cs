@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ES.Controls;
-using ES.Library;
-using BELVOVEX.NET.FTPDirectoryInfo;
 using System.Collections.Generic;
 
 namespace BrareDor

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using BELVOVEX.NET;
-using SitemapGenerator.GoogleSitemapGeneratorPro.Forms;
 
 namespace BrareDor
 {

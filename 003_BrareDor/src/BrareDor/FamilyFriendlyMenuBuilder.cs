@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using BELVOVEX.NET;
 using System.Drawing;
-using SitemapGenerator.GoogleSitemapGeneratorPro.Forms;
 
 namespace BrareDor
 {

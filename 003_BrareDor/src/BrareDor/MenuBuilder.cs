@@ -7,7 +7,6 @@ using System.Security.Cryptography;//added
 using System.Windows.Forms;
 using System.Collections.Generic;
 using BELVOVEX.NET;//added
-using ES.Library;
 
 namespace BrareDor
 {

@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Threading;
 using ES.Controls;
-using ES.Library;
 using BELVOVEX.NET;
 using System.Security.Cryptography.X509Certificates;
 

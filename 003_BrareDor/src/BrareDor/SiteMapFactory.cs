@@ -4,7 +4,6 @@ using System.Reflection;//added
 using System.Security.Cryptography;//added
 using System.Windows.Forms;
 using BELVOVEX.NET;//added
-using ES.Library;
 
 namespace BrareDor
 {

@@ -1,6 +1,5 @@
 using System;
 using ES.Controls;
-using ES.Library;
 using BELVOVEX.NET;
 
 namespace BrareDor

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using ES.FTPDirectoryInfo;
 using BELVOVEX.NET;
 
 namespace BrareDor

@@ -8,9 +8,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 
-using ESLibrary.Web;
-using ESLibrary.Common;
-using ESLibrary.Data;
 
 namespace BrareDor
 {
