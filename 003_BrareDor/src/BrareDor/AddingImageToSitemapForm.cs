@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Collections;
 using System.Text.RegularExpressions;
 using System.ComponentModel;
+using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -130,6 +131,116 @@ namespace BrareDor
 			finally
 			{
 				Monitor.Exit(m_Lock);
+			}
+		}
+
+		/// <summary>
+		/// A crawler's thread body. It takes the project's items one by one in list order, skips
+		/// the pages the filters leave out (the same rule PreviewFiltredUrls shows) and, when
+		/// collecting missing images, the items that already have images. For each page taken it
+		/// starts one more crawler up to the limit, loads the page and adds its images.
+		/// </summary>
+		protected void CrawlingProcess()
+		{
+			int slot = Array.IndexOf(s_Threads, Thread.CurrentThread);
+			bool includeEmpty = String.IsNullOrEmpty(textBoxImageInclude.Text);
+			bool excludeEmpty = String.IsNullOrEmpty(textBoxImageExclude.Text);
+			try
+			{
+				while (!s_UserStop)
+				{
+					SitemapItemImage item = null;
+					lock (m_Lock)
+					{
+						if (s_CurrentIndexdIndex >= SiteMap.This.ItemCount)
+						{
+							break;
+						}
+						item = SiteMap.This.GetItem(s_CurrentIndexdIndex++) as SitemapItemImage;
+					}
+					if (m_CollectMissingImages && item.ImageLoc.Count != 0)
+					{
+						continue;
+					}
+					if (!(includeEmpty && excludeEmpty)
+						&& !(!includeEmpty && CheckFilter(item.Url, textBoxImageInclude.Text, checkBoxUseIncludeRegEx.Checked, true))
+						&& !(!excludeEmpty && !CheckFilter(item.Url, textBoxImageExclude.Text, checkBoxUseExcludeRegex.Checked, false)))
+					{
+						continue;
+					}
+					StartNewThread();
+					if (slot >= 0)
+					{
+						listViewCrawlers.Items[slot].SubItems[1].Text = item.Url;
+					}
+					try
+					{
+						AddImagesOfPage(item);
+					}
+					catch (Exception)
+					{
+						// A page that cannot be loaded keeps its images; the crawl goes on.
+					}
+					Interlocked.Increment(ref s_RealIndexedCount);
+					UpdateInfo();
+				}
+			}
+			finally
+			{
+				EndThreads(Thread.CurrentThread);
+			}
+		}
+
+		/// <summary>
+		/// Loads the item's page and adds each &lt;img&gt; that passes the project's image rules,
+		/// as SitemapImage.CreateCheckedItem does for crawled pages: an image already in the
+		/// project is not added again, the alt text is the caption and the title the title, and
+		/// the project defaults fill what the tag leaves empty.
+		/// </summary>
+		private void AddImagesOfPage(SitemapItemImage item)
+		{
+			SitemapImage sitemap = SiteMap.This as SitemapImage;
+			HttpWebRequest request = WebRequest.Create(item.Url) as HttpWebRequest;
+			request.UserAgent = SiteMap.This.UserAgent;
+			request.Headers.Add("Accept-Encoding", "gzip");
+			string content = null;
+			using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
+			{
+				content = SiteMap.This.GetHTML(response);
+			}
+			MatchCollection matches = s_ImageTagRegex.Matches(content);
+			for (int i = 0; i < matches.Count && !s_UserStop; i++)
+			{
+				ImageInfoClass info = new ImageInfoClass(matches[i].Groups[0].Value, content, item.Url,
+					sitemap.UseImageSizeRange, sitemap.UseImageWidthHeight, sitemap.IncludeInternalImages,
+					sitemap.ImageInclude, sitemap.UseImageIncludeRegex, sitemap.ImageExclude, sitemap.UseImageExcludeRegex);
+				if (String.IsNullOrEmpty(info.Scr))
+				{
+					continue;
+				}
+				lock (m_Lock)
+				{
+					if (sitemap.ImagesUrlsCollection.Contains(info.Scr))
+					{
+						continue;
+					}
+					sitemap.ImagesUrlsCollection.Add(info.Scr, null);
+				}
+				if (!sitemap.CheckExtension(info.Extension) || !sitemap.CheckAlt(info.Alt, info.Title)
+					|| !sitemap.CheckAlign(info.Align) || !sitemap.CheckClass(info.Class)
+					|| !sitemap.CheckId(info.Id) || !sitemap.CheckStyle(info.Style)
+					|| !sitemap.CheckWidthHeight(info.Width, info.Height) || !sitemap.CheckSize(info.Size))
+				{
+					continue;
+				}
+				lock (m_Lock)
+				{
+					item.ImageLoc.Add(info.Scr);
+					item.ImageCaption.Add(String.IsNullOrEmpty(info.Alt) ? sitemap.ImageCaption : info.Alt);
+					item.ImageGeoLocation.Add(sitemap.ImageGeoLocation);
+					item.ImageTitle.Add(String.IsNullOrEmpty(info.Title) ? sitemap.ImageTitle : info.Title);
+					item.ImageLicense.Add(sitemap.ImageLicense);
+				}
 			}
 		}
 

@@ -175,6 +175,74 @@ namespace BrareDor {
 			return true;
 		}
 
+		/// <summary>
+		/// Joins a relative source with the page or &lt;base&gt; address: "a.png" and "../a.png" go
+		/// by the base's folder, "/a.png" by its host. An absolute source comes back as it is.
+		/// </summary>
+		private string ConcatUrls(string baseUrl, string url) {
+			Uri baseUri = null;
+			Uri result = null;
+			if (Uri.TryCreate(baseUrl, UriKind.Absolute, out baseUri) && Uri.TryCreate(baseUri, url, out result)) {
+				return result.ToString();
+			}
+			return baseUrl.Substring(0, baseUrl.LastIndexOf('/') + 1) + url;
+		}
+
+		/// <summary>
+		/// The lower-cased extension of the source path with its dot (".jpg"), without query or
+		/// fragment; empty when the last path segment has none.
+		/// </summary>
+		private void GetImageExt() {
+			string path = m_Scr.Split('?', '#')[0];
+			int dot = path.LastIndexOf('.');
+			m_Extension = dot > path.LastIndexOf('/') ? path.Substring(dot).ToLower() : string.Empty;
+		}
+
+		/// <summary>
+		/// Reads the tag's attributes. Align is coded as the settings code it: top 0, left 1, right
+		/// 2, bottom 3, middle 4, otherwise -1. Size (in KB) needs the image itself, so it is
+		/// loaded only when the size filter is on, or when the width/height filter is on and the
+		/// tag leaves out width or height.
+		/// </summary>
+		private void GetImageAttributes(string imageTag) {
+			m_Alt = GetAttribute(s_AltRegex, imageTag);
+			m_Title = GetAttribute(s_TitleRegex, imageTag);
+			m_Style = GetAttribute(s_StyleRegex, imageTag);
+			m_Class = GetAttribute(s_ClassRegex, imageTag);
+			m_Id = GetAttribute(s_IDRegex, imageTag);
+			m_Width = GetNumber(GetAttribute(s_WidthRegex, imageTag));
+			m_Height = GetNumber(GetAttribute(s_HeightRegex, imageTag));
+			m_Align = Array.IndexOf(new string[] { "top", "left", "right", "bottom", "middle" }, GetAttribute(s_AlignRegex, imageTag).ToLower());
+			if (!m_UseImageSize && !(m_UseImageWidthHeight && (m_Width == 0 || m_Height == 0))) {
+				return;
+			}
+			try {
+				byte[] data = new System.Net.WebClient().DownloadData(m_Scr);
+				m_Size = data.Length / 1024;
+				if (m_Width == 0 || m_Height == 0) {
+					using (System.Drawing.Image image = System.Drawing.Image.FromStream(new System.IO.MemoryStream(data))) {
+						m_Width = image.Width;
+						m_Height = image.Height;
+					}
+				}
+			} catch (Exception) {
+				// An image that cannot be loaded keeps the sizes its tag gives.
+			}
+		}
+
+		private static string GetAttribute(Regex regex, string imageTag) {
+			Match match = regex.Match(imageTag);
+			return match.Success ? s_Finalizer.Replace(match.Groups[1].Value, "") : string.Empty;
+		}
+
+		/// <summary>
+		/// The leading digits of a value such as "120" or "120px"; 0 when there are none.
+		/// </summary>
+		private static int GetNumber(string value) {
+			Match match = Regex.Match(value, @"^\s*\d{1,9}");
+			return match.Success ? int.Parse(match.Value) : 0;
+		}
+
 		#region Properties and Fields
 		public string Scr {
 			get { return m_Scr; }
