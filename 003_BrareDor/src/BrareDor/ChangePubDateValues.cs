@@ -5,9 +5,29 @@ namespace BrareDor
 {
 	#region PubDateComparer
 
+	/// <summary>
+	/// Ascending sort on the news publication date; an item with no date (null) sorts first.
+	/// </summary>
 	class PubDateComparer : IComparer
 	{	
+		protected virtual int Compare(object x, object y)
+		{
+			ValueType first = ((SitemapItemNews)x).PublicationDate;
+			ValueType second = ((SitemapItemNews)y).PublicationDate;
+
+			if (first == null)
+				return (second == null ? 0 : -1);
+			if (second == null)
+				return (1);
+			return (((DateTime)first).CompareTo((DateTime)second));
+		}
+
 		#region IComparer Members
+
+		int IComparer.Compare(object x, object y)
+		{
+			return (Compare(x, y));
+		}
 
 		#endregion
 	}
@@ -16,11 +36,12 @@ namespace BrareDor
 
 	#region PubDateReverseComparer
 
-	class PubDateReverseComparer : IComparer
+	class PubDateReverseComparer : PubDateComparer
 	{
-		#region IComparer Members
-
-		#endregion
+		protected override int Compare(object x, object y)
+		{
+			return (base.Compare(y, x));
+		}
 	}
 
 	#endregion

@@ -245,7 +245,7 @@ namespace BrareDor
 			SitemapItemCodeSearch sitemapItem = null;
 
 			// LowerCase
-			if (This.UrlCaseSensitive)
+			if (!This.UrlCaseSensitive)
 			{
 				url = url.ToLower();
 			}
@@ -352,10 +352,10 @@ namespace BrareDor
 			// the as-cast gives null.
 			SitemapItemCodeSearch item = base.LoadItem(dataKey) as SitemapItemCodeSearch;
 
-			// If a key is missing, the fallbacks here are used: file type 9, licence -1 and empty
-			// strings.
+			// If a key is missing, the fallbacks here are used: file type 9, licence 0 (none) and
+			// empty strings.
 			item.FileType = dataKey.GetInt("FT", 9);
-			item.License = dataKey.GetInt("L", -1);
+			item.License = dataKey.GetInt("L", 0);
 			item.FileName = dataKey.GetString("FN", "");
 			item.PackageUrl = dataKey.GetString("PU", "");
 			item.PackageMap = dataKey.GetString("PM", "");
@@ -390,7 +390,7 @@ namespace BrareDor
 			base.LoadProjectSettings(dataKey);
 
 			m_FileType = dataKey.GetInt("PSFT", 9);
-			m_License = dataKey.GetInt("PSL", -1);
+			m_License = dataKey.GetInt("PSL", 0);
 			m_FileName = dataKey.GetString("PSFN", "");
 			m_PackageUrl = dataKey.GetString("PSPU", "");
 			m_PackageMap = dataKey.GetString("PSPM", "");

@@ -279,6 +279,14 @@ namespace BrareDor
 		}
 
 		/// <summary>
+		/// A urlset with codesearch:codesearch elements is a code search sitemap.
+		/// </summary>
+		public override bool DetectSitemapType(System.Xml.XmlDocument xmlDoc)
+		{
+			return (xmlDoc.GetElementsByTagName("codesearch", "http://www.google.com/codesearch/schemas/sitemap/1.0").Count > 0);
+		}
+
+		/// <summary>
 		/// Validate
 		/// </summary>
 		override public bool ValidateControl(System.Windows.Forms.TabControl tabControl, System.Windows.Forms.ToolTip toolTip, bool settings)

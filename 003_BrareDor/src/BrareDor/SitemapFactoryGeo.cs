@@ -28,6 +28,14 @@ namespace BrareDor
 			return map;
 		}
 		
+		/// <summary>
+		/// A urlset with geo:geo elements is a geo sitemap.
+		/// </summary>
+		public override bool DetectSitemapType(System.Xml.XmlDocument xmlDoc)
+		{
+			return (xmlDoc.GetElementsByTagName("geo", "http://www.google.com/geo/schemas/sitemap/1.0").Count > 0);
+		}
+
 		public override bool ValidateControl(TabControl tc, ToolTip toolTip, bool settings)
 		{
 			bool returnValue = true;

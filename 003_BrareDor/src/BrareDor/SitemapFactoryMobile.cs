@@ -23,6 +23,14 @@ namespace BrareDor
 			return map;
 		}
 		/// <summary>
+		/// A urlset with mobile:mobile elements is a mobile sitemap.
+		/// </summary>
+		public override bool DetectSitemapType(System.Xml.XmlDocument xmlDoc)
+		{
+			return (xmlDoc.GetElementsByTagName("mobile", "http://www.google.com/schemas/sitemap-mobile/1.0").Count > 0);
+		}
+
+		/// <summary>
 		/// Always returns true, so this type never blocks on validation.
 		/// </summary>
 		public override bool ValidateControl(TabControl tc, ToolTip toolTip, bool settings)

@@ -25,6 +25,14 @@ namespace BrareDor
 		}
 
 		/// <summary>
+		/// A urlset with news:news elements is a news sitemap.
+		/// </summary>
+		public override bool DetectSitemapType(System.Xml.XmlDocument xmlDoc)
+		{
+			return (xmlDoc.GetElementsByTagName("news", "http://www.google.com/schemas/sitemap-news/0.9").Count > 0);
+		}
+
+		/// <summary>
 		/// Checks fields in a fixed order and reports only the first failure: it selects outer tab
 		/// 1 and the inner page holding the field, shows the message for 4000 ms and focuses the
 		/// field.

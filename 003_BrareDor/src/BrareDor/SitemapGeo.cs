@@ -104,9 +104,9 @@ namespace BrareDor
 
 		public override SiteMapItem CreateItem(string url)
 		{
-			// The same url, lowercased when UrlCaseSensitive is true, becomes both the item's
+			// The same url, lowercased when UrlCaseSensitive is false, becomes both the item's
 			// address and its key in m_Items.
-			if(SiteMap.This.UrlCaseSensitive == true)
+			if(SiteMap.This.UrlCaseSensitive == false)
 			{
 				url = url.ToLower();
 			}
@@ -157,9 +157,9 @@ namespace BrareDor
 			item = sitemapItem as SitemapItemGeo;
 
 			dataKey = base.SaveItem(sitemapItem);
-			// Stored under key "F". LoadItem reads the same key and falls back to 2 when it is
-			// absent.
-			dataKey.SetInt( "F", item.Format);
+			// Stored under key "GF", apart from the base's "F" (change frequency). LoadItem reads
+			// the same key and falls back to 2 when it is absent.
+			dataKey.SetInt( "GF", item.Format);
 
 			return dataKey;
 		}
@@ -170,7 +170,7 @@ namespace BrareDor
 
 			// The base creates the item, and the cast assumes it is a SitemapItemGeo.
 			item = base.LoadItem(dataKey) as SitemapItemGeo;
-			item.Format = dataKey.GetInt("F", 2);
+			item.Format = dataKey.GetInt("GF", 2);
 
 			return item;
 		}

@@ -3,6 +3,7 @@ using System.Xml;
 using System.Xml.XPath;
 using System.Text;
 using System.Windows.Forms;
+using BELVOVEX.NET;
 
 namespace BrareDor
 {
@@ -41,7 +42,7 @@ namespace BrareDor
 			m_UrlsMaximum = 1000;
 
 			m_Namespace = "http://www.google.com/schemas/sitemap-news/0.9";
-			m_Prefix = "n";
+			m_Prefix = "news";
 
 			// Two comparers per column, ascending then descending, in the same order as m_Columns
 			// (Url first, Priority last).
@@ -185,14 +186,14 @@ namespace BrareDor
 		}
 
 		/// <summary>
-		/// When UrlCaseSensitive is set, the url is lowercased first, so the item and its key in
+		/// When UrlCaseSensitive is not set, the url is lowercased first, so the item and its key in
 		/// m_Items always carry the same string.
 		/// </summary>
 		public override SiteMapItem CreateItem(string url)
 		{
 			SitemapItemNews item = null;
 
-			if(SiteMap.This.UrlCaseSensitive == true)
+			if(SiteMap.This.UrlCaseSensitive == false)
 				url = url.ToLower();
 
 			item = new SitemapItemNews(url);
@@ -441,6 +442,45 @@ namespace BrareDor
 			// Makes xmlElement the document root; XmlDocument allows only one root element, so the
 			// base call must not have appended it.
 			xmlDoc.AppendChild(xmlElement);
+		}
+
+		/// <summary>
+		/// Writes the item's news:news block: publication (name, language as its ISO 639 code),
+		/// then access, genres, publication date, title, keywords and stock tickers, each left out
+		/// when it has no value.
+		/// </summary>
+		public override void PostBuildSitemap(XmlDocument xmlDoc, XmlElement xmlElement, SiteMapItem sitemapItem)
+		{
+			SitemapItemNews item = sitemapItem as SitemapItemNews;
+			XmlElement newsElement = xmlDoc.CreateElement(m_Prefix, "news", m_Namespace);
+			XmlElement publicationElement = xmlDoc.CreateElement(m_Prefix, "publication", m_Namespace);
+
+			xmlElement.AppendChild(newsElement);
+			newsElement.AppendChild(publicationElement);
+			AppendNewsElement(xmlDoc, publicationElement, "name", item.PublicationName);
+			AppendNewsElement(xmlDoc, publicationElement, "language",
+				BELVOVEX.Methods.Standards.GetISO369Value(item.PublicationLanguage));
+
+			if(item.Access == 0 || item.Access == 1)
+				AppendNewsElement(xmlDoc, newsElement, "access", s_AccessValues[item.Access]);
+			AppendNewsElement(xmlDoc, newsElement, "genres", item.Genres);
+			if(item.PublicationDate != null)
+				AppendNewsElement(xmlDoc, newsElement, "publication_date", FormatW3CDate((DateTime)item.PublicationDate));
+			AppendNewsElement(xmlDoc, newsElement, "title", item.NewsTitle);
+			AppendNewsElement(xmlDoc, newsElement, "keywords", item.Keywords);
+			AppendNewsElement(xmlDoc, newsElement, "stock_tickers", item.StockTickers);
+		}
+
+		private void AppendNewsElement(XmlDocument xmlDoc, XmlElement parent, string name, string value)
+		{
+			XmlElement element = null;
+
+			if(String.IsNullOrEmpty(value))
+				return;
+
+			element = xmlDoc.CreateElement(m_Prefix, name, m_Namespace);
+			element.InnerText = value;
+			parent.AppendChild(element);
 		}
 	}
 }

@@ -1,0 +1,187 @@
+using System;
+using System.Windows.Forms;
+using BELVOVEX.NET;
+
+namespace BrareDor
+{
+	/// <summary>
+	/// Single-text editor the list's context menus open to set one column of the selected items.
+	/// OK is refused while the text is empty and CantBeEmpty is set, or is not a url and IsUrl is.
+	/// </summary>
+	public class SetValueFromContextMenu : System.Windows.Forms.Form
+	{
+		private ES.Controls.CustomSitemapPanel customSitemapPanel;
+		private Label labelInfo;
+		private ES.Controls.CustomTextBox textBoxInput;
+		private ES.Controls.FadeButton buttonOK;
+		private ES.Controls.FadeButton buttonCancel;
+		private ES.Controls.GradientToolTip toolTip;
+		private System.ComponentModel.IContainer components;
+		private bool m_CantBeEmpty;
+		private bool m_IsUrl;
+
+		public SetValueFromContextMenu()
+		{
+			bool failed = true;
+			try
+			{
+				InitializeComponent();
+				LangDic.ApplyLanguage(this, toolTip);
+				toolTip.ToolTipTitle = LangDic.GetText("str_Error");
+				failed = false;
+			}
+			finally
+			{
+				if (failed)
+					Dispose();
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+				components.Dispose();
+			base.Dispose(disposing);
+		}
+
+		public string TitleText
+		{
+			set { customSitemapPanel.TitleText = value; }
+		}
+
+		public Label LabelInfoControl
+		{
+			get { return labelInfo; }
+		}
+
+		public TextBox TextBoxInputControl
+		{
+			get { return textBoxInput; }
+		}
+
+		public bool CantBeEmpty
+		{
+			set { m_CantBeEmpty = value; }
+		}
+
+		public bool IsUrl
+		{
+			set { m_IsUrl = value; }
+		}
+
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.customSitemapPanel = new ES.Controls.CustomSitemapPanel();
+			this.labelInfo = new System.Windows.Forms.Label();
+			this.textBoxInput = new ES.Controls.CustomTextBox();
+			this.buttonOK = new ES.Controls.FadeButton();
+			this.buttonCancel = new ES.Controls.FadeButton();
+			this.toolTip = new ES.Controls.GradientToolTip();
+			this.customSitemapPanel.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// customSitemapPanel
+			// 
+			this.customSitemapPanel.Controls.Add(this.labelInfo);
+			this.customSitemapPanel.Controls.Add(this.textBoxInput);
+			this.customSitemapPanel.Controls.Add(this.buttonOK);
+			this.customSitemapPanel.Controls.Add(this.buttonCancel);
+			this.customSitemapPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.customSitemapPanel.Location = new System.Drawing.Point(0, 0);
+			this.customSitemapPanel.Name = "customSitemapPanel";
+			this.customSitemapPanel.Size = new System.Drawing.Size(420, 150);
+			this.customSitemapPanel.TabIndex = 0;
+			this.customSitemapPanel.TitleText = "";
+			// 
+			// labelInfo
+			// 
+			this.labelInfo.AutoSize = true;
+			this.labelInfo.Location = new System.Drawing.Point(12, 55);
+			this.labelInfo.Name = "labelInfo";
+			this.labelInfo.Size = new System.Drawing.Size(0, 13);
+			this.labelInfo.TabIndex = 3;
+			// 
+			// textBoxInput
+			// 
+			this.textBoxInput.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+			| System.Windows.Forms.AnchorStyles.Right)));
+			this.textBoxInput.Location = new System.Drawing.Point(12, 71);
+			this.textBoxInput.Name = "textBoxInput";
+			this.textBoxInput.Size = new System.Drawing.Size(396, 20);
+			this.textBoxInput.TabIndex = 0;
+			// 
+			// buttonOK
+			// 
+			this.buttonOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.buttonOK.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.buttonOK.Location = new System.Drawing.Point(252, 112);
+			this.buttonOK.Name = "buttonOK";
+			this.buttonOK.Size = new System.Drawing.Size(75, 23);
+			this.buttonOK.TabIndex = 1;
+			this.buttonOK.Text = "OK";
+			this.buttonOK.UseVisualStyleBackColor = true;
+			// 
+			// buttonCancel
+			// 
+			this.buttonCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.buttonCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.buttonCancel.Location = new System.Drawing.Point(333, 112);
+			this.buttonCancel.Name = "buttonCancel";
+			this.buttonCancel.Size = new System.Drawing.Size(75, 23);
+			this.buttonCancel.TabIndex = 2;
+			this.buttonCancel.Text = "Cancel";
+			this.buttonCancel.UseVisualStyleBackColor = true;
+			// 
+			// toolTip
+			// 
+			this.toolTip.ToolTipIcon = System.Windows.Forms.ToolTipIcon.Error;
+			// 
+			// SetValueFromContextMenu
+			// 
+			this.AcceptButton = this.buttonOK;
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.BackColor = System.Drawing.Color.White;
+			this.CancelButton = this.buttonCancel;
+			this.ClientSize = new System.Drawing.Size(420, 150);
+			this.Controls.Add(this.customSitemapPanel);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "SetValueFromContextMenu";
+			this.ShowIcon = false;
+			this.ShowInTaskbar = false;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnFormClosing);
+			this.customSitemapPanel.ResumeLayout(false);
+			this.customSitemapPanel.PerformLayout();
+			this.ResumeLayout(false);
+		}
+
+		/// <summary>
+		/// Keeps the dialog open on OK while the text breaks CantBeEmpty or IsUrl.
+		/// </summary>
+		private void OnFormClosing(object sender, FormClosingEventArgs e)
+		{
+			string error = null;
+
+			if (DialogResult != DialogResult.OK)
+				return;
+
+			if (m_CantBeEmpty && textBoxInput.Text.Trim().Length == 0)
+				error = LangDic.GetText("ErrMsg_EmptyValue");
+			else if (m_IsUrl && textBoxInput.Text.Length > 0 && !textBoxInput.ValidateUrl())
+				error = LangDic.GetText("ErrMsg_IncorrectUrl");
+
+			if (error != null)
+			{
+				e.Cancel = true;
+				toolTip.Show(error, textBoxInput, 4000);
+				textBoxInput.Focus();
+			}
+		}
+	}
+}
