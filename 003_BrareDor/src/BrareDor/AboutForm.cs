@@ -349,6 +349,11 @@ public partial class AboutForm : Form
         Globals.GoToPage("http://www.product-home.example");
     }
 
+    private void OnClickGoToDeveloperPage(object sender, EventArgs e)
+    {
+        Globals.GoToPage("http://www.vendor.example");
+    }
+
     private void OnClickSupportEmail(object sender, EventArgs e)
     {
         Globals.DoShellCommand("mailto:support@vendor.example");

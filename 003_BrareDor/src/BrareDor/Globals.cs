@@ -3,6 +3,9 @@ namespace BrareDor
 using System;
 using System.IO;
 using System.Reflection;
+using System.Diagnostics;
+using System.Windows.Forms;
+using Microsoft.Win32;
 
 using Drawing = System.Drawing;
 
@@ -27,11 +30,55 @@ public partial class Globals
     }
 
     /// <summary>
-    /// Opens a page or file with the program the system gives it.
+    /// Opens a program, a file, a web page or a mail address through the shell. A command that
+    /// cannot be started (a missing program, no browser) is reported to the user, not thrown.
     /// </summary>
     public static void DoShellCommand(string cmd)
     {
-        System.Diagnostics.Process.Start(cmd);
+        try
+        {
+            Process.Start(cmd);
+        }
+        catch (Exception e)
+        {
+            MsgBox.Show(string.Format(BELVOVEX.NET.LangDic.GetText("str_CannotStart"), cmd) + " " + e.Message, AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+    }
+
+    /// <summary>
+    /// Fills the distributor fields from the distributor's file beside the exe (customres.esdt).
+    /// Without that file they stay null and the About dialog and the splash hide the distributor area.
+    /// </summary>
+    public static void Init()
+    {
+        string fileName = GetPath("customres.esdt");
+        if (!File.Exists(fileName))
+        {
+            return;
+        }
+        BELVOVEX.NET.DataKey key = new BELVOVEX.NET.DataKey();
+        key.Load(fileName);
+        m_DistribImage = key.GetImage("DistribImage");
+        m_DistribURL = key.GetString("DistribURL", null);
+        m_DistribLink = key.GetString("DistribLink", null);
+        m_OrderURL = key.GetString("OrderURL", null);
+        m_OldRegKey = key.GetString("OldRegKey", null);
+    }
+
+    /// <summary>
+    /// Associates .smwp project files with this program for the current user, so the shell opens
+    /// them with it (the file name arrives as the first argument).
+    /// </summary>
+    public static void SetSMWPToRegistry()
+    {
+        using (RegistryKey ext = Registry.CurrentUser.CreateSubKey(@"Software\Classes\.smwp"))
+        {
+            ext.SetValue("", "BrareDor.Project");
+        }
+        using (RegistryKey cmd = Registry.CurrentUser.CreateSubKey(@"Software\Classes\BrareDor.Project\shell\open\command"))
+        {
+            cmd.SetValue("", "\"" + GetPath(AppName + ".exe") + "\" \"%1\"");
+        }
     }
 
     public static string GetURLParams()
@@ -68,9 +115,9 @@ public partial class Globals
     public static string GetPath(string strPath)
     {
         string strAppPath = Globals.GetAppPath();
-        // Joins with a backslash and no check, so a leading separator in strPath gives a doubled
-        // backslash.
-        string strRtn = strAppPath + @"\" + strPath;
+        // Joins with the platform's separator and no check, so a leading separator in strPath
+        // gives a doubled one.
+        string strRtn = strAppPath + Path.DirectorySeparatorChar + strPath;
 
         return strRtn;
     }

@@ -3464,7 +3464,7 @@ namespace BrareDor {
                 + "/online-documentation.html?&utm_nooverride=1";
             // Opens the online documentation in the default browser through the shell, with
             // LanguageExt in the path.
-            Process.Start(helpUrl);
+            Globals.DoShellCommand(helpUrl);
             return;
         }
         #endregion

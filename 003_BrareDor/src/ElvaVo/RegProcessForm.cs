@@ -1,4 +1,4 @@
-namespace ElvaVo
+namespace BrareDor
 {
 	using System;
 	using System.Drawing;
@@ -41,8 +41,8 @@ namespace ElvaVo
 		
 		public void LanguageChanged()
 		{
-			Text = LangDic.GetValue("title_reg");
-			labelOutput.Text = LangDic.GetValue("label_reg_in_process");
+			Text = BELVOVEX.NET.LangDic.GetText("title_reg");
+			labelOutput.Text = BELVOVEX.NET.LangDic.GetText("label_reg_in_process");
 		}
 
 		/// <summary>
@@ -188,6 +188,12 @@ namespace ElvaVo
 
 		}
 		#endregion
+
+		private void OnLoad(object sender, System.EventArgs e)
+		{
+			m_Thread = new Thread(new ThreadStart(StartRegistration));
+			m_Thread.Start();
+		}
 
 		private void OnClosing(object sender, System.ComponentModel.CancelEventArgs e)
 		{

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Net;
 
 
-namespace ElvaVo
+namespace BrareDor
 {
 	/// <summary>
 	/// Summary description for SendErrorProcessForm.
@@ -45,8 +45,8 @@ namespace ElvaVo
 
 		public void LanguageChanged()
 		{
-			Text = LangDic.GetValue("title_send_error");
-			labelOutput.Text = LangDic.GetValue("label_send_in_process");
+			Text = BELVOVEX.NET.LangDic.GetText("title_send_error");
+			labelOutput.Text = BELVOVEX.NET.LangDic.GetText("label_send_in_process");
 		}
 
 		public void SendError()
@@ -168,6 +168,11 @@ namespace ElvaVo
 
 		}
 		#endregion
+
+		private void OnLoad(object sender, System.EventArgs e)
+		{
+			new System.Threading.Thread(new System.Threading.ThreadStart(SendErrorStatic)).Start();
+		}
 
 		private void OnClosing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
