@@ -40,16 +40,6 @@ namespace BrareDor.Tests
             }
         }
 
-        private static bool Registered
-        {
-            get { return (bool)typeof(Globals).Assembly.GetType("BrareDor.Protection").GetProperty("Registered").GetValue(null); }
-        }
-
-        private static string RegKey
-        {
-            get { return (string)typeof(Globals).Assembly.GetType("BrareDor.Protection").GetProperty("RegKey").GetValue(null); }
-        }
-
         /// <summary>
         /// Runs a modal job while a timer acts on the forms it opens: message boxes are counted and
         /// closed, the others go to act (once each), which closes them when it returns true.
@@ -92,7 +82,7 @@ namespace BrareDor.Tests
         [Fact]
         public void RegistrationIsRefusedByTheLicenceServerStandIn()
         {
-            Assert.False(Registered);
+            Assert.False(Protection.Registered);
             RunModal(() => RegisterForm.ShowForm(null), form =>
             {
                 if (!(form is RegisterForm)) return false;
@@ -102,8 +92,8 @@ namespace BrareDor.Tests
             });
             Assert.Equal(1, m_Server.Requests);
             Assert.Equal(1, m_MessageBoxes);
-            Assert.False(Registered);
-            Assert.Equal("", RegKey);
+            Assert.False(Protection.Registered);
+            Assert.Equal("", Protection.RegKey);
         }
 
         [Fact]
@@ -113,8 +103,8 @@ namespace BrareDor.Tests
             {
                 key.SetValue("RegKey", "ABCDE-12345-FGHIJ-67890");
             }
-            Assert.False(Registered);
-            Assert.Equal("", RegKey);
+            Assert.False(Protection.Registered);
+            Assert.Equal("", Protection.RegKey);
         }
 
         [Fact]
