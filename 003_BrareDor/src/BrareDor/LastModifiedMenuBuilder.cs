@@ -15,6 +15,23 @@ namespace BrareDor
     class LastModifiedMenuBuilder : MenuBuilder
     {
         /// <summary>
+        /// "None", "Now", and the sitemap-wide date as the default.
+        /// </summary>
+        public override void BuildMenu(ContextMenuStrip contextMenuStrip, ListView list)
+        {
+            string text = null;
+
+            contextMenuStrip.Items.Add(LangDic.GetText("cms_none"), null, OnClickNone);
+            contextMenuStrip.Items.Add(new ToolStripSeparator());
+            contextMenuStrip.Items.Add(LangDic.GetText("cms_Now"), null, OnClickNow);
+            contextMenuStrip.Items.Add(new ToolStripSeparator());
+            if (SiteMap.This.LastModified != null)
+            {
+                text = SiteMap.This.FormatDate((DateTime)SiteMap.This.LastModified);
+            }
+            contextMenuStrip.Items.Add(CreateDefaultString(text), null, OnClickDefault);
+        }
+        /// <summary>
         /// Очищает дату последней модификации
         /// </summary> 
         private void OnClickNone(Object sender, EventArgs e)

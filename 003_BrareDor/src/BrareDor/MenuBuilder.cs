@@ -105,6 +105,47 @@ namespace BrareDor
         }
 
         /// <summary>
+        /// One entry per dictionary key, in key order, added to the menu itself; each entry's Tag
+        /// is its key. The entry of selectedKey is checked and coloured; -1 checks none.
+        /// </summary>
+        public void CreateContextMenuStrip(ContextMenuStrip cms, Dictionary<int, string> dict, EventHandler eh, int selectedKey)
+        {
+            List<int> keys = new List<int>(dict.Keys);
+            keys.Sort();
+            foreach (int key in keys)
+            {
+                ToolStripMenuItem item = new ToolStripMenuItem(dict[key], null, eh);
+                item.Tag = key;
+                if (key == selectedKey)
+                {
+                    item.Checked = true;
+                    item.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold);
+                    item.ForeColor = Color.FromArgb(51, 94, 168);
+                }
+                cms.Items.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// Puts the text on the clipboard; an empty value leaves the clipboard as it is.
+        /// </summary>
+        public void CopyValue(string value)
+        {
+            if (!String.IsNullOrEmpty(value))
+            {
+                Clipboard.SetText(value);
+            }
+        }
+
+        /// <summary>
+        /// Opens the focused row's URL in the browser.
+        /// </summary>
+        public void OnClickGoToPage(object sender, EventArgs e)
+        {
+            Globals.DoShellCommand(SiteMap.This.GetItem(SiteMap.ListView.FocusedItem.Index).Url);
+        }
+
+        /// <summary>
         /// Создание массива выделенных объектов
         /// </summary>
         /// <returns>Возвращает массив выделенных объектов</returns>

@@ -14,6 +14,9 @@ using System.Threading;
 using ES.Controls;
 using BELVOVEX.NET;
 using System.Security.Cryptography.X509Certificates;
+using System.Globalization;
+using System.IO.Compression;
+using System.Net;
 
 namespace BrareDor
 {
@@ -100,7 +103,7 @@ namespace BrareDor
 
         protected static SiteMap m_This;
         protected static bool m_UserStop;
-        protected static object m_Lock;
+        protected static object m_Lock = new object();
         protected SiteMapFactory m_Factory;
         protected Hashtable m_Items;
         protected ArrayList m_Index;
@@ -497,6 +500,463 @@ namespace BrareDor
 
         public virtual void PostLoadItems(BinaryReader br)
         {
+        }
+
+        /// <summary>
+        /// The project's settings as stored in the .smwp file. Types with settings of their own
+        /// override this, call the base first and add their keys to the key it returns.
+        /// </summary>
+        public virtual DataKey SaveProjectSettings()
+        {
+            DataKey dk = new DataKey();
+
+            dk.SetInt("DateTimeFormat", m_DateTimeFormat);
+            dk.SetString("TimeZone", m_TimeZone);
+            dk.SetString("DateTimeFullFormat", m_DateTimeFullFormat);
+            dk.SetInt("Frequency", m_Frequency);
+            dk.SetFloat("Priority", m_Priority);
+            if (m_LastModifed != null)
+            {
+                dk.SetDateTime("LastModified", m_LastModifed);
+            }
+            dk.SetInt("LastModifiedType", m_LastModifiedType);
+            dk.SetInt("UrlsCount", m_UrlsCount);
+            dk.SetInt("UrlsMaximum", m_UrlsMaximum);
+            dk.SetString("IndexFileName", m_IndexFileName);
+            dk.SetString("SitemapDestination", m_SitemapDestination);
+            dk.SetBool("UseLastModForIndex", m_UseLastModForIndex);
+            dk.SetString("SitemapFileName", m_SitemapFileName);
+            dk.SetString("ExportDirectory", m_ExportDirectory);
+            dk.SetBool("UseGZip", m_UseGZip);
+            dk.SetBool("CleanDirectory", m_CleanDirectory);
+            dk.SetBool("UrlCaseSensitive", m_UrlCaseSensitive);
+            dk.SetBool("EscapeUrls", m_EscapeUrls);
+
+            dk.SetString("FTPServer", m_FtpServer);
+            dk.SetString("FTPLogin", m_FtpLogin);
+            dk.SetString("FTPPassword", m_FtpPassword);
+            dk.SetString("FTPDirectory", m_FtpDirectory);
+            dk.SetBool("FTPUsePassive", m_FtpUsePassive);
+            dk.SetBool("FTPKeepAlive", m_FtpKeepAlive);
+
+            dk.SetString("HTMLTitle", m_HTMLTitle);
+            dk.SetString("HTMLHeading", m_HTMLHeading);
+            dk.SetString("HTMLLastMod", m_HTMLLastMod);
+            dk.SetInt("HTMLURLQuantity", m_HTMLURLQuantity);
+            dk.SetColor("HTMLPageBackColor", m_HTMLPageBackColor);
+            dk.SetColor("HTMLLinkColor", m_HTMLLinkColor);
+            dk.SetColor("HTMLActiveLinkColor", m_HTMLActiveLinkColor);
+            dk.SetColor("HTMLVisitLinkColor", m_HTMLVisitLinkColor);
+            dk.SetString("HTMLFontStyle", m_HTMLFontStyle);
+            dk.SetInt("HTMLFontSize", m_HTMLFontSize);
+            dk.SetColor("HTMLFontColor", m_HTMLFontColor);
+            dk.SetColor("HTMLTabelBackColor", m_HTMLTabelBackColor);
+            dk.SetColor("HTMLTabelBorderColor", m_HTMLTabelBorderColor);
+            dk.SetInt("HTMLBorderWidth", m_HTMLBorderWidth);
+            dk.SetInt("HTMLCellSpacing", m_HTMLCellSpacing);
+            dk.SetInt("HTMLCellPadding", m_HTMLCellPadding);
+            dk.SetInt("HTMLColumns", m_HTMLColumns);
+            dk.SetBool("HTMLGroupDirs", m_HTMLGroupDirs);
+            dk.SetInt("HTMLNavigation", m_HTMLNavigation);
+            dk.SetInt("HTMLGoToPage", m_HTMLGoToPage);
+
+            dk.SetString("CrawlingPath", m_CrawlingPath);
+            dk.SetString("MainTextBoxUrl", m_MainTextBoxUrl);
+            dk.SetString("UserAgent", m_UserAgent);
+            dk.SetInt("TimeOut", m_TimeOut);
+            dk.SetInt("CrawlingDepth", m_CrawlingDepth);
+            dk.SetBool("CrawlOnlySubfolders", m_CrawlOnlySubfolders);
+            dk.SetBool("TurnOffRemoveParametrs", m_TurnOffRemoveParametrs);
+            dk.SetBool("HTTPGZipCompression", m_HTTPGZipCompression);
+            dk.SetBool("MinimizeToTray", m_MinimizeToTray);
+
+            SaveStrings(dk, "FileExtensions", m_FileExtensions);
+            SaveStrings(dk, "RemoveParametrs", m_RemoveParametrs);
+            SaveStrings(dk, "Exceptions", m_Exceptions);
+            SaveStrings(dk, "Includes", m_Includes);
+            SaveStrings(dk, "ContentTypes", m_ContentTypes);
+            SaveStrings(dk, "CrawlerPriorities", m_CrawlerPriorities);
+
+            DataKey sub = dk.CreateSubKey("ProcessingAttributes");
+            foreach (KeyValuePair<string, bool> pair in m_ProcessingAttributes)
+            {
+                sub.SetBool(pair.Key, pair.Value);
+            }
+
+            // Shown state and width of each column, by real column index.
+            sub = dk.CreateSubKey("Columns");
+            for (int i = 0; i < m_InfoCount; i++)
+            {
+                sub.SetBool("S" + i, m_ColumnsState[i]);
+                sub.SetInt("W" + i, m_ColumnsWidth[i]);
+            }
+
+            return dk;
+        }
+
+        /// <summary>
+        /// Reads what SaveProjectSettings wrote. A key that is missing keeps the current value.
+        /// </summary>
+        public virtual void LoadProjectSettings(DataKey dataKey)
+        {
+            DataKey dk = dataKey;
+
+            m_DateTimeFormat = dk.GetInt("DateTimeFormat", m_DateTimeFormat);
+            m_TimeZone = dk.GetString("TimeZone", m_TimeZone);
+            m_DateTimeFullFormat = dk.GetString("DateTimeFullFormat", m_DateTimeFullFormat);
+            m_Frequency = dk.GetInt("Frequency", m_Frequency);
+            m_Priority = dk.GetFloat("Priority", m_Priority);
+            m_LastModifed = dk.GetDateTime("LastModified");
+            m_LastModifiedType = dk.GetInt("LastModifiedType", m_LastModifiedType);
+            m_UrlsCount = dk.GetInt("UrlsCount", m_UrlsCount);
+            m_UrlsMaximum = dk.GetInt("UrlsMaximum", m_UrlsMaximum);
+            m_IndexFileName = dk.GetString("IndexFileName", m_IndexFileName);
+            m_SitemapDestination = dk.GetString("SitemapDestination", m_SitemapDestination);
+            m_UseLastModForIndex = dk.GetBool("UseLastModForIndex", m_UseLastModForIndex);
+            m_SitemapFileName = dk.GetString("SitemapFileName", m_SitemapFileName);
+            m_ExportDirectory = dk.GetString("ExportDirectory", m_ExportDirectory);
+            m_UseGZip = dk.GetBool("UseGZip", m_UseGZip);
+            m_CleanDirectory = dk.GetBool("CleanDirectory", m_CleanDirectory);
+            m_UrlCaseSensitive = dk.GetBool("UrlCaseSensitive", m_UrlCaseSensitive);
+            m_EscapeUrls = dk.GetBool("EscapeUrls", m_EscapeUrls);
+
+            m_FtpServer = dk.GetString("FTPServer", m_FtpServer);
+            m_FtpLogin = dk.GetString("FTPLogin", m_FtpLogin);
+            m_FtpPassword = dk.GetString("FTPPassword", m_FtpPassword);
+            m_FtpDirectory = dk.GetString("FTPDirectory", m_FtpDirectory);
+            m_FtpUsePassive = dk.GetBool("FTPUsePassive", m_FtpUsePassive);
+            m_FtpKeepAlive = dk.GetBool("FTPKeepAlive", m_FtpKeepAlive);
+
+            m_HTMLTitle = dk.GetString("HTMLTitle", m_HTMLTitle);
+            m_HTMLHeading = dk.GetString("HTMLHeading", m_HTMLHeading);
+            m_HTMLLastMod = dk.GetString("HTMLLastMod", m_HTMLLastMod);
+            m_HTMLURLQuantity = dk.GetInt("HTMLURLQuantity", m_HTMLURLQuantity);
+            m_HTMLPageBackColor = dk.GetColor("HTMLPageBackColor", m_HTMLPageBackColor);
+            m_HTMLLinkColor = dk.GetColor("HTMLLinkColor", m_HTMLLinkColor);
+            m_HTMLActiveLinkColor = dk.GetColor("HTMLActiveLinkColor", m_HTMLActiveLinkColor);
+            m_HTMLVisitLinkColor = dk.GetColor("HTMLVisitLinkColor", m_HTMLVisitLinkColor);
+            m_HTMLFontStyle = dk.GetString("HTMLFontStyle", m_HTMLFontStyle);
+            m_HTMLFontSize = dk.GetInt("HTMLFontSize", m_HTMLFontSize);
+            m_HTMLFontColor = dk.GetColor("HTMLFontColor", m_HTMLFontColor);
+            m_HTMLTabelBackColor = dk.GetColor("HTMLTabelBackColor", m_HTMLTabelBackColor);
+            m_HTMLTabelBorderColor = dk.GetColor("HTMLTabelBorderColor", m_HTMLTabelBorderColor);
+            m_HTMLBorderWidth = dk.GetInt("HTMLBorderWidth", m_HTMLBorderWidth);
+            m_HTMLCellSpacing = dk.GetInt("HTMLCellSpacing", m_HTMLCellSpacing);
+            m_HTMLCellPadding = dk.GetInt("HTMLCellPadding", m_HTMLCellPadding);
+            m_HTMLColumns = dk.GetInt("HTMLColumns", m_HTMLColumns);
+            m_HTMLGroupDirs = dk.GetBool("HTMLGroupDirs", m_HTMLGroupDirs);
+            m_HTMLNavigation = dk.GetInt("HTMLNavigation", m_HTMLNavigation);
+            m_HTMLGoToPage = dk.GetInt("HTMLGoToPage", m_HTMLGoToPage);
+
+            m_CrawlingPath = dk.GetString("CrawlingPath", m_CrawlingPath);
+            m_MainTextBoxUrl = dk.GetString("MainTextBoxUrl", m_MainTextBoxUrl);
+            m_UserAgent = dk.GetString("UserAgent", m_UserAgent);
+            m_TimeOut = dk.GetInt("TimeOut", m_TimeOut);
+            m_CrawlingDepth = dk.GetInt("CrawlingDepth", m_CrawlingDepth);
+            m_CrawlOnlySubfolders = dk.GetBool("CrawlOnlySubfolders", m_CrawlOnlySubfolders);
+            m_TurnOffRemoveParametrs = dk.GetBool("TurnOffRemoveParametrs", m_TurnOffRemoveParametrs);
+            m_HTTPGZipCompression = dk.GetBool("HTTPGZipCompression", m_HTTPGZipCompression);
+            m_MinimizeToTray = dk.GetBool("MinimizeToTray", m_MinimizeToTray);
+
+            m_FileExtensions = LoadStrings(dk, "FileExtensions", m_FileExtensions);
+            m_RemoveParametrs = LoadStrings(dk, "RemoveParametrs", m_RemoveParametrs);
+            m_Exceptions = LoadStrings(dk, "Exceptions", m_Exceptions);
+            m_Includes = LoadStrings(dk, "Includes", m_Includes);
+            m_ContentTypes = LoadStrings(dk, "ContentTypes", m_ContentTypes);
+            m_CrawlerPriorities = LoadStrings(dk, "CrawlerPriorities", m_CrawlerPriorities);
+
+            DataKey sub = dk.GetSubKey("ProcessingAttributes");
+            if (sub != null)
+            {
+                m_ProcessingAttributes = new Dictionary<string, bool>();
+                foreach (KeyValuePair<string, object> pair in sub.Values)
+                {
+                    m_ProcessingAttributes.Add(pair.Key, (bool)pair.Value);
+                }
+            }
+
+            sub = dk.GetSubKey("Columns");
+            if (sub != null)
+            {
+                for (int i = 0; i < m_InfoCount; i++)
+                {
+                    m_ColumnsState[i] = sub.GetBool("S" + i, m_ColumnsState[i]);
+                    m_ColumnsWidth[i] = sub.GetInt("W" + i, m_ColumnsWidth[i]);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A string list as a subkey with the values "0", "1", ... in order.
+        /// </summary>
+        protected static void SaveStrings(DataKey dataKey, string name, StringCollection strings)
+        {
+            DataKey sub = dataKey.CreateSubKey(name);
+            for (int i = 0; i < strings.Count; i++)
+            {
+                sub.SetString(i.ToString(), strings[i]);
+            }
+        }
+
+        protected static StringCollection LoadStrings(DataKey dataKey, string name, StringCollection strings)
+        {
+            DataKey sub = dataKey.GetSubKey(name);
+            if (sub == null)
+            {
+                return strings;
+            }
+            strings = new StringCollection();
+            for (int i = 0; sub.GetString(i.ToString(), null) != null; i++)
+            {
+                strings.Add(sub.GetString(i.ToString()));
+            }
+            return strings;
+        }
+
+        #region Sitemap XML
+
+        /// <summary>
+        /// The sitemaps.org namespace of urlset, url and sitemapindex.
+        /// </summary>
+        public const string SitemapNamespace = "http://www.sitemaps.org/schemas/sitemap/0.9";
+
+        /// <summary>
+        /// Adds the &lt;url&gt; entries of a sitemap to the project. Every element inside an entry
+        /// goes to the value setter with its tag name; URLs already in the project are skipped.
+        /// PostBuildItem then reads what the setters can't.
+        /// </summary>
+        public void LoadSitemapXml(XmlDocument xmlDoc, bool import)
+        {
+            XmlNodeList urlNodes = xmlDoc.GetElementsByTagName("url");
+
+            for (int i = 0; i < urlNodes.Count; i++)
+            {
+                XmlNode locNode = urlNodes[i]["loc"];
+                if (locNode == null)
+                {
+                    continue;
+                }
+                string url = locNode.InnerText.Trim();
+                if (url.Length == 0 || m_Items.Contains(m_UrlCaseSensitive ? url : url.ToLower()))
+                {
+                    continue;
+                }
+
+                SiteMapItem item = CreateItem(url);
+                foreach (XmlNode node in urlNodes[i].SelectNodes(".//*"))
+                {
+                    foreach (TagValueSeter seter in m_TagValueSeterList)
+                    {
+                        if (seter != null && seter.TagName == node.Name)
+                        {
+                            seter.SetValue(item, node.InnerText);
+                        }
+                    }
+                }
+                PostBuildItem(urlNodes[i], item, import, i);
+            }
+        }
+
+        /// <summary>
+        /// Writes the project's XML sitemap into ExportDirectory (its files deleted first when
+        /// CleanDirectory is set): SitemapFileName.xml, and when there are more than UrlsCount items
+        /// SitemapFileName1.xml, SitemapFileName2.xml ...; ".xml.gz" when UseGZip is set. With
+        /// several files it also writes the sitemap index IndexFileName.xml, whose entries are
+        /// SitemapDestination plus each file name. The type adds its own elements through
+        /// PreBuildSitemap and PostBuildSitemap. Returns the paths written, the index last.
+        /// </summary>
+        public StringCollection GenerateSitemapXml()
+        {
+            StringCollection files = new StringCollection();
+            string extension = m_UseGZip ? ".xml.gz" : ".xml";
+            int fileCount = Math.Max(1, (m_Index.Count + m_UrlsCount - 1) / m_UrlsCount);
+
+            Directory.CreateDirectory(m_ExportDirectory);
+            if (m_CleanDirectory)
+            {
+                foreach (string file in Directory.GetFiles(m_ExportDirectory))
+                {
+                    File.Delete(file);
+                }
+            }
+
+            for (int n = 0; n < fileCount; n++)
+            {
+                XmlDocument xmlDoc = new XmlDocument();
+                xmlDoc.AppendChild(xmlDoc.CreateXmlDeclaration("1.0", "UTF-8", null));
+                XmlElement root = xmlDoc.CreateElement("urlset", SitemapNamespace);
+                PreBuildSitemap(xmlDoc, root);
+
+                int last = Math.Min(m_Index.Count, (n + 1) * m_UrlsCount);
+                for (int i = n * m_UrlsCount; i < last; i++)
+                {
+                    SiteMapItem item = (SiteMapItem)m_Index[i];
+                    XmlElement urlElement = xmlDoc.CreateElement("url", SitemapNamespace);
+                    root.AppendChild(urlElement);
+
+                    AppendSitemapElement(xmlDoc, urlElement, "loc", item.Url);
+                    if (item.LastModified != null)
+                    {
+                        AppendSitemapElement(xmlDoc, urlElement, "lastmod", FormatDate((DateTime)item.LastModified));
+                    }
+                    if (item.ChangeFrequency >= 0)
+                    {
+                        AppendSitemapElement(xmlDoc, urlElement, "changefreq", GetFrequencyByIndex(item.ChangeFrequency));
+                    }
+                    if (item.Priority >= 0)
+                    {
+                        AppendSitemapElement(xmlDoc, urlElement, "priority", item.Priority.ToString("0.0", CultureInfo.InvariantCulture));
+                    }
+                    PostBuildSitemap(xmlDoc, urlElement, item);
+                }
+
+                string path = Path.Combine(m_ExportDirectory, m_SitemapFileName + (n == 0 ? "" : n.ToString()) + extension);
+                SaveSitemapXml(xmlDoc, path, m_UseGZip);
+                files.Add(path);
+            }
+
+            if (fileCount > 1)
+            {
+                string destination = m_SitemapDestination;
+                if (destination.Length != 0 && !destination.EndsWith("/"))
+                {
+                    destination += "/";
+                }
+
+                XmlDocument indexDoc = new XmlDocument();
+                indexDoc.AppendChild(indexDoc.CreateXmlDeclaration("1.0", "UTF-8", null));
+                XmlElement indexRoot = indexDoc.CreateElement("sitemapindex", SitemapNamespace);
+                indexDoc.AppendChild(indexRoot);
+                for (int n = 0; n < fileCount; n++)
+                {
+                    XmlElement sitemapElement = indexDoc.CreateElement("sitemap", SitemapNamespace);
+                    indexRoot.AppendChild(sitemapElement);
+                    AppendSitemapElement(indexDoc, sitemapElement, "loc", destination + Path.GetFileName(files[n]));
+                    if (m_UseLastModForIndex)
+                    {
+                        AppendSitemapElement(indexDoc, sitemapElement, "lastmod", FormatDate(DateTime.Now));
+                    }
+                }
+
+                string indexPath = Path.Combine(m_ExportDirectory, m_IndexFileName + ".xml");
+                SaveSitemapXml(indexDoc, indexPath, false);
+                files.Add(indexPath);
+            }
+
+            return files;
+        }
+
+        /// <summary>
+        /// A date in the project's format, which carries its time zone offset (DateTimeFullFormat).
+        /// </summary>
+        public string FormatDate(DateTime date)
+        {
+            return date.ToString(m_DateTimeFullFormat, CultureInfo.InvariantCulture);
+        }
+
+        protected static void AppendSitemapElement(XmlDocument xmlDoc, XmlElement parent, string name, string text)
+        {
+            XmlElement element = xmlDoc.CreateElement(name, SitemapNamespace);
+            element.InnerText = text;
+            parent.AppendChild(element);
+        }
+
+        /// <summary>
+        /// UTF-8 without a byte order mark, gzip-compressed when gzip is set.
+        /// </summary>
+        protected static void SaveSitemapXml(XmlDocument xmlDoc, string path, bool gzip)
+        {
+            XmlWriterSettings settings = new XmlWriterSettings();
+            settings.Encoding = new UTF8Encoding(false);
+            settings.Indent = true;
+
+            using (Stream file = new FileStream(path, FileMode.Create))
+            using (Stream stream = gzip ? new GZipStream(file, CompressionMode.Compress) : file)
+            using (XmlWriter writer = XmlWriter.Create(stream, settings))
+            {
+                xmlDoc.Save(writer);
+            }
+        }
+
+        #endregion Sitemap XML
+
+        /// <summary>
+        /// A URL's priority by its level in the site: CrawlerPriorities[0] for a page at the root
+        /// ("http://host/page.html"), [1] one folder down, and so on; deeper levels take the last
+        /// entry. The project's Priority when the list is empty.
+        /// </summary>
+        public float GetPriorityByDepth(string url)
+        {
+            if (m_CrawlerPriorities.Count == 0)
+            {
+                return m_Priority;
+            }
+
+            string path = url;
+            int start = path.IndexOf("://");
+            if (start >= 0)
+            {
+                path = path.Substring(start + 3);
+            }
+            int query = path.IndexOf('?');
+            if (query >= 0)
+            {
+                path = path.Substring(0, query);
+            }
+
+            int level = 0;
+            foreach (char c in path)
+            {
+                if (c == '/')
+                {
+                    level++;
+                }
+            }
+            int index = Math.Min(Math.Max(level, 1), m_CrawlerPriorities.Count) - 1;
+
+            return Single.Parse(m_CrawlerPriorities[index].Replace(',', '.'), CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// The text of a downloaded page: unzipped when the server sent it gzip or deflate
+        /// compressed, and decoded by the charset of the Content-Type header, else of the page's own
+        /// meta tag, else as UTF-8.
+        /// </summary>
+        public string GetHTML(HttpWebResponse response)
+        {
+            Stream stream = response.GetResponseStream();
+            string contentEncoding = (response.ContentEncoding ?? "").ToLower();
+            if (contentEncoding.Contains("gzip"))
+            {
+                stream = new GZipStream(stream, CompressionMode.Decompress);
+            }
+            else if (contentEncoding.Contains("deflate"))
+            {
+                stream = new DeflateStream(stream, CompressionMode.Decompress);
+            }
+
+            MemoryStream buffer = new MemoryStream();
+            stream.CopyTo(buffer);
+            stream.Close();
+            byte[] bytes = buffer.ToArray();
+
+            Match match = s_MainCharsetRegex.Match(response.ContentType ?? "");
+            if (!match.Success)
+            {
+                match = s_MainCharsetRegex.Match(Encoding.ASCII.GetString(bytes));
+            }
+            Encoding encoding = Encoding.UTF8;
+            if (match.Success)
+            {
+                try
+                {
+                    encoding = Encoding.GetEncoding(match.Groups[1].Value);
+                }
+                catch (ArgumentException)
+                {
+                }
+            }
+            return encoding.GetString(bytes);
         }
 
         #endregion Settings

@@ -4,6 +4,7 @@ using System.Reflection;//added
 using System.Security.Cryptography;//added
 using System.Windows.Forms;
 using BELVOVEX.NET;//added
+using System.Xml;
 
 namespace BrareDor
 {
@@ -42,6 +43,16 @@ namespace BrareDor
             bool result = true;
             // Наша карта сайта никакой проверке не подлежит
             return result;
+        }
+        /// <summary>
+        /// Whether the document is a sitemap of this type. The standard type takes any urlset, not
+        /// a sitemap index; the other types override this and look for their extension's
+        /// namespace. MainForm asks them first and this one last.
+        /// </summary>
+        public virtual bool DetectSitemapType(XmlDocument xmlDoc)
+        {
+            XmlElement root = xmlDoc.DocumentElement;
+            return root != null && root.LocalName == "urlset";
         }
         public virtual void PreInit(ToolStrip toolStrip, ToolStripMenuItem toolStripMenuItem) { }
         public virtual void PostInit(ToolStrip toolStrip, ToolStripMenuItem toolStripMenuItem) { }
