@@ -108,6 +108,21 @@ namespace BrareDor.Tests
         }
 
         [Fact]
+        public void AboutShowsVersionSystemIdAndNotRegistered()
+        {
+            string[] shown = null;
+            using (AboutForm about = new AboutForm())
+            {
+                RunModal(() => about.ShowDialog(), form =>
+                {
+                    shown = new[] { "labelAboutVersion", "labelIDKey", "labelRegisterKey" }.Select(name => form.Controls.Find(name, true)[0].Text).ToArray();
+                    return true;
+                });
+            }
+            Assert.Equal(new[] { "Ver. " + Globals.Version, Protection.SystemID, "Not registered" }, shown);
+        }
+
+        [Fact]
         public void BugReportSendPostsVersionAndExceptionText()
         {
             BugReportForm report = new BugReportForm();

@@ -115,9 +115,9 @@ public partial class Globals
     public static string GetPath(string strPath)
     {
         string strAppPath = Globals.GetAppPath();
-        // Joins with the platform's separator and no check, so a leading separator in strPath
-        // gives a doubled one.
-        string strRtn = strAppPath + Path.DirectorySeparatorChar + strPath;
+        // Joins with a backslash and no check, so a leading separator in strPath gives a doubled
+        // backslash.
+        string strRtn = strAppPath + @"\" + strPath;
 
         return strRtn;
     }
