@@ -2982,7 +2982,7 @@ namespace BrareDor {
 
             for (int i = 0; i < trueIndexPath.Length; i++)
             {
-                if (Path.GetExtension(trueIndexPath[0]).ToLower().Equals(".gz"))
+                if (Path.GetExtension(trueIndexPath[i]).ToLower().Equals(".gz"))
                 {
                     inFile = new FileStream(trueIndexPath[i], FileMode.Open);
                     compressedzipFile = new GZipStream(inFile, CompressionMode.Decompress);

@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Net;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
@@ -60,6 +63,10 @@ namespace BrareDor
       /// Number of notify requests in flight; while it is not zero the window refuses to close.
       /// </summary>
       int           m_WorkThreadsCount;
+      /// <summary>
+      /// The sitemap address as it was when Notify was clicked, read by the notify threads.
+      /// </summary>
+      string        m_SitemapUrl;
 
       /// <summary>
       /// Блокировка контролов на все время работы пока отправляется Notify Web запрос
@@ -493,6 +500,7 @@ namespace BrareDor
             // Controls are locked before any thread starts, so the address and engine choice
             // cannot change while requests run.
             EnableControls(false);
+            m_SitemapUrl = textBoxSitemapUrl.Text;
 
             workThread = null;
             if (checkBoxGoogle.Checked)
@@ -505,6 +513,7 @@ namespace BrareDor
                labelGoogle.Visible      = true;
                pictureBoxGoogle.Visible = true;
 
+               m_WorkThreadsCount++;
                workThread.Start();
             }
             if (checkBoxYahoo.Checked)
@@ -515,6 +524,7 @@ namespace BrareDor
                labelYahoo.Visible         = true;
                pictureBoxYahoo.Visible    = true;
 
+               m_WorkThreadsCount++;
                workThread.Start();
             }
             if (checkBoxAsk.Checked)
@@ -523,6 +533,7 @@ namespace BrareDor
                this.labelAsk.Text       = LangDic.GetText("please_wait");
                labelAsk.Visible         = true;
                pictureBoxAsk.Visible    = true;
+               m_WorkThreadsCount++;
                workThread.Start();
             }
             if (checkBoxLive.Checked)
@@ -532,10 +543,144 @@ namespace BrareDor
                labelLive.Visible         = true;
                pictureBoxLive.Visible    = true;
 
+               m_WorkThreadsCount++;
                workThread.Start();
             }
          }
          return;
+      }
+
+      /// <summary>
+      /// Sends the sitemap address to Google; its answer page carries the result in the first h2.
+      /// </summary>
+      private void NotifyGoogle()
+      {
+         string text;
+         try
+         {
+            WebRequest webRequest = WebRequest.Create(new Uri(String.Concat("http://www.google.com/webmasters/sitemaps/ping?sitemap=", Uri.EscapeDataString(m_SitemapUrl))));
+            webRequest.Timeout = m_TimeOut;
+            StreamReader sr = new StreamReader(webRequest.GetResponse().GetResponseStream());
+            String strResponse = sr.ReadToEnd();
+            sr.Close();
+            MatchCollection matches;
+
+            // The lazy match stops at the first closing tag, and without Singleline it cannot
+            // cross a line break. Only the first pair's inner text is shown, after the prefix.
+            matches = new Regex("<h2>(.*?)</h2>", RegexOptions.Compiled).Matches(strResponse);
+            if (matches != null && matches.Count > 0)
+               text = String.Concat(LangDic.GetText("google_answer"), " ", matches[0].Groups[1].ToString());
+            else
+               text = LangDic.GetText("msg_google_failed");
+         }
+         catch (Exception)
+         {
+            // Google's failure text adds the connection-error message, while the others show
+            // only their own failure text.
+            text = String.Concat(LangDic.GetText("msg_google_failed"), " ", LangDic.GetText("msg_error_connection"));
+         }
+         Invoke(new MethodInvoker(delegate { EndNotify(labelGoogle, pictureBoxGoogle, text); }));
+      }
+
+      /// <summary>
+      /// Sends the sitemap address to Yahoo's update notification; its answer is an XML Message.
+      /// </summary>
+      private void NotifyYahoo()
+      {
+         string text;
+         try
+         {
+            WebRequest webRequest = WebRequest.Create(new Uri(String.Concat("http://search.yahooapis.com/SiteExplorerService/V1/updateNotification?appid=YOUR_YAHOO_APP_ID&url=", Uri.EscapeDataString(m_SitemapUrl))));
+            webRequest.Timeout = m_TimeOut;
+            StreamReader sr = new StreamReader(webRequest.GetResponse().GetResponseStream());
+            String strResponse = sr.ReadToEnd();
+            sr.Close();
+            MatchCollection matches;
+
+            matches = new Regex("<Message>(.*?)</Message>", RegexOptions.Compiled).Matches(strResponse);
+            if (matches != null && matches.Count > 0)
+               text = String.Concat(LangDic.GetText("yahoo_answer"), " ", matches[0].Groups[1].ToString());
+            else
+               text = LangDic.GetText("msg_yahoo_failed");
+         }
+         catch (Exception)
+         {
+            text = LangDic.GetText("msg_yahoo_failed");
+         }
+         Invoke(new MethodInvoker(delegate { EndNotify(labelYahoo, pictureBoxYahoo, text); }));
+      }
+
+      /// <summary>
+      /// Sends the sitemap address to Ask; its answer is the first h1, a refusal when it says "not".
+      /// </summary>
+      private void NotifyAsk()
+      {
+         string text;
+         try
+         {
+            WebRequest webRequest = WebRequest.Create(new Uri(String.Concat("http://submissions.ask.com/ping?sitemap=", Uri.EscapeDataString(m_SitemapUrl))));
+            webRequest.Timeout = m_TimeOut;
+            StreamReader sr = new StreamReader(webRequest.GetResponse().GetResponseStream());
+            String strResponse = sr.ReadToEnd();
+            sr.Close();
+            MatchCollection matches;
+
+            matches = new Regex("<h1>(.*?)</h1>", RegexOptions.Compiled).Matches(strResponse);
+            if (matches != null && matches.Count > 0)
+            {
+               // A headline with "not" between whitespace is a refusal even though the request
+               // itself succeeded.
+               if (Regex.IsMatch(matches[0].Groups[1].ToString(), @"\snot\s"))
+                  text = LangDic.GetText("msg_ask_failed");
+               else
+                  text = String.Concat(LangDic.GetText("ask_answer"), " ", matches[0].Groups[1].ToString());
+            }
+            else
+               text = LangDic.GetText("msg_ask_failed");
+         }
+         catch (Exception)
+         {
+            text = LangDic.GetText("msg_ask_failed");
+         }
+         Invoke(new MethodInvoker(delegate { EndNotify(labelAsk, pictureBoxAsk, text); }));
+      }
+
+      /// <summary>
+      /// Sends the sitemap address to Bing (formerly Live Search), whose ping answers 200 OK when
+      /// it takes the sitemap and an error status when it does not.
+      /// </summary>
+      private void NotifyLive()
+      {
+         string text;
+         try
+         {
+            WebRequest webRequest = WebRequest.Create(new Uri(String.Concat("http://www.bing.com/webmaster/ping.aspx?siteMap=", Uri.EscapeDataString(m_SitemapUrl))));
+            webRequest.Timeout = m_TimeOut;
+            webRequest.GetResponse().Close();
+            text = LangDic.GetText("live_answer");
+         }
+         catch (Exception)
+         {
+            text = LangDic.GetText("msg_live_failed");
+         }
+         Invoke(new MethodInvoker(delegate { EndNotify(labelLive, pictureBoxLive, text); }));
+      }
+
+      /// <summary>
+      /// Runs on the form's thread when an engine has answered: shows the answer, and the last one
+      /// to finish unlocks the controls.
+      /// </summary>
+      private void EndNotify(Label label, PictureBox pictureBox, string text)
+      {
+         label.Text = text;
+         pictureBox.Visible = false;
+         if (--m_WorkThreadsCount == 0)
+            EnableControls(true);
+      }
+
+      private void OnClickNotifyLink(object sender, LinkLabelLinkClickedEventArgs e)
+      {
+         Globals.GoToPage("http://www.toolsite.example");
       }
 
       /// <summary>

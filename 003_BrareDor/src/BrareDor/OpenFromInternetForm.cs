@@ -1,5 +1,9 @@
 using System;
+using System.IO;
+using System.IO.Compression;
 using System.Net;
+using System.Net.Cache;
+using System.Xml;
 using System.Drawing;
 using System.Threading;
 using System.Text.RegularExpressions;
@@ -93,6 +97,125 @@ namespace BrareDor
 			}
 		}
 		
+		
+		/// <summary>
+		/// Thread body of Open: downloads the selected sitemap into a new temporary folder and, when
+		/// it is a sitemap index, every sitemap it lists. DirectoryPath names the folder once all
+		/// files are there; a failure or a stop deletes the folder and shows why in the status line.
+		/// </summary>
+		void DownloadFiles()
+		{
+			string		url = null;
+			string		path = null;
+			string		dirPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			string		message = null;
+			XmlDocument	xmlDoc = new XmlDocument();
+			XmlNodeList	list = null;
+			
+			m_DirPath = null;
+			Invoke(new MethodInvoker(delegate { url = listView.SelectedItems[0].Text; }));
+			try
+			{
+				Directory.CreateDirectory(dirPath);
+				path = DownloadFile(url, dirPath, 0);
+				
+				xmlDoc.XmlResolver = null;
+				if(Path.GetExtension(path).ToLower().Equals(".gz"))
+				{
+					using(GZipStream compressedzipFile = new GZipStream(File.OpenRead(path), CompressionMode.Decompress))
+						xmlDoc.Load(compressedzipFile);
+				}
+				else
+				{
+					xmlDoc.Load(path);
+				}
+				
+				// A sitemap index brings each sitemap it lists; the index file stays in the folder.
+				if(xmlDoc.DocumentElement.LocalName.Equals("sitemapindex"))
+				{
+					list = xmlDoc.GetElementsByTagName("loc");
+					for(int i = 0; i < list.Count; i++)
+						DownloadFile(list[i].InnerText.Trim(), dirPath, i + 1);
+				}
+				m_DirPath = dirPath;
+			}
+			catch(ThreadAbortException)
+			{
+				// A stop from OnClickOpen; the folder is cleaned up below as for a failure.
+				Thread.ResetAbort();
+				message = LangDic.GetText("str_ftpWasStoped");
+			}
+			catch(Exception exc)
+			{
+				message = LangDic.GetText("str_Error") + " \"" + exc.Message + "\"";
+			}
+			
+			if(m_DirPath == null && Directory.Exists(dirPath))
+				Directory.Delete(dirPath, true);
+			
+			BeginInvoke(new MethodInvoker(delegate { EndDownload(message); }));
+		}
+		
+		/// <summary>
+		/// Downloads one file into dirPath under its own name, numbered so that two sitemaps of the
+		/// same name do not overwrite each other; the block bar advances a step per 1024 bytes.
+		/// </summary>
+		string DownloadFile(string url, string dirPath, int number)
+		{
+			WebRequest	webRequest = WebRequest.Create(url);
+			string		name = Path.GetFileName(webRequest.RequestUri.LocalPath);
+			string		path = Path.Combine(dirPath, number.ToString() + "_" + (name.Length == 0 ? "sitemap.xml" : name));
+			byte[]		buffer = new byte[1024];
+			int			count;
+			
+			webRequest.CachePolicy = new RequestCachePolicy(RequestCacheLevel.NoCacheNoStore);
+			using(WebResponse response = webRequest.GetResponse())
+			using(Stream stream = response.GetResponseStream())
+			using(FileStream file = new FileStream(path, FileMode.Create))
+			{
+				Invoke(new MethodInvoker(delegate
+				{
+					labelInfo.Text = string.Format(LangDic.GetText("str_DownloadingFile"), url);
+					progressBarBlocks.Value = 0;
+					SetProgressBarStyle(response, true);
+				}));
+				
+				while((count = stream.Read(buffer, 0, buffer.Length)) > 0)
+				{
+					file.Write(buffer, 0, count);
+					BeginInvoke(new MethodInvoker(progressBarBlocks.PerformStep));
+				}
+			}
+			return path;
+		}
+		
+		/// <summary>
+		/// Back on the form's thread: unlocks the controls, and closes the dialog with OK when the
+		/// files are in DirectoryPath, else shows the message.
+		/// </summary>
+		void EndDownload(string message)
+		{
+			m_Working					= false;
+			textBoxUrl.Enabled			= true;
+			listView.Enabled			= true;
+			buttonClose.Enabled			= true;
+			buttonOpen.Text				= LangDic.GetText("buttonOpen");
+			progressBar.Hide();
+			progressBarBlocks.Value		= 0;
+			progressBarBlocks.Show();
+			OnTextChangedLink(this, EventArgs.Empty);
+			OnSelectedIndexChanged(this, EventArgs.Empty);
+			
+			if(m_DirPath != null)
+			{
+				labelInfo.Text = LangDic.GetText("str_status");
+				this.DialogResult = DialogResult.OK;
+			}
+			else
+			{
+				labelInfo.Text = message;
+			}
+		}
 		
 		public string DirectoryPath
 		{
@@ -618,6 +741,11 @@ namespace BrareDor
 		{
 			// The tip is placed relative to the text box, so it is hidden when the form moves.
 			errorlTip.Hide((IWin32Window)this);
+		}
+		
+		void OnClickGoToLink(object sender, EventArgs e)
+		{
+			Globals.DoShellCommand(listView.SelectedItems[0].Text);
 		}
 		
 		void OnTextChangedLink(object sender, EventArgs e)
