@@ -212,6 +212,7 @@ namespace BrareDor.Tests
             {
                 try
                 {
+                    Settings.RootKey.SetBool("CUE", true);
                     Settings.RootKey.SetBool("checkBoxUseProxy", true);
                     Settings.RootKey.SetString("textBoxProxyAddress", "127.0.0.1");
                     Settings.RootKey.SetString("textBoxProxyPort", proxy.Port.ToString());

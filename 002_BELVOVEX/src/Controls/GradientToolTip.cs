@@ -30,6 +30,12 @@ namespace ES.Controls
         public Color BordersColor { get; set; }
         public LinearGradientMode GradientMode { get; set; }
 
+        /// <summary>
+        /// The gradient paints the background, so the designers' BackColor (Transparent) is only
+        /// kept: Mono's ToolTip hands it to a window that refuses a transparent colour.
+        /// </summary>
+        public new Color BackColor { get; set; }
+
         private void OnDrawGradient(object sender, DrawToolTipEventArgs e)
         {
             Rectangle r = e.Bounds;
