@@ -569,10 +569,10 @@ namespace BrareDor {
             m_SiteMap.InitListView();
 
             m_ProjectSettingsForm.CheckedListBoxControl.Items.Clear();
-            // Column 0 is left out of the checklist. Column i pairs with ColumnsStatistic[i - 1].
+            // Column 0 is left out of the checklist. Column i pairs with ColumnsStatistic[i].
             for (int i = 1; i < m_SiteMap.Columns.Count; i++)
             {
-                m_ProjectSettingsForm.CheckedListBoxControl.Items.Add(m_SiteMap.GetColumnName(i), SiteMap.This.ColumnsStatistic[i - 1]);
+                m_ProjectSettingsForm.CheckedListBoxControl.Items.Add(m_SiteMap.GetColumnName(i), SiteMap.This.ColumnsStatistic[i]);
             }
             // m_Lvi gets one empty subitem per info column of the new type.
             m_Lvi.SubItems.Clear();
@@ -1023,7 +1023,7 @@ namespace BrareDor {
             
             //Сведения !!!
             for (i = 0; i < m_ProjectSettingsForm.CheckedListBoxControl.Items.Count; i++)
-                m_ProjectSettingsForm.CheckedListBoxControl.SetItemChecked(i, m_SiteMap.ColumnsStatistic[i]);
+                m_ProjectSettingsForm.CheckedListBoxControl.SetItemChecked(i, m_SiteMap.ColumnsStatistic[i + 1]);
 
             // Runs after all form fields are filled.
             m_SiteMap.InitializeSettings();

@@ -149,8 +149,7 @@ namespace BrareDor
         {
             get
             {
-                // Read-only: attribute rows and their checked state are set elsewhere, and the
-                // getter returns a fresh snapshot each call.
+                // The getter returns a fresh snapshot each call.
                 System.Collections.Generic.Dictionary<string, bool> lstrProcessAtt = new System.Collections.Generic.Dictionary<string, bool>();
                 for (int i = 0; i < listViewProcessingAttributes.Items.Count; i++)
                 {
@@ -159,6 +158,13 @@ namespace BrareDor
                     lstrProcessAtt.Add(listViewProcessingAttributes.Items[i].Text, listViewProcessingAttributes.Items[i].Checked);
                 }
                 return lstrProcessAtt;
+            }
+            set
+            {
+                // One checked row per attribute, as the getter reads them back.
+                listViewProcessingAttributes.Items.Clear();
+                foreach (System.Collections.Generic.KeyValuePair<string, bool> pair in value)
+                    listViewProcessingAttributes.Items.Add(pair.Key).Checked = pair.Value;
             }
         }
 
