@@ -107,6 +107,7 @@ namespace BrareDor
             this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.buttonOK.Location = new System.Drawing.Point(132, 116);
             this.buttonOK.Name = "buttonOK";
+            this.buttonOK.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
             this.buttonOK.Size = new System.Drawing.Size(75, 23);
             this.buttonOK.TabIndex = 4;
             this.buttonOK.Text = "OK";
@@ -116,6 +117,7 @@ namespace BrareDor
             this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.buttonCancel.Location = new System.Drawing.Point(213, 116);
             this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
             this.buttonCancel.Size = new System.Drawing.Size(75, 23);
             this.buttonCancel.TabIndex = 5;
             this.buttonCancel.Text = "Cancel";

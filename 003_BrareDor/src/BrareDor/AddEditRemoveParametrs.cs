@@ -115,6 +115,7 @@ namespace BrareDor
             // 
             this.buttonOK.Location = new System.Drawing.Point(232, 106);
             this.buttonOK.Name = "buttonOK";
+            this.buttonOK.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
             this.buttonOK.Size = new System.Drawing.Size(75, 23);
             this.buttonOK.TabIndex = 2;
             this.buttonOK.Text = "OK";
@@ -125,6 +126,7 @@ namespace BrareDor
             this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.buttonCancel.Location = new System.Drawing.Point(313, 106);
             this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
             this.buttonCancel.Size = new System.Drawing.Size(75, 23);
             this.buttonCancel.TabIndex = 3;
             this.buttonCancel.Text = "Cancel";

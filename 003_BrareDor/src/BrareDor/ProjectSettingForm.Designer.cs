@@ -464,6 +464,7 @@ namespace BrareDor
 			// 
 			// labelProjSettingInfo
 			// 
+			this.labelProjSettingInfo.BackColor = System.Drawing.Color.Transparent;
 			this.labelProjSettingInfo.Location = new System.Drawing.Point(12, 42);
 			this.labelProjSettingInfo.Name = "labelProjSettingInfo";
 			this.labelProjSettingInfo.Size = new System.Drawing.Size(530, 16);
@@ -473,6 +474,7 @@ namespace BrareDor
 			// 
 			this.buttonOK.Location = new System.Drawing.Point(452, 11);
 			this.buttonOK.Name = "buttonOK";
+			this.buttonOK.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
 			this.buttonOK.Size = new System.Drawing.Size(75, 23);
 			this.buttonOK.TabIndex = 0;
 			this.buttonOK.Click += new System.EventHandler(this.OnClickOk);
@@ -481,6 +483,7 @@ namespace BrareDor
 			// 
 			this.buttonCancel.Location = new System.Drawing.Point(533, 11);
 			this.buttonCancel.Name = "buttonCancel";
+			this.buttonCancel.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
 			this.buttonCancel.Size = new System.Drawing.Size(75, 23);
 			this.buttonCancel.TabIndex = 1;
 			this.buttonCancel.Click += new System.EventHandler(this.OnClickCancel);
@@ -719,6 +722,7 @@ namespace BrareDor
 			// 
 			this.buttonBrowse.Location = new System.Drawing.Point(470, 30);
 			this.buttonBrowse.Name = "buttonBrowse";
+			this.buttonBrowse.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
 			this.buttonBrowse.Size = new System.Drawing.Size(110, 23);
 			this.buttonBrowse.TabIndex = 2;
 			this.buttonBrowse.Click += new System.EventHandler(this.OnClickBrowse);
@@ -1121,6 +1125,7 @@ namespace BrareDor
 			// 
 			this.buttonPriorityAdd.Location = new System.Drawing.Point(438, 20);
 			this.buttonPriorityAdd.Name = "buttonPriorityAdd";
+			this.buttonPriorityAdd.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
 			this.buttonPriorityAdd.Size = new System.Drawing.Size(110, 23);
 			this.buttonPriorityAdd.TabIndex = 1;
 			this.buttonPriorityAdd.Click += new System.EventHandler(this.OnClickAddPriority);
@@ -1130,6 +1135,7 @@ namespace BrareDor
 			this.buttonPriorityEdit.Enabled = false;
 			this.buttonPriorityEdit.Location = new System.Drawing.Point(438, 49);
 			this.buttonPriorityEdit.Name = "buttonPriorityEdit";
+			this.buttonPriorityEdit.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
 			this.buttonPriorityEdit.Size = new System.Drawing.Size(110, 23);
 			this.buttonPriorityEdit.TabIndex = 2;
 			this.buttonPriorityEdit.Click += new System.EventHandler(this.OnClickEditPriority);
@@ -1139,6 +1145,7 @@ namespace BrareDor
 			this.buttonPriorityDelete.Enabled = false;
 			this.buttonPriorityDelete.Location = new System.Drawing.Point(438, 78);
 			this.buttonPriorityDelete.Name = "buttonPriorityDelete";
+			this.buttonPriorityDelete.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
 			this.buttonPriorityDelete.Size = new System.Drawing.Size(110, 23);
 			this.buttonPriorityDelete.TabIndex = 3;
 			this.buttonPriorityDelete.Click += new System.EventHandler(this.OnClickDeletePriority);
@@ -1159,7 +1166,7 @@ namespace BrareDor
 			this.listViewExtension.Location = new System.Drawing.Point(12, 40);
 			this.listViewExtension.MultiSelect = true;
 			this.listViewExtension.Name = "listViewExtension";
-			this.listViewExtension.Size = new System.Drawing.Size(436, 282);
+			this.listViewExtension.Size = new System.Drawing.Size(410, 282);
 			this.listViewExtension.TabIndex = 1;
 			this.listViewExtension.View = System.Windows.Forms.View.Details;
 			this.listViewExtension.SelectedIndexChanged += new System.EventHandler(this.OnExtensionListSelectedIndexChanged);
@@ -1167,35 +1174,39 @@ namespace BrareDor
 			// 
 			// buttonFollowAdd
 			// 
-			this.buttonFollowAdd.Location = new System.Drawing.Point(458, 40);
+			this.buttonFollowAdd.Location = new System.Drawing.Point(430, 40);
 			this.buttonFollowAdd.Name = "buttonFollowAdd";
-			this.buttonFollowAdd.Size = new System.Drawing.Size(110, 23);
+			this.buttonFollowAdd.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonFollowAdd.Size = new System.Drawing.Size(140, 23);
 			this.buttonFollowAdd.TabIndex = 2;
 			this.buttonFollowAdd.Click += new System.EventHandler(this.OnClickAddExtension);
 			// 
 			// buttonFollowEdit
 			// 
 			this.buttonFollowEdit.Enabled = false;
-			this.buttonFollowEdit.Location = new System.Drawing.Point(458, 69);
+			this.buttonFollowEdit.Location = new System.Drawing.Point(430, 69);
 			this.buttonFollowEdit.Name = "buttonFollowEdit";
-			this.buttonFollowEdit.Size = new System.Drawing.Size(110, 23);
+			this.buttonFollowEdit.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonFollowEdit.Size = new System.Drawing.Size(140, 23);
 			this.buttonFollowEdit.TabIndex = 3;
 			this.buttonFollowEdit.Click += new System.EventHandler(this.OnClickEditExtension);
 			// 
 			// buttonFollowRemove
 			// 
 			this.buttonFollowRemove.Enabled = false;
-			this.buttonFollowRemove.Location = new System.Drawing.Point(458, 98);
+			this.buttonFollowRemove.Location = new System.Drawing.Point(430, 98);
 			this.buttonFollowRemove.Name = "buttonFollowRemove";
-			this.buttonFollowRemove.Size = new System.Drawing.Size(110, 23);
+			this.buttonFollowRemove.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonFollowRemove.Size = new System.Drawing.Size(140, 23);
 			this.buttonFollowRemove.TabIndex = 4;
 			this.buttonFollowRemove.Click += new System.EventHandler(this.OnClickRemoveExtension);
 			// 
 			// buttonFollowDefault
 			// 
-			this.buttonFollowDefault.Location = new System.Drawing.Point(458, 127);
+			this.buttonFollowDefault.Location = new System.Drawing.Point(430, 127);
 			this.buttonFollowDefault.Name = "buttonFollowDefault";
-			this.buttonFollowDefault.Size = new System.Drawing.Size(110, 23);
+			this.buttonFollowDefault.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonFollowDefault.Size = new System.Drawing.Size(140, 23);
 			this.buttonFollowDefault.TabIndex = 5;
 			this.buttonFollowDefault.Click += new System.EventHandler(this.OnClickDefaultExtension);
 			// 
@@ -1215,7 +1226,7 @@ namespace BrareDor
 			this.listViewExceptions.Location = new System.Drawing.Point(12, 40);
 			this.listViewExceptions.MultiSelect = true;
 			this.listViewExceptions.Name = "listViewExceptions";
-			this.listViewExceptions.Size = new System.Drawing.Size(436, 282);
+			this.listViewExceptions.Size = new System.Drawing.Size(410, 282);
 			this.listViewExceptions.TabIndex = 1;
 			this.listViewExceptions.View = System.Windows.Forms.View.Details;
 			this.listViewExceptions.SelectedIndexChanged += new System.EventHandler(this.OnExceptionSelectedIndexChanged);
@@ -1223,35 +1234,39 @@ namespace BrareDor
 			// 
 			// buttonExceptionAdd
 			// 
-			this.buttonExceptionAdd.Location = new System.Drawing.Point(458, 40);
+			this.buttonExceptionAdd.Location = new System.Drawing.Point(430, 40);
 			this.buttonExceptionAdd.Name = "buttonExceptionAdd";
-			this.buttonExceptionAdd.Size = new System.Drawing.Size(110, 23);
+			this.buttonExceptionAdd.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonExceptionAdd.Size = new System.Drawing.Size(140, 23);
 			this.buttonExceptionAdd.TabIndex = 2;
 			this.buttonExceptionAdd.Click += new System.EventHandler(this.OnClickAddException);
 			// 
 			// buttonExceptionEdit
 			// 
 			this.buttonExceptionEdit.Enabled = false;
-			this.buttonExceptionEdit.Location = new System.Drawing.Point(458, 69);
+			this.buttonExceptionEdit.Location = new System.Drawing.Point(430, 69);
 			this.buttonExceptionEdit.Name = "buttonExceptionEdit";
-			this.buttonExceptionEdit.Size = new System.Drawing.Size(110, 23);
+			this.buttonExceptionEdit.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonExceptionEdit.Size = new System.Drawing.Size(140, 23);
 			this.buttonExceptionEdit.TabIndex = 3;
 			this.buttonExceptionEdit.Click += new System.EventHandler(this.OnClickEditException);
 			// 
 			// buttonExceptionDelete
 			// 
 			this.buttonExceptionDelete.Enabled = false;
-			this.buttonExceptionDelete.Location = new System.Drawing.Point(458, 98);
+			this.buttonExceptionDelete.Location = new System.Drawing.Point(430, 98);
 			this.buttonExceptionDelete.Name = "buttonExceptionDelete";
-			this.buttonExceptionDelete.Size = new System.Drawing.Size(110, 23);
+			this.buttonExceptionDelete.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonExceptionDelete.Size = new System.Drawing.Size(140, 23);
 			this.buttonExceptionDelete.TabIndex = 4;
 			this.buttonExceptionDelete.Click += new System.EventHandler(this.OnClickDeleteException);
 			// 
 			// buttonImpurtFromRobots
 			// 
-			this.buttonImpurtFromRobots.Location = new System.Drawing.Point(458, 127);
+			this.buttonImpurtFromRobots.Location = new System.Drawing.Point(430, 127);
 			this.buttonImpurtFromRobots.Name = "buttonImpurtFromRobots";
-			this.buttonImpurtFromRobots.Size = new System.Drawing.Size(110, 23);
+			this.buttonImpurtFromRobots.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonImpurtFromRobots.Size = new System.Drawing.Size(140, 23);
 			this.buttonImpurtFromRobots.TabIndex = 5;
 			this.buttonImpurtFromRobots.Click += new System.EventHandler(this.OnClickImportFromRobotsTxt);
 			// 
@@ -1271,7 +1286,7 @@ namespace BrareDor
 			this.listViewIncludes.Location = new System.Drawing.Point(12, 40);
 			this.listViewIncludes.MultiSelect = true;
 			this.listViewIncludes.Name = "listViewIncludes";
-			this.listViewIncludes.Size = new System.Drawing.Size(436, 282);
+			this.listViewIncludes.Size = new System.Drawing.Size(410, 282);
 			this.listViewIncludes.TabIndex = 1;
 			this.listViewIncludes.View = System.Windows.Forms.View.Details;
 			this.listViewIncludes.SelectedIndexChanged += new System.EventHandler(this.OnIncludesSelectedIndexChanged);
@@ -1279,27 +1294,30 @@ namespace BrareDor
 			// 
 			// buttonIncludeAdd
 			// 
-			this.buttonIncludeAdd.Location = new System.Drawing.Point(458, 40);
+			this.buttonIncludeAdd.Location = new System.Drawing.Point(430, 40);
 			this.buttonIncludeAdd.Name = "buttonIncludeAdd";
-			this.buttonIncludeAdd.Size = new System.Drawing.Size(110, 23);
+			this.buttonIncludeAdd.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonIncludeAdd.Size = new System.Drawing.Size(140, 23);
 			this.buttonIncludeAdd.TabIndex = 2;
 			this.buttonIncludeAdd.Click += new System.EventHandler(this.OnClickAddIncludes);
 			// 
 			// buttonIncludeEdit
 			// 
 			this.buttonIncludeEdit.Enabled = false;
-			this.buttonIncludeEdit.Location = new System.Drawing.Point(458, 69);
+			this.buttonIncludeEdit.Location = new System.Drawing.Point(430, 69);
 			this.buttonIncludeEdit.Name = "buttonIncludeEdit";
-			this.buttonIncludeEdit.Size = new System.Drawing.Size(110, 23);
+			this.buttonIncludeEdit.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonIncludeEdit.Size = new System.Drawing.Size(140, 23);
 			this.buttonIncludeEdit.TabIndex = 3;
 			this.buttonIncludeEdit.Click += new System.EventHandler(this.OnClickEditIncludes);
 			// 
 			// buttonIncludeRemove
 			// 
 			this.buttonIncludeRemove.Enabled = false;
-			this.buttonIncludeRemove.Location = new System.Drawing.Point(458, 98);
+			this.buttonIncludeRemove.Location = new System.Drawing.Point(430, 98);
 			this.buttonIncludeRemove.Name = "buttonIncludeRemove";
-			this.buttonIncludeRemove.Size = new System.Drawing.Size(110, 23);
+			this.buttonIncludeRemove.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonIncludeRemove.Size = new System.Drawing.Size(140, 23);
 			this.buttonIncludeRemove.TabIndex = 4;
 			this.buttonIncludeRemove.Click += new System.EventHandler(this.OnClickDeleteIncludes);
 			// 
@@ -1327,7 +1345,7 @@ namespace BrareDor
 			this.listViewRemoveParametrs.Location = new System.Drawing.Point(12, 66);
 			this.listViewRemoveParametrs.MultiSelect = true;
 			this.listViewRemoveParametrs.Name = "listViewRemoveParametrs";
-			this.listViewRemoveParametrs.Size = new System.Drawing.Size(436, 256);
+			this.listViewRemoveParametrs.Size = new System.Drawing.Size(410, 256);
 			this.listViewRemoveParametrs.TabIndex = 2;
 			this.listViewRemoveParametrs.View = System.Windows.Forms.View.Details;
 			this.listViewRemoveParametrs.SelectedIndexChanged += new System.EventHandler(this.OnRemoveParametrsSelectedIndexChanged);
@@ -1335,27 +1353,30 @@ namespace BrareDor
 			// 
 			// buttonRemoveParamsAdd
 			// 
-			this.buttonRemoveParamsAdd.Location = new System.Drawing.Point(458, 66);
+			this.buttonRemoveParamsAdd.Location = new System.Drawing.Point(430, 66);
 			this.buttonRemoveParamsAdd.Name = "buttonRemoveParamsAdd";
-			this.buttonRemoveParamsAdd.Size = new System.Drawing.Size(110, 23);
+			this.buttonRemoveParamsAdd.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonRemoveParamsAdd.Size = new System.Drawing.Size(140, 23);
 			this.buttonRemoveParamsAdd.TabIndex = 3;
 			this.buttonRemoveParamsAdd.Click += new System.EventHandler(this.OnClickAddRemoveParametrs);
 			// 
 			// buttonRemoveParamsEdit
 			// 
 			this.buttonRemoveParamsEdit.Enabled = false;
-			this.buttonRemoveParamsEdit.Location = new System.Drawing.Point(458, 95);
+			this.buttonRemoveParamsEdit.Location = new System.Drawing.Point(430, 95);
 			this.buttonRemoveParamsEdit.Name = "buttonRemoveParamsEdit";
-			this.buttonRemoveParamsEdit.Size = new System.Drawing.Size(110, 23);
+			this.buttonRemoveParamsEdit.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonRemoveParamsEdit.Size = new System.Drawing.Size(140, 23);
 			this.buttonRemoveParamsEdit.TabIndex = 4;
 			this.buttonRemoveParamsEdit.Click += new System.EventHandler(this.OnClickEditRemoveParametrs);
 			// 
 			// buttonRemoveParamsDelete
 			// 
 			this.buttonRemoveParamsDelete.Enabled = false;
-			this.buttonRemoveParamsDelete.Location = new System.Drawing.Point(458, 124);
+			this.buttonRemoveParamsDelete.Location = new System.Drawing.Point(430, 124);
 			this.buttonRemoveParamsDelete.Name = "buttonRemoveParamsDelete";
-			this.buttonRemoveParamsDelete.Size = new System.Drawing.Size(110, 23);
+			this.buttonRemoveParamsDelete.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonRemoveParamsDelete.Size = new System.Drawing.Size(140, 23);
 			this.buttonRemoveParamsDelete.TabIndex = 5;
 			this.buttonRemoveParamsDelete.Click += new System.EventHandler(this.OnClickRemoveRemoveParametrs);
 			// 
@@ -1375,7 +1396,7 @@ namespace BrareDor
 			this.listViewContentType.Location = new System.Drawing.Point(12, 40);
 			this.listViewContentType.MultiSelect = true;
 			this.listViewContentType.Name = "listViewContentType";
-			this.listViewContentType.Size = new System.Drawing.Size(436, 282);
+			this.listViewContentType.Size = new System.Drawing.Size(410, 282);
 			this.listViewContentType.TabIndex = 1;
 			this.listViewContentType.View = System.Windows.Forms.View.Details;
 			this.listViewContentType.SelectedIndexChanged += new System.EventHandler(this.OnContentTypesListSelectedIndexChanged);
@@ -1383,27 +1404,30 @@ namespace BrareDor
 			// 
 			// buttonContentTypeAdd
 			// 
-			this.buttonContentTypeAdd.Location = new System.Drawing.Point(458, 40);
+			this.buttonContentTypeAdd.Location = new System.Drawing.Point(430, 40);
 			this.buttonContentTypeAdd.Name = "buttonContentTypeAdd";
-			this.buttonContentTypeAdd.Size = new System.Drawing.Size(110, 23);
+			this.buttonContentTypeAdd.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonContentTypeAdd.Size = new System.Drawing.Size(140, 23);
 			this.buttonContentTypeAdd.TabIndex = 2;
 			this.buttonContentTypeAdd.Click += new System.EventHandler(this.OnClickAddContentType);
 			// 
 			// buttonContenetTypeEdit
 			// 
 			this.buttonContenetTypeEdit.Enabled = false;
-			this.buttonContenetTypeEdit.Location = new System.Drawing.Point(458, 69);
+			this.buttonContenetTypeEdit.Location = new System.Drawing.Point(430, 69);
 			this.buttonContenetTypeEdit.Name = "buttonContenetTypeEdit";
-			this.buttonContenetTypeEdit.Size = new System.Drawing.Size(110, 23);
+			this.buttonContenetTypeEdit.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonContenetTypeEdit.Size = new System.Drawing.Size(140, 23);
 			this.buttonContenetTypeEdit.TabIndex = 3;
 			this.buttonContenetTypeEdit.Click += new System.EventHandler(this.OnClickEditContentType);
 			// 
 			// buttonContenetTypeRemove
 			// 
 			this.buttonContenetTypeRemove.Enabled = false;
-			this.buttonContenetTypeRemove.Location = new System.Drawing.Point(458, 98);
+			this.buttonContenetTypeRemove.Location = new System.Drawing.Point(430, 98);
 			this.buttonContenetTypeRemove.Name = "buttonContenetTypeRemove";
-			this.buttonContenetTypeRemove.Size = new System.Drawing.Size(110, 23);
+			this.buttonContenetTypeRemove.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonContenetTypeRemove.Size = new System.Drawing.Size(140, 23);
 			this.buttonContenetTypeRemove.TabIndex = 4;
 			this.buttonContenetTypeRemove.Click += new System.EventHandler(this.OnClickDeleteContentType);
 			// 
@@ -1421,7 +1445,7 @@ namespace BrareDor
 			this.listViewProcessingAttributes.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
 			this.listViewProcessingAttributes.Location = new System.Drawing.Point(12, 40);
 			this.listViewProcessingAttributes.Name = "listViewProcessingAttributes";
-			this.listViewProcessingAttributes.Size = new System.Drawing.Size(436, 282);
+			this.listViewProcessingAttributes.Size = new System.Drawing.Size(410, 282);
 			this.listViewProcessingAttributes.TabIndex = 1;
 			this.listViewProcessingAttributes.View = System.Windows.Forms.View.Details;
 			// 
@@ -1440,7 +1464,7 @@ namespace BrareDor
 			this.listViewReadyToUse.Location = new System.Drawing.Point(12, 40);
 			this.listViewReadyToUse.MultiSelect = false;
 			this.listViewReadyToUse.Name = "listViewReadyToUse";
-			this.listViewReadyToUse.Size = new System.Drawing.Size(436, 282);
+			this.listViewReadyToUse.Size = new System.Drawing.Size(410, 282);
 			this.listViewReadyToUse.TabIndex = 1;
 			this.listViewReadyToUse.View = System.Windows.Forms.View.Details;
 			this.listViewReadyToUse.SelectedIndexChanged += new System.EventHandler(this.OnReadyToUseListSelectedIndexChanged);
@@ -1449,9 +1473,10 @@ namespace BrareDor
 			// buttonUse
 			// 
 			this.buttonUse.Enabled = false;
-			this.buttonUse.Location = new System.Drawing.Point(458, 40);
+			this.buttonUse.Location = new System.Drawing.Point(430, 40);
 			this.buttonUse.Name = "buttonUse";
-			this.buttonUse.Size = new System.Drawing.Size(110, 23);
+			this.buttonUse.ShowBase = ES.Controls.FadeButton.EShowBase.Yes;
+			this.buttonUse.Size = new System.Drawing.Size(140, 23);
 			this.buttonUse.TabIndex = 2;
 			this.buttonUse.Click += new System.EventHandler(this.OnClickReadyToUse);
 			// 
