@@ -91,6 +91,12 @@ namespace BrareDor.Tests
             Assert.Equal(-1, b.ChangeFrequency);
             Assert.Equal(0.3f, b.Priority);
             Assert.Equal(-1f, read.GetItem(2).Priority);
+            LangDic.FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language.lngp");
+            LangDic.LanguageExt = "en";
+            SiteMap.ApplyLanguage();
+            Assert.Equal("daily", read.GetItemRealInfo(a, 2));
+            Assert.Equal("", read.GetItemRealInfo(b, 1));
+            Assert.Equal("0.3", read.GetItemRealInfo(b, 3));
             Directory.Delete(folder, true);
         }
 
@@ -189,6 +195,30 @@ namespace BrareDor.Tests
                 sitemap.Sort(column, false);
                 Array.Reverse(ascending[column]);
                 Assert.Equal(ascending[column], new[] { sitemap.GetItem(0), sitemap.GetItem(1), sitemap.GetItem(2) });
+            }
+        }
+
+        [Fact]
+        public void AddDialogAcceptsOnlyANewValidUrl()
+        {
+            SiteMap sitemap = NewStandardSitemap("x");
+            sitemap.CreateItem("http://www.example.com/in-list");
+            StandardSitemapControl.IsEdit = false;
+            StandardSitemapControl standard = new StandardSitemapControl();
+            using (AddSitemapItemForm form = new AddSitemapItemForm())
+            {
+                form.SitemapItemTabControl.TabPages.Add("standard");
+                form.SitemapItemTabControl.TabPages[0].Controls.Add(standard);
+                form.Show();
+                foreach (string url in new[] { "", "not a url", "http://www.example.com/in-list" })
+                {
+                    standard.URL = url;
+                    ((Button)form.AcceptButton).PerformClick();
+                    Assert.Equal(DialogResult.None, form.DialogResult);
+                }
+                standard.URL = "http://www.example.com/new";
+                ((Button)form.AcceptButton).PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
             }
         }
     }
