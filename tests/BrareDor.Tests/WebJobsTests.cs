@@ -155,8 +155,10 @@ namespace BrareDor.Tests
                     string[] files = Directory.GetFiles(form.DirectoryPath);
                     Assert.Equal(3, files.Length);
 
-                    // What MainForm.OnClickOpenFromInternet reads: each file by its own extension.
-                    List<string> urls = new List<string>();
+                    // What MainForm.OnClickOpenFromInternet does: each file by its own extension
+                    // into a new standard sitemap.
+                    SiteMap.Init(new ListView());
+                    SiteMap sitemap = new SiteMapFactory("sitemap", 0).InitSiteMap();
                     foreach (string file in files)
                     {
                         XmlDocument xmlDoc = new XmlDocument();
@@ -165,9 +167,11 @@ namespace BrareDor.Tests
                                 xmlDoc.Load(gz);
                         else
                             xmlDoc.Load(file);
-                        foreach (XmlNode url in xmlDoc.GetElementsByTagName("url"))
-                            urls.Add(url.InnerText);
+                        sitemap.LoadSitemapXml(xmlDoc, true);
                     }
+                    List<string> urls = new List<string>();
+                    for (int i = 0; i < sitemap.ItemCount; i++)
+                        urls.Add(sitemap.GetItem(i).Url);
                     urls.Sort();
                     Assert.Equal(new[] { "http://127.0.0.1/a.html", "http://127.0.0.1/b.html", "http://127.0.0.1/c.html" }, urls.ToArray());
                     Directory.Delete(form.DirectoryPath, true);
