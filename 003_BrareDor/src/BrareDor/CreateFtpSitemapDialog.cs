@@ -253,6 +253,62 @@ namespace BrareDor
 			return true;
 		}
 
+		/// <summary>
+		/// A file passes when its extension is one of the project's file extensions (any case),
+		/// or when the project lists none.
+		/// </summary>
+		private bool CheckExtensionsPart(string name)
+		{
+			int dot = name.LastIndexOf('.');
+
+			if (m_ExtensionPartDict.Count == 0)
+			{
+				return true;
+			}
+			return (dot >= 0 && m_ExtensionPartDict.ContainsKey(name.Substring(dot + 1)));
+		}
+
+		/// <summary>
+		/// The parts are plain text, so "/admin/" matches any URL holding it. No parts gives null.
+		/// </summary>
+		private static Regex CreatePartsRegex(StringCollection parts)
+		{
+			StringCollection escaped = new StringCollection();
+
+			foreach (string part in parts)
+			{
+				if (part.Trim().Length > 0)
+				{
+					escaped.Add(Regex.Escape(part.Trim()));
+				}
+			}
+			if (escaped.Count == 0)
+			{
+				return null;
+			}
+			string[] array = new string[escaped.Count];
+			escaped.CopyTo(array, 0);
+			return new Regex(String.Join("|", array), RegexOptions.IgnoreCase);
+		}
+
+		/// <summary>
+		/// The project's extensions and exclude and include parts are read each time the dialog
+		/// opens, so a change in the project settings applies to the next listing.
+		/// </summary>
+		private void OnLoad(object sender, EventArgs e)
+		{
+			m_ExtensionPartDict.Clear();
+			foreach (string extension in SiteMap.This.FileExtensions)
+			{
+				if (extension.Trim().Length > 0)
+				{
+					m_ExtensionPartDict[extension.Trim()] = extension.Trim();
+				}
+			}
+			m_ExcludePartRegex = CreatePartsRegex(SiteMap.This.Exceptions);
+			m_IncludePartRegex = CreatePartsRegex(SiteMap.This.Includes);
+		}
+
 		private string CorrectHostEntry(string ftpHost)
 		{
 			

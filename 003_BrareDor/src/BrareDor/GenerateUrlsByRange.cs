@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Resources;
 using System.Threading;
+using System.Net;
 using ES.Controls;
 using BELVOVEX.NET;
 using System.Text.RegularExpressions;
@@ -590,6 +591,84 @@ namespace BrareDor
 			// m_ProgressValue has to stay between 0 and the bar's Maximum, or setting Value
 			// throws.
 			this.progressBar.Value = this.m_ProgressValue;
+		}
+
+		/// <summary>
+		/// Adds one page for each value from Start to End, both included, with the project's
+		/// default priority, last modified and change frequency. Pages already in the project, and
+		/// with the 404 check pages that do not answer, are skipped. A stop request is seen before
+		/// each page.
+		/// </summary>
+		void AddUrlsToTheList()
+		{
+			string url = null;
+			string template = null;
+			int start = 0;
+			int end = 0;
+			bool check404 = false;
+			SiteMapItem item = null;
+
+			// The values are read on the UI thread, which owns the controls.
+			this.Invoke(new MethodInvoker(delegate
+			{
+				template = this.textBoxParamRangeUrl.Text;
+				start = (int)this.numericUpDownStart.Value;
+				end = (int)this.numericUpDownEnd.Value;
+				check404 = this.checkBoxCheckFor404.Checked;
+			}));
+
+			for (int i = start; i <= end && !this.m_CanStop; i++)
+			{
+				url = String.Format(template, i.ToString());
+				if (!SiteMap.This.ContainsItem(url) && (!check404 || CheckUrl(url)))
+				{
+					item = SiteMap.This.CreateItem(url);
+					item.Priority = SiteMap.This.Priority;
+					item.LastModified = SiteMap.This.LastModified;
+					item.ChangeFrequency = SiteMap.This.Frequency;
+					SiteMap.This.SetSitemapItemPropertiesFromSettings(item);
+				}
+				this.m_ProgressValue++;
+			}
+			this.BeginInvoke(new MethodInvoker(this.EndAdding));
+		}
+
+		/// <summary>
+		/// True when the page answers; an error status such as 404 or no answer at all gives
+		/// false.
+		/// </summary>
+		internal static bool CheckUrl(string url)
+		{
+			HttpWebRequest request = null;
+
+			try
+			{
+				request = (HttpWebRequest)WebRequest.Create(url);
+				request.UserAgent = SiteMap.This.UserAgent;
+				request.Timeout = SiteMap.This.TimeOut;
+				request.GetResponse().Close();
+				return true;
+			}
+			catch (WebException)
+			{
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// Runs on the UI thread when the work ends: shows the new pages and closes the form.
+		/// </summary>
+		void EndAdding()
+		{
+			this.timer.Stop();
+			this.progressBar.Visible = false;
+			this.m_Working = false;
+			this.buttonAddToSitemap.Text = LangDic.GetText("buttonAddToSitemap");
+			this.buttonAddToSitemap.Enabled = true;
+			this.EnabledControls(true);
+			SiteMap.ListView.VirtualListSize = SiteMap.This.ItemCount;
+			SiteMap.ListView.Invalidate();
+			this.Close();
 		}
 		#endregion
 	}
