@@ -232,6 +232,27 @@ namespace BrareDor
 			set { m_PackageMap = value; }
 		}
 
+		/// <summary>
+		/// The code search columns' cells; the standard columns come from the base.
+		/// </summary>
+		public override string GetInfo(int realColumn)
+		{
+			switch (SiteMap.This.Columns[realColumn])
+			{
+				case "FileType":
+					return m_CodeFileTypeClass.VisualDic.ContainsKey(m_FileType) ? m_CodeFileTypeClass.VisualDic[m_FileType] : String.Empty;
+				case "License":
+					return m_CodeLicenseClass.VisualDic.ContainsKey(m_License) ? m_CodeLicenseClass.VisualDic[m_License] : String.Empty;
+				case "FileName":
+					return m_FileName;
+				case "PackageUrl":
+					return m_PackageUrl;
+				case "PackageMap":
+					return m_PackageMap;
+			}
+			return base.GetInfo(realColumn);
+		}
+
 		#endregion Properties
 
 	}

@@ -37,6 +37,13 @@ namespace BrareDor
 			set { m_Format = value; }
 		}
 
+		public override string GetInfo(int realColumn)
+		{
+			if (SiteMap.This.Columns[realColumn] == "Format")
+				return m_GeoFormatClass.VisualDic.ContainsKey(m_Format) ? m_GeoFormatClass.VisualDic[m_Format] : string.Empty;
+			return base.GetInfo(realColumn);
+		}
+
 		public SitemapItemGeo(string url) : base(url)
 		{
 			// The default format is key 2, the georss entry.

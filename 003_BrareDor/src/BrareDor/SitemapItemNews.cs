@@ -106,5 +106,32 @@ namespace BrareDor
 			set { m_Access = value; }
 		}
 
+		/// <summary>
+		/// The news columns' cells; the standard columns come from the base.
+		/// </summary>
+		public override string GetInfo(int realColumn)
+		{
+			switch (SiteMap.This.Columns[realColumn])
+			{
+				case "PublicationName":
+					return m_PublicationName;
+				case "PublicationLanguage":
+					return m_PublicationLanguage;
+				case "Genres":
+					return m_Genres;
+				case "Access":
+					return (m_Access == 0 || m_Access == 1) ? s_AccessValues[m_Access] : string.Empty;
+				case "Title":
+					return m_NewsTitle;
+				case "PublicationDate":
+					return m_PublicationDate == null ? string.Empty : ((DateTime)m_PublicationDate).ToString(SiteMap.This.DateTimeFullFormat, System.Globalization.CultureInfo.InvariantCulture);
+				case "StockTickers":
+					return m_StockTickers;
+				case "Keywords":
+					return m_Keywords;
+			}
+			return base.GetInfo(realColumn);
+		}
+
 	}
 }

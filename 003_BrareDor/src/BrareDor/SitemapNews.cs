@@ -465,7 +465,7 @@ namespace BrareDor
 				AppendNewsElement(xmlDoc, newsElement, "access", s_AccessValues[item.Access]);
 			AppendNewsElement(xmlDoc, newsElement, "genres", item.Genres);
 			if(item.PublicationDate != null)
-				AppendNewsElement(xmlDoc, newsElement, "publication_date", FormatW3CDate((DateTime)item.PublicationDate));
+				AppendNewsElement(xmlDoc, newsElement, "publication_date", FormatDate((DateTime)item.PublicationDate));
 			AppendNewsElement(xmlDoc, newsElement, "title", item.NewsTitle);
 			AppendNewsElement(xmlDoc, newsElement, "keywords", item.Keywords);
 			AppendNewsElement(xmlDoc, newsElement, "stock_tickers", item.StockTickers);
