@@ -32,6 +32,30 @@ namespace BrareDor
         {
             switch (m_TagName)
             {
+                case "news:publication_date":
+                    ValueType publicationDate = ParseDate(value);
+                    if (publicationDate == null)
+                    {
+                        return false;
+                    }
+                    ((SitemapItemNews)item).PublicationDate = publicationDate;
+                    return true;
+                case "codesearch:filetype":
+                    int fileType = FindXmlKey(SitemapItemCodeSearch.CodeFileTypeClass, value);
+                    if (fileType == -1)
+                    {
+                        return false;
+                    }
+                    ((SitemapItemCodeSearch)item).FileType = fileType;
+                    return true;
+                case "codesearch:license":
+                    int license = FindXmlKey(SitemapItemCodeSearch.CodeLicenseClass, value);
+                    if (license == -1)
+                    {
+                        return false;
+                    }
+                    ((SitemapItemCodeSearch)item).License = license;
+                    return true;
                 case "lastmod":
                     ValueType date = ParseDate(value);
                     if (date == null)
@@ -58,6 +82,22 @@ namespace BrareDor
                     return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// The key whose XML text is the given text (trimmed, any case); -1 when none is.
+        /// </summary>
+        static int FindXmlKey(StaticDictionary dictionary, string value)
+        {
+            string xmlText = value.Trim().ToLowerInvariant();
+            foreach (System.Collections.Generic.KeyValuePair<int, string> pair in dictionary.XmlDic)
+            {
+                if (pair.Value == xmlText)
+                {
+                    return pair.Key;
+                }
+            }
+            return -1;
         }
 
         /// <summary>
