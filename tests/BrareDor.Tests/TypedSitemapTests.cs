@@ -35,7 +35,7 @@ namespace BrareDor.Tests
         static XmlDocument Write(SiteMap sitemap)
         {
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(Assert.Single(sitemap.GenerateSitemapXml()));
+            xmlDoc.Load((string)Assert.Single(sitemap.GenerateSitemapXml()));
             return xmlDoc;
         }
 
