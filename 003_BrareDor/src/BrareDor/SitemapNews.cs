@@ -471,6 +471,16 @@ namespace BrareDor
 			AppendNewsElement(xmlDoc, newsElement, "stock_tickers", item.StockTickers);
 		}
 
+		/// <summary>
+		/// An entry without news:access is open to all, which the item holds as -1; the setters
+		/// only run for elements that are there.
+		/// </summary>
+		public override void PostBuildItem(XmlNode node, SiteMapItem item, bool import, int currentItemIndex)
+		{
+			if(((XmlElement)node).GetElementsByTagName("news:access").Count == 0)
+				((SitemapItemNews)item).Access = -1;
+		}
+
 		private void AppendNewsElement(XmlDocument xmlDoc, XmlElement parent, string name, string value)
 		{
 			XmlElement element = null;
