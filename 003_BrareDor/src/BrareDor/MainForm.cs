@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
@@ -891,52 +892,9 @@ namespace BrareDor {
             } else {
                 // The first listed file decides which sitemap type is proposed.
                 xmlDoc.Load(pathList[0].ToString());
-                num4 = 0u;
-                // Detection tries the specific types 1..n first and takes the first match. Factory
-                // 0 is only tested when none of them match. If even factory 0 rejects the
-                // document, the method returns and nothing changes.
-                for (k = 1u; k != m_SiteMapFactories.Count; k += 1u) {
-                    if (m_SiteMapFactories[(int)k].DetectSitemapType(xmlDoc)) {
-                        num4 = k;
-                        break;
-                    }
-                }
-                // num4 is 0 both when nothing matched and when factory 0 is the answer, so factory
-                // 0 is checked separately here.
-                if ((num4 == 0u) && !m_SiteMapFactories[0].DetectSitemapType(xmlDoc)) {
+                if (!InitProjectForSitemap(xmlDoc)) {
                     return;
                 }
-
-                m_ImportForm.ComboBoxSitemapTypes.Items.Clear();
-                m_ImportForm.ImageList = m_NewProjectForm.imageList;
-                num = 0u;
-                while (num != m_SiteMapFactories.Count) {
-                    m_ImportForm.ComboBoxSitemapTypes.Items.Add(m_SiteMapFactories[(int)num].Name);
-                    num += 1u;
-                }
-                m_ImportForm.ComboBoxSitemapTypes.SelectedIndex = (int)num4;
-                // Cancelling the type choice leaves the current project as it is.
-                if (m_ImportForm.ShowDialog() != DialogResult.OK) {
-                    return;
-                }
-
-                factory = m_SiteMapFactories[m_ImportForm.ComboBoxSitemapTypes.SelectedIndex];
-                // The outgoing factory gets PostInit with the same toolbar and menu that PreInit
-                // gets for the new one. This must happen before m_SiteMap is replaced, while the
-                // old factory can still be reached.
-                if (m_SiteMap != null) {
-                    m_SiteMap.Factory.PostInit(toolStrip, toolStripTools);
-                }
-                m_SiteMap = factory.InitSiteMap();
-                factory.PreInit(toolStrip, toolStripTools);
-                // Order matters here. InitListView fills the column checklist that
-                // InitializeProjectSettings then checks, and both read the new m_SiteMap.
-                InitListView();
-                InitTabControl();
-
-                InitializeProjectSettings();
-
-                EnableButtons(true);
 
                 for (num2 = 0; num2 < pathList.Count; num2++) {
                     xmlDoc.Load(pathList[num2].ToString());
@@ -944,6 +902,67 @@ namespace BrareDor {
                 }
                 SetProjectName(null);
             }
+        }
+
+        /// <summary>
+        /// Proposes the detected type of a sitemap in ImportForm and, once the user confirms one,
+        /// starts a new project of that type. False when no type accepts the document or the user
+        /// cancels.
+        /// </summary>
+        /// <param name="xmlDoc">Документ</param>
+        protected bool InitProjectForSitemap(XmlDocument xmlDoc) {
+            uint                                    k;
+            uint                                    num = 0u;
+            uint                                    num4 = 0u;
+            SiteMapFactory                          factory = null;
+
+            num4 = 0u;
+            // Detection tries the specific types 1..n first and takes the first match. Factory
+            // 0 is only tested when none of them match. If even factory 0 rejects the
+            // document, the method returns and nothing changes.
+            for (k = 1u; k != m_SiteMapFactories.Count; k += 1u) {
+                if (m_SiteMapFactories[(int)k].DetectSitemapType(xmlDoc)) {
+                    num4 = k;
+                    break;
+                }
+            }
+            // num4 is 0 both when nothing matched and when factory 0 is the answer, so factory
+            // 0 is checked separately here.
+            if ((num4 == 0u) && !m_SiteMapFactories[0].DetectSitemapType(xmlDoc)) {
+                return false;
+            }
+
+            m_ImportForm.ComboBoxSitemapTypes.Items.Clear();
+            m_ImportForm.ImageList = m_NewProjectForm.imageList;
+            num = 0u;
+            while (num != m_SiteMapFactories.Count) {
+                m_ImportForm.ComboBoxSitemapTypes.Items.Add(m_SiteMapFactories[(int)num].Name);
+                num += 1u;
+            }
+            m_ImportForm.ComboBoxSitemapTypes.SelectedIndex = (int)num4;
+            // Cancelling the type choice leaves the current project as it is.
+            if (m_ImportForm.ShowDialog() != DialogResult.OK) {
+                return false;
+            }
+
+            factory = m_SiteMapFactories[m_ImportForm.ComboBoxSitemapTypes.SelectedIndex];
+            // The outgoing factory gets PostInit with the same toolbar and menu that PreInit
+            // gets for the new one. This must happen before m_SiteMap is replaced, while the
+            // old factory can still be reached.
+            if (m_SiteMap != null) {
+                m_SiteMap.Factory.PostInit(toolStrip, toolStripTools);
+            }
+            m_SiteMap = factory.InitSiteMap();
+            factory.PreInit(toolStrip, toolStripTools);
+            // Order matters here. InitListView fills the column checklist that
+            // InitializeProjectSettings then checks, and both read the new m_SiteMap.
+            InitListView();
+            InitTabControl();
+
+            InitializeProjectSettings();
+
+            EnableButtons(true);
+            return true;
         }
 
         /// <summary>
@@ -1646,7 +1665,6 @@ namespace BrareDor {
             tsiArray7[7] = this.toolStripFindNext;
             this.toolStripEdit.DropDownItems.AddRange(tsiArray7);
             this.toolStripEdit.Name = "toolStripEdit";
-            this.toolStripEdit.ShortcutKeys = Keys.D | Keys.Control;
             this.toolStripEdit.Size = new System.Drawing.Size(98, 20);
             this.toolStripEdit.Text = "Редактировать";
             this.toolStripEdit.DropDownOpened += OnDropDownOpenedToolStripItems;
@@ -2774,8 +2792,8 @@ namespace BrareDor {
             if (extension == ".smwp") {
                 SetProjectName(saveFileDialog.FileName);
                 SaveProject(saveFileDialog.FileName);
+                m_Modified = false;
             }
-            m_Modified = false;
         }
 
         /// <summary>
@@ -3557,6 +3575,321 @@ namespace BrareDor {
         /// <param name="e"></param>
         private void OnClickCreateFTPSitemap(object sender, EventArgs e) {
             m_CreateFtpSitemapDialog.ShowDialog();
+        }
+        #endregion
+
+        #region Open, load and close
+
+        /// <summary>
+        /// OnFormLoad
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void OnFormLoad(object sender, EventArgs e) {
+            // A project or sitemap given on the command line opens as if chosen in the open dialog.
+            if (!string.IsNullOrEmpty(m_ShellOpenFileName)) {
+                OpenFile(m_ShellOpenFileName);
+            }
+            Protection.CheckBlocked();
+        }
+
+        /// <summary>
+        /// OnClosing
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void OnClosing(object sender, FormClosingEventArgs e) {
+            if (m_Modified) {
+                DialogResult res = SaveMessageBox();
+                if (res == DialogResult.Cancel) {
+                    e.Cancel = true;
+                    return;
+                }
+                if (res == DialogResult.Yes) {
+                    OnClickSave(null, null);
+                    // A cancelled Save As keeps the window open, as for a new project.
+                    if (m_Modified) {
+                        e.Cancel = true;
+                        return;
+                    }
+                }
+            }
+            SaveSettings();
+        }
+
+        /// <summary>
+        /// toolStripOpenFile_Click
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void OnClickOpenFileProject(object sender, EventArgs e) {
+            if (openFileDialog.ShowDialog() != DialogResult.OK) {
+                return;
+            }
+            OpenFile(openFileDialog.FileName);
+        }
+
+        /// <summary>
+        /// A file of the recent documents menu; one that is gone leaves the list.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void OnClickRecentList(object sender, EventArgs e) {
+            string filename = ((ToolStripItem)sender).Text;
+            if (!File.Exists(filename)) {
+                m_RecentFileList.RemoveFile(filename);
+                MsgBox.Show(LangDic.GetText("str_TheFile") + filename + LangDic.GetText("str_FileNotFound"), "BrareDor", 0, 1);
+                return;
+            }
+            OpenFile(filename);
+        }
+
+        /// <summary>
+        /// Opens a .smwp project, or an XML or GZip sitemap or sitemap index as a new project of the
+        /// type the user confirms. Unsaved changes are asked about first.
+        /// </summary>
+        /// <param name="filename">имя файла</param>
+        protected void OpenFile(string filename) {
+            XmlDocument xmlDoc = null;
+            SiteMap before = m_SiteMap;
+            string extension = Path.GetExtension(filename).ToLower();
+
+            if (m_Modified) {
+                DialogResult res = SaveMessageBox();
+                if (res == DialogResult.Cancel) {
+                    return;
+                }
+                if (res == DialogResult.Yes) {
+                    OnClickSave(null, null);
+                    if (m_Modified)
+                        return;
+                }
+            }
+
+            if (extension == ".smwp") {
+                OpenProject(filename);
+                return;
+            }
+
+            xmlDoc = new XmlDocument();
+            xmlDoc.XmlResolver = null;
+            if (extension == ".gz") {
+                using (GZipStream compressedzipFile = new GZipStream(new FileStream(filename, FileMode.Open, FileAccess.Read), CompressionMode.Decompress)) {
+                    xmlDoc.Load(compressedzipFile);
+                }
+            } else {
+                xmlDoc.Load(filename);
+            }
+
+            if (xmlDoc.GetElementsByTagName("sitemapindex").Count != 0) {
+                OpenIndexFile(xmlDoc, filename, true);
+            } else if (InitProjectForSitemap(xmlDoc)) {
+                m_SiteMap.LoadSitemapXml(xmlDoc, true);
+                SetProjectName(null);
+            }
+            // Nothing was opened when the type was not confirmed.
+            if (m_SiteMap == before) {
+                return;
+            }
+            m_CrawlerForm.ResetCrawler();
+            m_CrawlerForm.LoadStartSettings();
+            m_GenerateHTMLSitemapForm.HTMLTabControl.SelectedIndex = 0;
+            groupBox.Text = string.Format(LangDic.GetText("str_UrlsCount"), m_SiteMap.ItemCount);
+            listView.VirtualListSize = m_SiteMap.ItemCount;
+            m_Modified = true;
+        }
+
+        /// <summary>
+        /// Reads a project in the layout SaveProject writes: the header, the project settings, the
+        /// items, the crawler's three URL tables and the type's own trailing data.
+        /// </summary>
+        /// <param name="filename">имя файла</param>
+        protected void OpenProject(string filename) {
+            BinaryReader br = null;
+            LoadSaveForm lsf = null;
+            Hashtable table = null;
+            DataKey dataKey = null;
+            SiteMapFactory smf = null;
+            uint len, count;
+            int tableCount, i;
+
+            try {
+                br = new BinaryReader(new FileStream(filename, FileMode.Open, FileAccess.Read));
+                // The same four header fields SaveProject writes, in the same order.
+                if (br.ReadUInt32() != 1347898707) {
+                    throw new Exception(Path.GetFileName(filename));
+                }
+                br.ReadUInt32();
+                len = br.ReadUInt32();
+                smf = m_SiteMapFactories[GetSitemapTypeByID(br.ReadString())];
+
+                if (m_SiteMap != null) {
+                    m_SiteMap.Factory.PostInit(toolStrip, toolStripTools);
+                }
+                m_SiteMap = smf.InitSiteMap();
+                smf.PreInit(toolStrip, toolStripTools);
+
+                dataKey = new DataKey();
+                dataKey.Load(br, true);
+                m_SiteMap.LoadProjectSettings(dataKey);
+
+                lsf = new LoadSaveForm((int)len, this, LangDic.GetText("str_LoadProgress"));
+                Application.DoEvents();
+                for (count = 0; count < len; count++) {
+                    dataKey = new DataKey();
+                    dataKey.Load(br, true);
+                    m_SiteMap.LoadItem(dataKey);
+                    lsf.CurrentIndex = (int)count;
+                    Application.DoEvents();
+                }
+
+                // The unchecked and checked tables hold a depth per URL, the error table an
+                // ErrorValues.
+                table = m_SiteMap.UncheckedUrlColl;
+                for (tableCount = br.ReadInt32(), i = 0; i < tableCount; i++) {
+                    table[br.ReadString()] = br.ReadInt32();
+                }
+                table = m_SiteMap.CheckedUrlColl;
+                for (tableCount = br.ReadInt32(), i = 0; i < tableCount; i++) {
+                    table[br.ReadString()] = br.ReadInt32();
+                }
+                table = m_SiteMap.ErrorsUrlColl;
+                for (tableCount = br.ReadInt32(), i = 0; i < tableCount; i++) {
+                    string url = br.ReadString();
+                    string desc = br.ReadString();
+                    table[url] = new SiteMap.ErrorValues(desc, br.ReadInt32());
+                }
+                m_SiteMap.PostLoadItems(br);
+            } catch (Exception exp) {
+                MsgBox.Show(LangDic.GetText("str_FileCantOpen") + exp.Message, "BrareDor", 0, 1, this);
+                if (smf == null) {
+                    return;
+                }
+            } finally {
+                if (br != null)
+                    br.Close();
+                if (lsf != null)
+                    lsf.CloseDialog = true;
+            }
+
+            InitListView();
+            InitTabControl();
+            InitializeProjectSettings();
+            EnableButtons(true);
+            SetProjectName(filename);
+            m_CrawlerForm.ResetCrawler();
+            m_CrawlerForm.LoadStartSettings();
+            m_GenerateHTMLSitemapForm.HTMLTabControl.SelectedIndex = 0;
+            groupBox.Text = string.Format(LangDic.GetText("str_UrlsCount"), m_SiteMap.ItemCount);
+            listView.VirtualListSize = m_SiteMap.ItemCount;
+            m_Modified = false;
+        }
+
+        /// <summary>
+        /// Project ▸ Import project settings: another project's settings, the groups chosen in
+        /// ImportSettingsForm, into this project.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void OnClickImportProjectSettings(object sender, EventArgs e) {
+            DataKey dataKey = new DataKey();
+            impotrProjectSettingsDialog.Title = LangDic.GetText("toolStripImprtProjectSettings");
+            impotrProjectSettingsDialog.Filter = openFileDialog.Filter;
+            if (impotrProjectSettingsDialog.ShowDialog() != DialogResult.OK) {
+                return;
+            }
+            try {
+                using (BinaryReader br = new BinaryReader(new FileStream(impotrProjectSettingsDialog.FileName, FileMode.Open, FileAccess.Read))) {
+                    if (br.ReadUInt32() != 1347898707) {
+                        throw new Exception(Path.GetFileName(impotrProjectSettingsDialog.FileName));
+                    }
+                    br.ReadUInt32();
+                    br.ReadUInt32();
+                    br.ReadString();
+                    dataKey.Load(br, true);
+                }
+            } catch (Exception exp) {
+                MsgBox.Show(LangDic.GetText("str_FileCantOpen") + exp.Message, "BrareDor", 0, 1, this);
+                return;
+            }
+            if (m_ImportSettingsForm.ShowDialog() != DialogResult.OK) {
+                return;
+            }
+            m_ImportSettingsForm.RemoveUnchecked(dataKey);
+            m_SiteMap.LoadProjectSettings(dataKey);
+            InitListView();
+            InitializeProjectSettings();
+            m_Modified = true;
+        }
+
+        /// <summary>
+        /// Generate XML sitemap: the project's sitemap files into its export folder.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void OnClickGenerateSitemapXml(object sender, EventArgs e) {
+            StringCollection files = null;
+            if (m_SiteMap.ItemCount == 0) {
+                MsgBox.Show(LangDic.GetText("str_NoExportItems"), "BrareDor", 0, 1);
+                return;
+            }
+            // Without an export folder the project settings open on the page that holds it, as
+            // for the upload.
+            if (String.IsNullOrEmpty(m_SiteMap.ExportDirectory)) {
+                if (MsgBox.Show(LangDic.GetText("str_SetExportDir"), "BrareDor", 0, 1) == DialogResult.OK) {
+                    m_ProjectSettingsForm.SitemapSettingsTabControl.SelectedIndex = 0;
+                    m_ProjectSettingsForm.GeneralTab.SelectedIndex = 1;
+                    m_ProjectSettingsForm.ShowDialog();
+                }
+                return;
+            }
+            try {
+                files = m_SiteMap.GenerateSitemapXml();
+            } catch (Exception exp) {
+                MsgBox.Show(LangDic.GetText("str_FileCantSave") + exp.Message, "BrareDor", 0, 1, this);
+                return;
+            }
+            MsgBox.Show(string.Format(LangDic.GetText("str_SitemapGenerated"), files.Count, m_SiteMap.ExportDirectory), "BrareDor", 0, 1);
+        }
+
+        /// <summary>
+        /// Generate HTML sitemap
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void OnClickGenarateHTMLSitemap(object sender, EventArgs e) {
+            m_GenerateHTMLSitemapForm.ShowDialog();
+        }
+
+        /// <summary>
+        /// The list's context menu is the clicked column's, built by the sitemap's menu builder for
+        /// that column; with no row selected there is nothing to edit.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void OnContextMenuOpening(object sender, CancelEventArgs e) {
+            int x = listView.PointToClient(Control.MousePosition).X;
+            int column = -1;
+            int left = 0;
+
+            contextMenuStrip.Items.Clear();
+            if (m_SiteMap == null || listView.SelectedIndices.Count == 0) {
+                e.Cancel = true;
+                return;
+            }
+            // The column under the mouse, in the order the columns are shown.
+            foreach (ColumnHeader header in listView.Columns) {
+                if (x >= left && x < left + header.Width) {
+                    column = header.Index;
+                }
+                left += header.Width;
+            }
+            if (column < 0) {
+                e.Cancel = true;
+                return;
+            }
+            m_SiteMap.BuildMenu(column);
+            e.Cancel = contextMenuStrip.Items.Count == 0;
         }
         #endregion
 
