@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using BELVOVEX.NET;
 namespace ElvaVo
 {
     /// <summary>
@@ -18,7 +19,7 @@ namespace ElvaVo
         {
             get
             {
-                return LangDic.GetValue(_PropDesc.Category);
+                return LangDic.GetText(_PropDesc.Category);
             }
         }
         public override String DisplayName
@@ -27,7 +28,7 @@ namespace ElvaVo
             {
                 // The property's Description text serves as the lookup key for its name. An empty
                 // result falls back to the property's own Name.
-                String s = LangDic.GetValue(_PropDesc.Description);
+                String s = LangDic.GetText(_PropDesc.Description);
                 return (s.Length > 0) ? s : _PropDesc.Name;
             }
         }
@@ -36,7 +37,7 @@ namespace ElvaVo
             get
             {
                 // Uses the same key with "_desc" appended.
-                return LangDic.GetValue(_PropDesc.Description + "_desc");
+                return LangDic.GetText(_PropDesc.Description + "_desc");
             }
         }
         public override Type ComponentType
