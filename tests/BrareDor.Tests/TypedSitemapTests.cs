@@ -201,6 +201,40 @@ namespace BrareDor.Tests
         }
 
         [Fact]
+        public void EveryColumnSortsShowsAndOpensItsMenu()
+        {
+            SiteMapFactory[] factories = { new SitemapFactoryNews("googleNews", 1), new SitemapFactoryCodeSearch("googleCodeSearch", 3),
+                new SitemapFactoryGeo("googleGeo", 4), new SitemapFactoryMobile("googleMobile", 5) };
+            foreach (SiteMapFactory factory in factories)
+            {
+                SiteMap sitemap = NewSitemap(factory, "unused");
+                ListView list = SiteMap.ListView;
+                list.ContextMenuStrip = new ContextMenuStrip();
+                list.CreateControl();
+                sitemap.InitListView();
+                sitemap.SetSitemapItemPropertiesFromSettings(sitemap.CreateItem("http://www.example.com/b"));
+                SiteMapItem second = sitemap.CreateItem("http://www.example.com/a");
+                sitemap.SetSitemapItemPropertiesFromSettings(second);
+                if (second is SitemapItemNews)
+                    ((SitemapItemNews)second).PublicationDate = null;
+                list.Items.Add("b").Selected = true;
+                list.Items.Add("a").Selected = true;
+
+                for (int column = 0; column < sitemap.Columns.Count; column++)
+                {
+                    sitemap.Sort(column, false);
+                    sitemap.Sort(column, true);
+                    Assert.NotNull(sitemap.GetItem(1).GetInfo(column));
+                    list.ContextMenuStrip.Items.Clear();
+                    sitemap.BuildMenu(column);
+                    Assert.NotEqual(0, list.ContextMenuStrip.Items.Count);
+                }
+                sitemap.Sort(0, true);
+                Assert.Equal("http://www.example.com/a", sitemap.GetItem(0).Url);
+            }
+        }
+
+        [Fact]
         public void NewsPublicationDateAndLanguageTakeOnlyAcceptedValues()
         {
             SiteMap sitemap = NewSitemap(new SitemapFactoryNews("googleNews", 1), "unused");
