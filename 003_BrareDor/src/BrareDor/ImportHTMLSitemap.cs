@@ -1,4 +1,4 @@
-namespace ElvaVo
+namespace BrareDor
 {
 	using System;
 	using System.Drawing;
@@ -6,11 +6,13 @@ namespace ElvaVo
 	using System.Windows.Forms;
 	using System.Runtime.InteropServices;
 	using System.Text.RegularExpressions;
+	using BELVOVEX.NET;
 
 	/// <summary>
-	/// Summary description for ImportHtmlSitemap.
+	/// Project > Import > HTML sitemap: downloads a page (or file) and adds each link of the same
+	/// site to SiteMap.This with the project's defaults.
 	/// </summary>
-	public partial class ImportHtmlSitemap : System.Windows.Forms.Form
+	public partial class ImportHTMLSitemap : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.TextBox textBoxHtmlSitemap;
 		private System.Windows.Forms.GroupBox groupBox1;
@@ -18,19 +20,11 @@ namespace ElvaVo
 		private System.Windows.Forms.Button buttonCancel;
 		private System.ComponentModel.Container components = null;
 
-		public static SiteMapCore siteMap;
-		public static string strGMTvalue3;
-		public static int LastModIndex;
-		public static System.DateTime LastModCustom;
-		public static int ChangeFrequencyIndex;
-		public static int PriorityIndex;
-		public static int DefDateTimeFormat;
-		public static ListView listViewURL;
 		public string strSitemapURL;
 		private System.Windows.Forms.Label labelDownSitemap;
 		static private Regex hrefReg = new Regex("href\\s*=\\s*(?:(\"|'|)(?<1>[^\"'>\\s]*)(\"|'|>|\\s)|(?<1>\\S+))",RegexOptions.IgnoreCase);
 
-		public ImportHtmlSitemap()
+		public ImportHTMLSitemap()
 		{
 			//
 			// Required for Windows Form Designer support
@@ -41,11 +35,11 @@ namespace ElvaVo
 
 		public void LanguageChanged()
 		{
-			Text = LangDic.GetValue("title_import_html_sitemap");
-			groupBox1.Text = LangDic.GetValue("grp_box_input_html_sitemap");
-			labelDownSitemap.Text = LangDic.GetValue("label_downloading_sitemap");
-			buttonImportHtmlSitemap.Text = LangDic.GetValue("button_import");
-			buttonCancel.Text = LangDic.GetValue("button_cancel");
+			Text = LangDic.GetText("title_import_html_sitemap");
+			groupBox1.Text = LangDic.GetText("grp_box_input_html_sitemap");
+			labelDownSitemap.Text = LangDic.GetText("label_downloading_sitemap");
+			buttonImportHtmlSitemap.Text = LangDic.GetText("button_import");
+			buttonCancel.Text = LangDic.GetText("button_cancel");
 		}
 
 
@@ -72,7 +66,7 @@ namespace ElvaVo
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(ImportHtmlSitemap));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ImportHTMLSitemap));
 			this.textBoxHtmlSitemap = new System.Windows.Forms.TextBox();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.buttonImportHtmlSitemap = new System.Windows.Forms.Button();
@@ -130,7 +124,7 @@ namespace ElvaVo
 			this.labelDownSitemap.Text = "Downloading Sitemap. Please Wait!";
 			this.labelDownSitemap.Visible = false;
 			// 
-			// ImportHtmlSitemap
+			// ImportHTMLSitemap
 			// 
 			this.AcceptButton = this.buttonImportHtmlSitemap;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
@@ -146,7 +140,7 @@ namespace ElvaVo
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
-			this.Name = "ImportHtmlSitemap";
+			this.Name = "ImportHTMLSitemap";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Import HTML Sitemap";
@@ -165,18 +159,50 @@ namespace ElvaVo
 		private bool validateURL(string URL)
 		{
 
-			if(Crawler.IsKisat(URL))
-			{
-				URL = Crawler.ConcatURL(Crawler.GetUrlPath(strSitemapURL),URL,strSitemapURL);
-			}
-			else
-			{
-				if(Crawler.CompareDomens(strSitemapURL,URL)==false)
-					return false;
-			}
-			URL = Crawler.RemoveFragment(URL);
+			// Relative links are resolved against the page; a link of another site (or not
+			// http at all) is dropped.
+			URL = ConcatURL(strSitemapURL, URL.Replace("&amp;", "&"));
+			if(URL == null || CompareDomens(strSitemapURL,URL)==false)
+				return false;
+			URL = RemoveFragment(URL);
 			AddToSitemap(URL); 
 			return true;
+		}
+
+		private static string ConcatURL(string baseURL, string URL)
+		{
+			Uri u;
+			if(!Uri.TryCreate(new Uri(baseURL), URL.Trim(), out u))
+				return null;
+			return u.ToString();
+		}
+
+		private static bool CompareDomens(string URL1, string URL2)
+		{
+			Uri u2 = new Uri(URL2);
+			return u2.Scheme.StartsWith(Uri.UriSchemeHttp) && String.Equals(new Uri(URL1).Host, u2.Host, StringComparison.OrdinalIgnoreCase);
+		}
+
+		private static string RemoveFragment(string URL)
+		{
+			int i = URL.IndexOf('#');
+			return i < 0 ? URL : URL.Substring(0, i);
+		}
+
+		/// <summary>
+		/// Adds the URL with the project's defaults, as every import does; null when the project
+		/// holds it already.
+		/// </summary>
+		internal static SiteMapItem AddToSitemap(string URL)
+		{
+			if(SiteMap.This.ContainsItem(URL))
+				return null;
+			SiteMapItem item = SiteMap.This.CreateItem(URL);
+			item.LastModified = get_LastMod();
+			item.ChangeFrequency = SiteMap.This.Frequency;
+			item.Priority = SiteMap.This.Priority;
+			SiteMap.This.SetSitemapItemPropertiesFromSettings(item);
+			return item;
 		}
 		
 		private void GetURLs(string str)
@@ -191,14 +217,14 @@ namespace ElvaVo
 			}
 		}
 
-		private string get_LastMod()
+		private static ValueType get_LastMod()
 		{
-			if(LastModIndex < 2) 
+			if(SiteMap.This.LastModifiedType == 1) 
 			{
 				System.DateTime t = DateTime.Now;
-				return t.ToString(SiteMapCore.GetDateTimeFormatString(DefDateTimeFormat,false));                
+				return t;
 			}
-			return LastModCustom.ToString(SiteMapCore.GetDateTimeFormatString(DefDateTimeFormat,false)); 
+			return SiteMap.This.LastModified; 
 		}
 
 		private void onImportClick(object sender, System.EventArgs e)
@@ -207,9 +233,13 @@ namespace ElvaVo
 			strSitemapURL = textBoxHtmlSitemap.Text;
 			importHtmlSitemap.DownloadURL = strSitemapURL;
 			importHtmlSitemap.DownloadType = DownloadProces.DownloadTypes.DownloadToString;
-			if(importHtmlSitemap.ShowDialog() == DialogResult.OK)
+			labelDownSitemap.Visible = true;
+			DialogResult result = importHtmlSitemap.ShowDialog();
+			labelDownSitemap.Visible = false;
+			if(result == DialogResult.OK)
 			{
 				ImportUrlsFromContent(importHtmlSitemap.OutputString);
+				SiteMap.ListView.VirtualListSize = SiteMap.This.ItemCount;
 				DialogResult = DialogResult.OK;
 				Close();
 			}

@@ -1,24 +1,19 @@
-namespace ElvaVo
+namespace BrareDor
 {
 	using System;
 	using System.Drawing;
 	using System.Data;
 	using System.Windows.Forms;
 	using System.Text.RegularExpressions;
+	using System.Xml;
+	using BELVOVEX.NET;
 	/// <summary>
-	/// Summary description for ImportRSS.
+	/// Project > Import > RSS 2.0: downloads a feed (or file) and adds each item's link to
+	/// SiteMap.This with the project's defaults and its publication date as last-modified.
 	/// </summary>
-	public partial class ImportRSS : System.Windows.Forms.Form
+	public partial class ImportRSSToSitemap : System.Windows.Forms.Form
 	{
         private System.Windows.Forms.Button buttonCancel;
-		public static SiteMapCore siteMap;
-		public static string strGMTvalue3;
-		public static int LastModIndex;
-		public static System.DateTime LastModCustom;
-		public static int ChangeFrequencyIndex;
-		public static int PriorityIndex;
-		public static int DefDateTimeFormat;
-		public static ListView listViewURL;
 
 		private System.Windows.Forms.TextBox textBoxRss;
 		private System.Windows.Forms.GroupBox groupBox1;
@@ -31,7 +26,7 @@ namespace ElvaVo
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 
-		public ImportRSS()
+		public ImportRSSToSitemap()
 		{
 			//
 			// Required for Windows Form Designer support
@@ -42,11 +37,11 @@ namespace ElvaVo
 
 		public void LanguageChanged()
 		{
-			Text = LangDic.GetValue("title_import_rss");
-			groupBox1.Text = LangDic.GetValue("grp_box_input_rss");
-			labelLoading.Text = LangDic.GetValue("label_loading_rss");
-			buttonImportRss.Text = LangDic.GetValue("button_import");
-			buttonCancel.Text = LangDic.GetValue("button_cancel");
+			Text = LangDic.GetText("title_import_rss");
+			groupBox1.Text = LangDic.GetText("grp_box_input_rss");
+			labelLoading.Text = LangDic.GetText("label_loading_rss");
+			buttonImportRss.Text = LangDic.GetText("button_import");
+			buttonCancel.Text = LangDic.GetText("button_cancel");
 		}
 		/// <summary>
 		/// Clean up any resources being used.
@@ -71,7 +66,7 @@ namespace ElvaVo
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(ImportRSS));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ImportRSSToSitemap));
 			this.labelLoading = new System.Windows.Forms.Label();
 			this.buttonCancel = new System.Windows.Forms.Button();
 			this.buttonImportRss = new System.Windows.Forms.Button();
@@ -127,7 +122,7 @@ namespace ElvaVo
 			this.groupBox1.TabStop = false;
 			this.groupBox1.Text = "Input RSS URL";
 			// 
-			// ImportRSS
+			// ImportRSSToSitemap
 			// 
 			this.AcceptButton = this.buttonImportRss;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
@@ -143,7 +138,7 @@ namespace ElvaVo
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
-			this.Name = "ImportRSS";
+			this.Name = "ImportRSSToSitemap";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Import RSS 2.0";
@@ -157,13 +152,36 @@ namespace ElvaVo
 			DownloadProces rssDownload = new DownloadProces();
 			rssDownload.DownloadURL = textBoxRss.Text; 
             rssDownload.DownloadType = DownloadProces.DownloadTypes.DownloadToStream;
-			if(rssDownload.ShowDialog() == DialogResult.OK)
+			labelLoading.Visible = true;
+			DialogResult result = rssDownload.ShowDialog();
+			labelLoading.Visible = false;
+			if(result == DialogResult.OK)
 			{
 				LoadFromRss(rssDownload.OutputStream);
                 DialogResult = DialogResult.OK;
 				Close();
 			}
 		}
+		/// <summary>
+		/// Adds the link of each item of the feed, its pubDate (read as a sitemap lastmod) as
+		/// last-modified when the date can be read.
+		/// </summary>
+		private void LoadFromRss(System.IO.Stream stream)
+		{
+			XmlDocument xmlDoc = new XmlDocument();
+			xmlDoc.XmlResolver = null;
+			xmlDoc.Load(stream);
+			foreach(XmlElement rssItem in xmlDoc.GetElementsByTagName("item"))
+			{
+				if(rssItem["link"] == null)
+					continue;
+				SiteMapItem item = ImportHTMLSitemap.AddToSitemap(rssItem["link"].InnerText.Trim());
+				if(item != null && rssItem["pubDate"] != null)
+					new LastModValueSeter().SetValue(item, rssItem["pubDate"].InnerText);
+			}
+			SiteMap.ListView.VirtualListSize = SiteMap.This.ItemCount;
+		}
+
 		private void msgBox(string str)
 		{
 			MessageBox.Show(str);
