@@ -58,6 +58,32 @@ namespace BrareDor {
 		}
 		#endregion
 
+		/// <summary>
+		/// The image columns show the item's image count, or its first image's value; the other
+		/// columns are the base's.
+		/// </summary>
+		public override string GetInfo(int realColumn) {
+			switch (SiteMap.This.Columns[realColumn]) {
+				case "ImageCount":
+					return m_ImageLoc.Count.ToString();
+				case "ImageLoc":
+					return GetFirst(m_ImageLoc);
+				case "ImageCaption":
+					return GetFirst(m_ImageCaption);
+				case "ImageGeoLocation":
+					return GetFirst(m_ImageGeoLocation);
+				case "ImageTitle":
+					return GetFirst(m_ImageTitle);
+				case "ImageLicense":
+					return GetFirst(m_ImageLicense);
+			}
+			return base.GetInfo(realColumn);
+		}
+
+		private static string GetFirst(StringCollection values) {
+			return values.Count != 0 ? values[0] : string.Empty;
+		}
+
 		#region Members
 		protected StringCollection m_ImageLoc;
 		protected StringCollection m_ImageCaption;
@@ -129,6 +155,20 @@ namespace BrareDor {
 				}
 			}
 			return true;
+		}
+		/// <summary>
+		/// An image sitemap is a urlset whose root declares the image namespace.
+		/// </summary>
+		public override bool DetectSitemapType(System.Xml.XmlDocument xmlDoc) {
+			if (!base.DetectSitemapType(xmlDoc)) {
+				return false;
+			}
+			foreach (System.Xml.XmlAttribute attribute in xmlDoc.DocumentElement.Attributes) {
+				if (attribute.Value == "http://www.google.com/schemas/sitemap-image/1.1") {
+					return true;
+				}
+			}
+			return false;
 		}
 		#endregion
 

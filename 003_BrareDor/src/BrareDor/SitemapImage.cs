@@ -431,9 +431,9 @@ namespace BrareDor
         {
             SitemapItemImage siteMapItem = null;
 
-            // The URL is lowercased when SiteMap.This.UrlCaseSensitive is set. The key stored in
-            // m_Items is then the lowercased form.
-            if (SiteMap.This.UrlCaseSensitive)
+            // The URL is lowercased unless SiteMap.This.UrlCaseSensitive is set, as in the base
+            // SiteMap.CreateItem. The key stored in m_Items is then the lowercased form.
+            if (!SiteMap.This.UrlCaseSensitive)
             {
                 url = url.ToLower();
             }
