@@ -120,6 +120,20 @@ namespace BrareDor.Tests
             SiteMapItem a = sitemap.CreateItem(root + "site/a.html");
             SiteMapItem b = sitemap.CreateItem(root + "site/b.html");
             sitemap.CreateItem(root + "site/missing.html");
+            // The main window gets the command as a toolbar button and a Tools item, with the
+            // embedded placeholder images.
+            ToolStrip toolStrip = new ToolStrip();
+            for (int i = 0; i < 8; i++)
+            {
+                toolStrip.Items.Add(new ToolStripButton());
+            }
+            ToolStripMenuItem tools = new ToolStripMenuItem();
+            tools.DropDownItems.Add(new ToolStripMenuItem());
+            sitemap.Factory.PreInit(toolStrip, tools);
+            Assert.Equal("buttonAddImageToSitemap", toolStrip.Items[8].Name);
+            Assert.Equal(32, toolStrip.Items[8].Image.Width);
+            Assert.Equal("toolStripAddImageToSitemap", tools.DropDownItems[1].Name);
+
             AddingImageToSitemapForm form = new AddingImageToSitemapForm();
             typeof(AddingImageToSitemapForm).GetMethod("OnClickStartCrawling", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(form, new object[] { null, EventArgs.Empty });
