@@ -2,14 +2,15 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using System.Text.RegularExpressions;
+using BELVOVEX.NET;
 
-namespace ElvaVo
+namespace BrareDor
 {
     /// <summary>
-    /// Summary description for FindUrlForm.
+    /// Edit > Find: finds, replaces and removes URLs of the open project (SiteMap.This) and shows
+    /// the found row in the main window's list (SiteMap.ListView).
     /// </summary>
-    public partial class FindUrlForm : System.Windows.Forms.Form
+    public partial class FindAndReplaceForm : System.Windows.Forms.Form
     {
         #region Private Variables
 
@@ -27,10 +28,12 @@ namespace ElvaVo
         // Number of replace occurrences found
         static public int replaceCount = 0;
 
-        //Our sitemap pointer. It needed for "Replace"/"Replace all" functions
-        public SiteMapCore siteMap = null;
-		
-        private Regex regexURL;
+        // The project's modified flag, handed in and back by the main window.
+        private bool m_Modified = false;
+
+        // Edit > Find next (F3), enabled while there is a text to find.
+        private ToolStripMenuItem m_FindNextMenuItem = null;
+
         private System.Windows.Forms.TextBox textBoxFind;
         private System.Windows.Forms.Button buttonFindNext;
         private System.Windows.Forms.Button buttonCancel;
@@ -39,8 +42,6 @@ namespace ElvaVo
         private System.Windows.Forms.Button buttonReplace;
         private System.Windows.Forms.TextBox textBoxReplace;
         private System.Windows.Forms.Button buttonReplaceAll;
-		
-        private System.Windows.Forms.ListView listView;
         /// <summary>
         /// Required designer variable.
         /// </summary>
@@ -49,14 +50,14 @@ namespace ElvaVo
         #endregion
 
         #region Constructor & Destructor
-        public FindUrlForm()
+        public FindAndReplaceForm()
         {
             //
             // Required for Windows Form Designer support
             //
             InitializeComponent();
 
-            regexURL = new Regex("");
+            LanguageChanged();
             // Syncs the enabled state of the buttons and group boxes with the empty find box at
             // start.
             OnFindTextChanged(null, null);
@@ -79,13 +80,15 @@ namespace ElvaVo
         #endregion
 
         #region Properties 
-        // Set reference to our ListView here.
-        public ListView ListView
+        public bool Modified
         {
-            set 
-            {
-                listView = value;
-            }
+            get { return m_Modified; }
+            set { m_Modified = value; }
+        }
+
+        public ToolStripMenuItem FindNextMenuItem
+        {
+            set { m_FindNextMenuItem = value; }
         }
         #endregion
 
@@ -100,7 +103,7 @@ namespace ElvaVo
         /// </summary>
         private void InitializeComponent()
         {
-            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(FindUrlForm));
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(FindAndReplaceForm));
             this.labelUrlPart = new System.Windows.Forms.Label();
             this.textBoxFind = new System.Windows.Forms.TextBox();
             this.buttonFindNext = new System.Windows.Forms.Button();
@@ -279,7 +282,7 @@ namespace ElvaVo
             this.labelProcessedCount.Text = "0";
             this.labelProcessedCount.Visible = false;
             // 
-            // FindUrlForm
+            // FindAndReplaceForm
             // 
             this.AcceptButton = this.buttonFindNext;
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
@@ -300,11 +303,10 @@ namespace ElvaVo
         
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "FindUrlForm";
+            this.Name = "FindAndReplaceForm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Find URL";
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.OnClosing);
             this.groupBoxReplace.ResumeLayout(false);
             this.groupBoxRemove.ResumeLayout(false);
             this.ResumeLayout(false);
@@ -331,101 +333,66 @@ namespace ElvaVo
         #region Utility Methods
         public void LanguageChanged()
         {
-            this.Text = LangDic.GetValue("title_find_url");
-            labelUrlPart.Text = LangDic.GetValue("label_url_part");
-            buttonFindNext.Text = LangDic.GetValue("button_find_next");
-            buttonCancel.Text = LangDic.GetValue("button_close");
+            this.Text = LangDic.GetText("title_find_url");
+            labelUrlPart.Text = LangDic.GetText("label_url_part");
+            buttonFindNext.Text = LangDic.GetText("button_find_next");
+            buttonCancel.Text = LangDic.GetText("button_close");
             // The group boxes reuse the button keys for their captions.
-            groupBoxReplace.Text = LangDic.GetValue("button_replace");
-            buttonReplace.Text = LangDic.GetValue("button_replace");
-            buttonReplaceAll.Text = LangDic.GetValue("button_replace_all");
-            labelReplace.Text = LangDic.GetValue("label_replace");
-            labelRemove.Text = LangDic.GetValue("label_remove");
-            groupBoxRemove.Text = LangDic.GetValue("button_remove");
-            buttonRemove.Text = LangDic.GetValue("button_remove");
-            buttonRemoveAll.Text = LangDic.GetValue("button_remove_all");
+            groupBoxReplace.Text = LangDic.GetText("button_replace");
+            buttonReplace.Text = LangDic.GetText("button_replace");
+            buttonReplaceAll.Text = LangDic.GetText("button_replace_all");
+            labelReplace.Text = LangDic.GetText("label_replace");
+            labelRemove.Text = LangDic.GetText("label_remove");
+            groupBoxRemove.Text = LangDic.GetText("button_remove");
+            buttonRemove.Text = LangDic.GetText("button_remove");
+            buttonRemoveAll.Text = LangDic.GetText("button_remove_all");
 
-            checkBoxMatchCase.Text = LangDic.GetValue("check_box_match_case");
-            labelProcessed.Text = LangDic.GetValue("label_processed");
+            checkBoxMatchCase.Text = LangDic.GetText("check_box_match_case");
+            labelProcessed.Text = LangDic.GetText("label_processed");
         }
 		
         public void ShowCantFindMessageBox()
         {
-            Globals.MsgBoxInfo(LangDic.GetValue("str_cant_find") + "\"" + textBoxFind.Text + "\"");
+            MsgBox.Show(LangDic.GetText("str_cant_find") + " \"" + textBoxFind.Text + "\"", Globals.AppName, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
         public void SetModified()
         {
-            // The owner window receives a message code and interprets it itself. Owner must be set
-            // before this is called.
-            IntPtr hwnd = Owner.Handle;
-            Module1.SendMessageW(hwnd.ToInt32(), 1034, 0, 0);
+            // The main window reads the flag back when this dialog closes.
+            m_Modified = true;
         }
-		
-        public void SetUpdateAll()
+
+        private void ShowProcesedInfo(bool bShow)
         {
-            IntPtr hwnd = Owner.Handle;
-            Module1.SendMessageW(hwnd.ToInt32(), 1031, 0, 0);
+            labelProcessed.Visible = bShow;
+            labelProcessedCount.Visible = bShow;
         }
         #endregion
 
         #region Searching and Replacing Methods
         public int GetCheckItemIndex(bool bIncludeCurrent)
         {
-            if (listView.Items.Count == 0) 
+            if (SiteMap.This.Count == 0) 
             {
                 return -1;
             }
 			
-            if (listView.FocusedItem != null) 
+            if (SiteMap.ListView.SelectedIndices.Count != 0) 
             {
-                // With 5 items and focus on index 4, excluding the current item gives 5, which
-                // wraps to 0.
-                int index = listView.FocusedItem.Index + (bIncludeCurrent ? 0 : 1);
-                return (index < listView.Items.Count ? index : 0);
+                // With 5 items and the selection on index 4, excluding the current item gives 5,
+                // which wraps to 0.
+                int index = SiteMap.ListView.SelectedIndices[0] + (bIncludeCurrent ? 0 : 1);
+                return (index < SiteMap.This.Count ? index : 0);
             }
 			
-            // With no focused item, the first item gets focus and 0 is returned whatever
+            // With no selected row, the first row gets the selection and 0 is returned whatever
             // bIncludeCurrent is. An empty list returns -1.
-            listView.Items[0].Focused = true;
+            SiteMap.ListView.SelectedIndices.Add(0);
             return 0;
-        }
-		
-        public ListViewItem SelectNextURL(ListViewItem pItem)
-        {
-            if (pItem == null) 
-            {
-                return null;
-            }
-
-            // The last item wraps around to the first. A null item returns null and changes
-            // nothing.
-            if (pItem.Index == listView.Items.Count - 1) 
-            {
-                pItem = listView.Items[0];
-            }
-			
-            else 
-            {
-                pItem = listView.Items[pItem.Index + 1];
-            }
-			
-            pItem.Selected = true;
-            pItem.Focused = true;
-            listView.EnsureVisible(pItem.Index);
-
-            return pItem;
         }
 
         public void DeselectItems()
         {
-            ListView.SelectedListViewItemCollection coll = listView.SelectedItems;
-            int count;
-            // SelectedItems is a live collection, so each deselect shrinks it and Count is re-read
-            // every pass until none are left.
-            while ((count = coll.Count) != 0)
-            {
-                coll[0].Selected = false;
-            }
+            SiteMap.ListView.SelectedIndices.Clear();
         }
 		
         public void FindNextUrl()
@@ -435,51 +402,42 @@ namespace ElvaVo
                 return;
             }
 			
-            ListView.ListViewItemCollection coll = listView.Items;
-			
-            if (coll.Count == 0) 
+            if (SiteMap.This.Count == 0) 
             {
                 ShowCantFindMessageBox();
                 return;
             }
 			
-            // Leaving Match case unchecked makes the pattern case-insensitive.
-            RegexOptions options = checkBoxMatchCase.Checked ? RegexOptions.None : RegexOptions.IgnoreCase;
+            // The search starts after the selected row, so repeated Find Next calls move forward
+            // and wrap round to the first URL.
+            FindUrl(GetCheckItemIndex(false));
+        }
+
+        /// <summary>
+        /// Selects and shows the first URL from iItemIndex on (wrapping) that holds the find text.
+        /// Leaving Match case unchecked makes the search case-insensitive.
+        /// </summary>
+        private void FindUrl(int iItemIndex)
+        {
+            int iFound = SiteMap.This.GetSearchedItemIndex(textBoxFind.Text, iItemIndex, checkBoxMatchCase.Checked);
 			
-            // The search starts after the focused item, so repeated Find Next calls move forward.
-            // The counter i stops it after one full wrap, and i == Count means no item matched.
-            int iItemIndex = GetCheckItemIndex(false);
-			
-            int i = 0;
-            while (i < coll.Count) 
-            {
-                ListViewItem pItem = coll[iItemIndex];
-				
-                // The find text is used as a regular expression. Text that isn't a valid pattern
-                // makes Regex.IsMatch throw ArgumentException.
-                if (Regex.IsMatch(pItem.Text, textBoxFind.Text, options)) 
-                {
-                    DeselectItems();
-                    pItem.Selected = true;
-                    pItem.Focused = true;
-                    pItem.EnsureVisible();
-                    break;
-                }
-				
-                iItemIndex++;
-				
-                if (iItemIndex == coll.Count) 
-                {
-                    iItemIndex = 0;
-                }
-				
-                ++i;
-            }
-			
-            if (i == coll.Count) 
+            if (iFound == -1) 
             {
                 ShowCantFindMessageBox();
+                return;
             }
+			
+            DeselectItems();
+            SiteMap.ListView.SelectedIndices.Add(iFound);
+            SiteMap.ListView.EnsureVisible(iFound);
+        }
+
+        /// <summary>
+        /// True when the URL at iItemIndex holds the find text.
+        /// </summary>
+        private bool IsMatch(int iItemIndex)
+        {
+            return SiteMap.This.GetSearchedItemIndex(textBoxFind.Text, iItemIndex, checkBoxMatchCase.Checked) == iItemIndex;
         }
 		
         public void ReplaceNextUrl()
@@ -489,77 +447,37 @@ namespace ElvaVo
                 return;
             }
 			
-            ListView.ListViewItemCollection coll = listView.Items;
-			
-            if (coll.Count == 0) 
+            if (SiteMap.This.Count == 0) 
             {
                 ShowCantFindMessageBox();
                 return;
             }
 			
-            RegexOptions options = checkBoxMatchCase.Checked ? RegexOptions.None : RegexOptions.IgnoreCase;
-			
             int iItemIndex = GetCheckItemIndex(true);
 			
-            ListViewItem pItem = coll[iItemIndex];
-			
-            // When the focused item doesn't match, this click only moves to the next match. The
+            // When the selected item doesn't match, this click only moves to the next match. The
             // replace happens on the following click, so the user sees which URL will change
             // first.
-            if (!Regex.IsMatch(pItem.Text, textBoxFind.Text, options)) 
+            if (!IsMatch(iItemIndex)) 
             {
                 FindNextUrl();
                 return;
             }
 			
-            int i = 0;
-            for (; i < coll.Count; ++i) 
+            SiteMapItem siteMapItem = SiteMap.This.GetItem(iItemIndex);
+            String url = siteMapItem.Url;
+			
+            // If the new URL is already in the sitemap, the sitemap says so, nothing is changed
+            // and the replace stops here.
+            SiteMap.This.ReplaceSearchedItemUrl(textBoxFind.Text, textBoxReplace.Text, iItemIndex, checkBoxMatchCase.Checked, false);
+            if (siteMapItem.Url == url)
             {
-                pItem = coll[iItemIndex];
-				
-                if (Regex.IsMatch(pItem.Text, textBoxFind.Text, options)) 
-                {
-                    DeselectItems();
-                    pItem.Selected = true;
-                    pItem.Focused = true;
-                    pItem.EnsureVisible();
-					
-                    String url = Regex.Replace(pItem.Text, textBoxFind.Text, textBoxReplace.Text, options);
-					
-                    // If the new URL is already in the sitemap, nothing is changed and the replace
-                    // stops here.
-                    if (siteMap.ContainsURL(url))
-                    {
-                        Globals.MsgBox("URL \"" + url + "\" " + LangDic.GetValue("str_exist_in_sitemap") + "!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        break;
-                    }
-                    // The sitemap is keyed by URL text, so the entry is read under the old key,
-                    // removed, and added again under the new one. Reading it after the Remove
-                    // would find nothing.
-                    SiteMapItem siteMapItem = (SiteMapItem)siteMap.SiteMap[pItem.Text];
-                    siteMapItem.URL = url;
-                    siteMap.SiteMap.Remove(pItem.Text);
-                    siteMap.SiteMap.Add(url, siteMapItem);
-					
-                    pItem.Text = url;
-                    pItem.EnsureVisible();
-                    SetModified();
-                    FindNextUrl();
-                    break;
-                }
-				
-                iItemIndex++;
-				
-                if (iItemIndex == coll.Count) 
-                {
-                    iItemIndex = 0;
-                }
+                return;
             }
 			
-            if (i == coll.Count) 
-            {
-                ShowCantFindMessageBox();
-            }
+            SiteMap.ListView.EnsureVisible(iItemIndex);
+            SetModified();
+            FindNextUrl();
         }
 		
         public void ReplaceAll()
@@ -569,74 +487,52 @@ namespace ElvaVo
                 return;
             }
 			
-            ListView.ListViewItemCollection coll = listView.Items;
-			
-            if (coll.Count == 0) 
+            if (SiteMap.This.Count == 0) 
             {
                 ShowCantFindMessageBox();
                 return;
             }
 			
-            RegexOptions options = checkBoxMatchCase.Checked ? RegexOptions.None : RegexOptions.IgnoreCase;
             ShowProcesedInfo(true);
-            // The loop runs on the UI thread with no message pumping, so the progress labels are
-            // painted now and the count is repainted by hand on each pass.
+            // The work runs on the UI thread with no message pumping, so the progress labels are
+            // painted now.
             Update();
 			
-            int iItemIndex = GetCheckItemIndex(true);
-            int iReplaced = 0;      // actual replaced occurrences count
+            int iProcessed = SiteMap.This.Count;     // processed URLs count
 	
-            int iProcessed = 0;     // processed URLs count
-	
-            // Unlike ReplaceNextUrl, the list items keep their old text here. Only the sitemap
-            // changes, and the owner is signalled once at the end.
-            foreach(ListViewItem pItem in coll) 
-            {
-                if (Regex.IsMatch(pItem.Text, textBoxFind.Text, options)) 
-                {
-                    // form a new URL
-                    String url = Regex.Replace(pItem.Text, textBoxFind.Text, textBoxReplace.Text, options);
-					
-                    // if there URL like this already, delete it 
-                    if (siteMap.ContainsURL(url))
-                        siteMap.RemoveItem(url);
-						
-                    SiteMapItem siteMapItem = (SiteMapItem)siteMap.SiteMap[pItem.Text];
-                    siteMapItem.URL = url;		// change URL
-                    siteMap.RemoveItem(pItem.Text);	// delete old URL
-                    siteMap.SiteMap.Add(url, siteMapItem);	// add new
-					
-                    ++iReplaced;
-                }
-				
-                iItemIndex++;
-				
-                if (iItemIndex == coll.Count) 
-                {
-                    iItemIndex = 0;
-                }
-				
-                ++iProcessed;
-                labelProcessedCount.Text = iProcessed.ToString();
-                labelProcessedCount.Update();
-            }
+            // A new URL that is already in the sitemap drops the renamed item as a duplicate, so
+            // the rows shift and the selection goes.
+            DeselectItems();
+            int iReplaced = SiteMap.This.ReplaceSearchedItemUrl(textBoxFind.Text, textBoxReplace.Text, 0, checkBoxMatchCase.Checked, true);
 			
+            labelProcessedCount.Text = iProcessed.ToString();
+            labelProcessedCount.Update();
             ShowProcesedInfo(false);
 			
-            if (iReplaced == 0) 
+            if (iReplaced == 0 && iProcessed == SiteMap.This.Count) 
             {
                 ShowCantFindMessageBox();
             }
             else 
             {
-                // The owner is signalled only when something changed. An empty result only shows
+                // The project is marked only when something changed. An empty result only shows
                 // the not-found box.
                 SetModified();
-                SetUpdateAll();
-                Globals.MsgBox((iReplaced.ToString() + LangDic.GetValue("str_occ_repalced")), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MsgBox.Show((iReplaced.ToString() + " " + LangDic.GetText("str_occ_repalced")), Globals.AppName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
         #endregion
+        #endregion
+
+
+        #region Public Event Handling
+        /// <summary>
+        /// Edit > Find next (F3) of the main window.
+        /// </summary>
+        public void OnClickFindNextUrl(object sender, System.EventArgs e)
+        {
+            FindNextUrl();
+        }
         #endregion
 
 
@@ -647,22 +543,15 @@ namespace ElvaVo
             buttonFindNext.Enabled = bEnable;
             groupBoxReplace.Enabled = bEnable;
             groupBoxRemove.Enabled = bEnable;
+            // The constructor runs this before the main window hands in its menu item.
+            if (m_FindNextMenuItem != null)
+            {
+                m_FindNextMenuItem.Enabled = bEnable;
+            }
         }
 		
         private void OnCancel(object sender, System.EventArgs e)
         {
-            // Transfer focus back to owner
-            Owner.Activate();
-            Hide();
-        }
-
-        private void OnClosing(object sender, System.ComponentModel.CancelEventArgs e)
-        {
-            // Transfer focus back to owner
-            Owner.Activate();
-            // Cancelling the close and hiding instead keeps this form and its search text alive,
-            // so the owner can show it again. Owner must be set, or this line throws.
-            e.Cancel = true;
             Hide();
         }
 		
@@ -683,51 +572,61 @@ namespace ElvaVo
         }
 
         /// <summary>
-        /// No CanFindNext check is made here. The Remove group is disabled while the find text is
-        /// empty, so this is only reached with a pattern.
+        /// Removes the selected URL when it matches, else moves to the next match first, as
+        /// Replace does.
         /// </summary>
-        private void OnRemoveAll(object sender, System.EventArgs e)
+        private void OnRemove(object sender, System.EventArgs e)
         {
-            ListView.ListViewItemCollection coll = listView.Items;
-			
-            if (coll.Count == 0) 
+            if (SiteMap.This.Count == 0) 
             {
                 ShowCantFindMessageBox();
                 return;
             }
 			
-            RegexOptions options = checkBoxMatchCase.Checked ? RegexOptions.None : RegexOptions.IgnoreCase;
+            int iItemIndex = GetCheckItemIndex(true);
+			
+            if (!IsMatch(iItemIndex)) 
+            {
+                FindNextUrl();
+                return;
+            }
+			
+            DeselectItems();
+            SiteMap.This.RemoveItem(iItemIndex);
+            SiteMap.ListView.VirtualListSize = SiteMap.This.Count;
+            SetModified();
+			
+            // The next URL has slid into the removed one's place, so the search goes on from
+            // there.
+            if (SiteMap.This.Count != 0) 
+            {
+                FindUrl(iItemIndex < SiteMap.This.Count ? iItemIndex : 0);
+            }
+        }
+
+        /// <summary>
+        /// No CanFindNext check is made here. The Remove group is disabled while the find text is
+        /// empty, so this is only reached with a text.
+        /// </summary>
+        private void OnRemoveAll(object sender, System.EventArgs e)
+        {
+            if (SiteMap.This.Count == 0) 
+            {
+                ShowCantFindMessageBox();
+                return;
+            }
 			
             ShowProcesedInfo(true);
             Update();
 			
-            int iItemIndex = GetCheckItemIndex(true);
-            int removeCount = 0;    // actual removed occurrences count
+            int iProcessed = SiteMap.This.Count;     // processed URLs count
 			
-            int iProcessed = 0;     // processed URLs count
+            // The sitemap removes every matching URL and resizes the list itself.
+            DeselectItems();
+            int removeCount = SiteMap.This.RemoveSerchedRange(textBoxFind.Text, checkBoxMatchCase.Checked);
 			
-            foreach(ListViewItem pItem in coll) 
-            {
-                if (Regex.IsMatch(pItem.Text, textBoxFind.Text, options)) 
-                {
-                    // Only the sitemap entry is removed here, and the owner is signalled
-                    // afterwards to bring the list up to date.
-                    siteMap.RemoveItem(pItem.Text);
-                    ++removeCount;
-                }
-				
-                iItemIndex++;
-				
-                if (iItemIndex == coll.Count) 
-                {
-                    iItemIndex = 0;
-                }
-				
-                ++iProcessed;
-                labelProcessedCount.Text = iProcessed.ToString();
-                labelProcessedCount.Update();
-            }
-			
+            labelProcessedCount.Text = iProcessed.ToString();
+            labelProcessedCount.Update();
             ShowProcesedInfo(false);
 			
             if (removeCount == 0) 
@@ -737,8 +636,7 @@ namespace ElvaVo
             else 
             {
                 SetModified();
-                SetUpdateAll();
-                Globals.MsgBox((removeCount.ToString() + LangDic.GetValue("str_occ_removed")), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MsgBox.Show((removeCount.ToString() + " " + LangDic.GetText("str_occ_removed")), Globals.AppName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             return;
         }
