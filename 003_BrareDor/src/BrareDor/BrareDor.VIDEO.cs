@@ -563,4 +563,104 @@ namespace BrareDor
             return true;
         }
     }
+
+    /// <summary>
+    /// Handles allow_embed, the attribute of video:player_loc that SitemapVideo.PostBuildItem
+    /// hands on: "yes" or "no"; anything else is refused and the value kept.
+    /// </summary>
+    internal class VideoAllowEmbedValueSeter : TagValueSeter
+    {
+        public VideoAllowEmbedValueSeter() : base("allow_embed")
+        {
+        }
+
+        public override bool SetValue(SiteMapItem item, string value)
+        {
+            int yesNo = ParseYesNo(value);
+            if (yesNo == -1)
+            {
+                return false;
+            }
+            SitemapItemVideo.GetVideoItemFromList(item).VideoAllowEmbed = yesNo == 0;
+            return true;
+        }
+
+        /// <summary>
+        /// 0 for "yes", 1 for "no" (the video flags' encoding), -1 for anything else.
+        /// </summary>
+        public static int ParseYesNo(string value)
+        {
+            switch (value.Trim().ToLower())
+            {
+                case "yes":
+                    return 0;
+                case "no":
+                    return 1;
+            }
+            return -1;
+        }
+    }
+
+    /// <summary>
+    /// Handles the video:family_friendly tag: "yes" is stored as 0 and "no" as 1.
+    /// </summary>
+    internal class VideoFamilyFriendlyValueSeter : TagValueSeter
+    {
+        public VideoFamilyFriendlyValueSeter() : base("video:family_friendly")
+        {
+        }
+
+        public override bool SetValue(SiteMapItem item, string value)
+        {
+            int yesNo = VideoAllowEmbedValueSeter.ParseYesNo(value);
+            if (yesNo == -1)
+            {
+                return false;
+            }
+            SitemapItemVideo.GetVideoItemFromList(item).VideoFamilyFriendly = yesNo;
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// Handles the video:duration tag, whole seconds.
+    /// </summary>
+    internal class VideoDurationValueSeter : TagValueSeter
+    {
+        public VideoDurationValueSeter() : base("video:duration")
+        {
+        }
+
+        public override bool SetValue(SiteMapItem item, string value)
+        {
+            int duration;
+            if (!Int32.TryParse(value.Trim(), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out duration))
+            {
+                return false;
+            }
+            SitemapItemVideo.GetVideoItemFromList(item).VideoDuration = duration;
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// Handles the video:expiration_date tag, a W3C date.
+    /// </summary>
+    internal class VideoExpirationDateValueSeter : TagValueSeter
+    {
+        public VideoExpirationDateValueSeter() : base("video:expiration_date")
+        {
+        }
+
+        public override bool SetValue(SiteMapItem item, string value)
+        {
+            ValueType date = ParseDate(value);
+            if (date == null)
+            {
+                return false;
+            }
+            SitemapItemVideo.GetVideoItemFromList(item).VideoExpirationDate = date;
+            return true;
+        }
+    }
 }

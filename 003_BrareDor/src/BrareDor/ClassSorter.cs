@@ -535,6 +535,25 @@ namespace BrareDor
 	
 	partial class PublicationDateComparer : IComparer
 	{
+		/// <summary>
+		/// Orders entries by the PublicationDate of their first video; an entry with no videos or no
+		/// date counts as no date, which comes first when ascending.
+		/// </summary>
+		protected virtual int Compare(object x, object y)
+		{
+			ValueType xDate = null;
+			ValueType yDate = null;
+
+			if (((SitemapItemVideo)x).VideoItemsList.Count != 0) xDate = ((SitemapItemVideo)x).VideoItemsList[0].VideoPublicationDate;
+			if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yDate = ((SitemapItemVideo)y).VideoItemsList[0].VideoPublicationDate;
+
+			return Comparer.Default.Compare(xDate, yDate);
+		}
+
+		int IComparer.Compare(object x, object y)
+		{
+			return Compare(x, y);
+		}
     }
 
     #endregion PublicationDateComparer
@@ -544,6 +563,26 @@ namespace BrareDor
 	partial class PublicationDateReverseComparer : IComparer
 	{
 		public PublicationDateReverseComparer() {}
+
+		/// <summary>
+		/// Orders entries by the PublicationDate of their first video, latest first; an entry with no videos or no
+		/// date counts as no date, which comes first when ascending.
+		/// </summary>
+		protected virtual int Compare(object x, object y)
+		{
+			ValueType xDate = null;
+			ValueType yDate = null;
+
+			if (((SitemapItemVideo)x).VideoItemsList.Count != 0) xDate = ((SitemapItemVideo)x).VideoItemsList[0].VideoPublicationDate;
+			if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yDate = ((SitemapItemVideo)y).VideoItemsList[0].VideoPublicationDate;
+
+			return Comparer.Default.Compare(yDate, xDate);
+		}
+
+		int IComparer.Compare(object x, object y)
+		{
+			return Compare(x, y);
+		}
     }
 
     #endregion PublicationDateReverseComparer
@@ -835,6 +874,25 @@ namespace BrareDor
 	
 	partial class ExpirationDateComparer : IComparer
 	{
+		/// <summary>
+		/// Orders entries by the ExpirationDate of their first video; an entry with no videos or no
+		/// date counts as no date, which comes first when ascending.
+		/// </summary>
+		protected virtual int Compare(object x, object y)
+		{
+			ValueType xDate = null;
+			ValueType yDate = null;
+
+			if (((SitemapItemVideo)x).VideoItemsList.Count != 0) xDate = ((SitemapItemVideo)x).VideoItemsList[0].VideoExpirationDate;
+			if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yDate = ((SitemapItemVideo)y).VideoItemsList[0].VideoExpirationDate;
+
+			return Comparer.Default.Compare(xDate, yDate);
+		}
+
+		int IComparer.Compare(object x, object y)
+		{
+			return Compare(x, y);
+		}
     }
 
     #endregion ExpirationDateComparer
@@ -843,6 +901,25 @@ namespace BrareDor
 	
 	partial class ExpirationDateReverseComparer : IComparer
 	{
+		/// <summary>
+		/// Orders entries by the ExpirationDate of their first video, latest first; an entry with no videos or no
+		/// date counts as no date, which comes first when ascending.
+		/// </summary>
+		protected virtual int Compare(object x, object y)
+		{
+			ValueType xDate = null;
+			ValueType yDate = null;
+
+			if (((SitemapItemVideo)x).VideoItemsList.Count != 0) xDate = ((SitemapItemVideo)x).VideoItemsList[0].VideoExpirationDate;
+			if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yDate = ((SitemapItemVideo)y).VideoItemsList[0].VideoExpirationDate;
+
+			return Comparer.Default.Compare(yDate, xDate);
+		}
+
+		int IComparer.Compare(object x, object y)
+		{
+			return Compare(x, y);
+		}
     }
 
     #endregion ExpirationDateReverseComparer

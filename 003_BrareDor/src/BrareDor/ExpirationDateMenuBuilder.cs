@@ -10,6 +10,24 @@ namespace BrareDor
 	/// </summary>
 	internal class ExpirationDateMenuBuilder : MenuBuilder
 	{
+		/// <summary>
+		/// "None", "Now", and the sitemap-wide date as the default, as the last-modified menu.
+		/// </summary>
+		public override void BuildMenu(ContextMenuStrip contextMenuStrip, ListView list)
+		{
+			string text = null;
+
+			contextMenuStrip.Items.Add(LangDic.GetText("cms_none"), null, OnClickNone);
+			contextMenuStrip.Items.Add(new ToolStripSeparator());
+			contextMenuStrip.Items.Add(LangDic.GetText("cms_Now"), null, OnClickNow);
+			contextMenuStrip.Items.Add(new ToolStripSeparator());
+			if (((SitemapVideo)SiteMap.This).ExpirationDate != null)
+			{
+				text = SiteMap.This.FormatDate((DateTime)((SitemapVideo)SiteMap.This).ExpirationDate);
+			}
+			contextMenuStrip.Items.Add(CreateDefaultString(text), null, OnClickDefault);
+		}
+
 		private void OnClickNone(object sender, EventArgs e)
 		{
 			int i;

@@ -64,10 +64,10 @@ namespace BrareDor
             //set union value
             var result = -1;
             bool countInteger;
-            var allowEmbeded = (this.SiteMap.GetItem(TempSelectedIndices[0]) as SitemapItemVideo).AllowEmbed;
+            var allowEmbeded = (SiteMap.This.GetItem(TempSelectedIndices[0]) as SitemapItemVideo).AllowEmbed;
             for (var i = 1; i < TempSelectedIndices.Length; i++)
             {
-                var item = (this.SiteMap.GetItem(TempSelectedIndices[i]) as SitemapItemVideo).AllowEmbed;
+                var item = (SiteMap.This.GetItem(TempSelectedIndices[i]) as SitemapItemVideo).AllowEmbed;
                 if (allowEmbeded != item)
                 {
                     result = 0;
@@ -96,12 +96,12 @@ namespace BrareDor
                         countInteger = true;
                     else
                         countInteger = false;
-                    (this.SiteMap.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).AllowEmbed = countInteger;
+                    (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).AllowEmbed = countInteger;
                 }
                 (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).PlayerLoc = EditPlayerLocForm.TextBoxInputControl.Text;
             }
             // Repaints the list so the new values show without reselecting.
-            SiteMap.This.SiteMap.ListView.Invalidate();
+            SiteMap.ListView.Invalidate();
         }//EndOnClickSetValue
 
         /// <summary>
@@ -143,11 +143,9 @@ namespace BrareDor
 
             contextMenuStrip.Items.Add(LangDic.GetText("cms_SetValue"), null, new EventHandler(this.OnClickSetValue));
             contextMenuStrip.Items.Add(LangDic.GetText("cms_Copy"), null, new EventHandler(this.OnClickCopy));
-            // Index 3 is Copy, the same layout as the player address menu.
+            // Index 3 is Copy, the same layout as the player address menu. There is no default
+            // entry: a content location belongs to one video, and the project has none.
             contextMenuStrip.Items[3].Enabled = this.ListViewMultyItemSelect() ? false : true;
-
-            contextMenuStrip.Items.Add(new ToolStripSeparator());
-            contextMenuStrip.Items.Add(this.CreateDefaultString((SiteMap.This as SitemapVideo).ContentLoc), null, new System.EventHandler(this.OnClickDefault));
         }//EndMethod
 
 
@@ -180,17 +178,9 @@ namespace BrareDor
             EditContentLocForm.TextBoxInputControl.Focus();
             for (NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
                 (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).ContentLoc = EditContentLocForm.TextBoxInputControl.Text;
-            SiteMap.This.SiteMap.ListView.Invalidate();
+            SiteMap.ListView.Invalidate();
         }//EndOnClickSetValue
         
-
-        private void OnClickDefault(object sender, EventArgs e)
-        {
-            int[] TempSelectedIndices = this.CreateSelectedIndicesArray();
-            for (int NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).ContentLoc = (SiteMap.This as SitemapVideo).ContentLoc;
-        }//EndOnClickDefault
-
 
         private void OnClickCopy(object sender, EventArgs e)
         {
@@ -252,7 +242,7 @@ namespace BrareDor
             EditThumbnailLocForm.TextBoxInputControl.Focus();
             for (NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
                 (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).ThumbnailLoc = EditThumbnailLocForm.TextBoxInputControl.Text;
-            SiteMap.This.SiteMap.ListView.Invalidate();
+            SiteMap.ListView.Invalidate();
         }//EndOnClickSetValue
        
 
@@ -324,7 +314,7 @@ namespace BrareDor
             EditTitleForm.TextBoxInputControl.Focus();
             for (NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
                 (SiteMap.This.GetItem(SiteMap.ListView.SelectedIndices[NewCount]) as SitemapItemVideo).Title = EditTitleForm.TextBoxInputControl.Text;
-            SiteMap.This.SiteMap.ListView.Invalidate();
+            SiteMap.ListView.Invalidate();
         }//EndOnClickSetValue
 
 
@@ -393,7 +383,7 @@ namespace BrareDor
             EditDescriptionForm.TextBoxInputControl.Focus();
             for (NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
                 (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).Description = EditDescriptionForm.TextBoxInputControl.Text;
-            SiteMap.This.SiteMap.ListView.Invalidate();
+            SiteMap.ListView.Invalidate();
         }//EndOnClickSetValue
 
         private void OnClickDefault(object sender, EventArgs e)
@@ -576,7 +566,7 @@ namespace BrareDor
                 decimal  value =  EditViewCountForm.NumericInputControl.Value;
                 (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).ViewCount = (int)value;
             }
-            SiteMap.This.SiteMap.ListView.Invalidate();
+            SiteMap.ListView.Invalidate();
         }//EndOnClickSetValue
 
         private void OnClickDefault(object sender, EventArgs e)
@@ -604,6 +594,24 @@ namespace BrareDor
     /// </summary>
     class PublicationDateMenuBuilder : MenuBuilder
     {
+        /// <summary>
+        /// "None", "Now", and the sitemap-wide date as the default, as the last-modified menu.
+        /// </summary>
+        public override void BuildMenu(ContextMenuStrip contextMenuStrip, ListView list)
+        {
+            string text = null;
+
+            contextMenuStrip.Items.Add(LangDic.GetText("cms_none"), null, OnClickNone);
+            contextMenuStrip.Items.Add(new ToolStripSeparator());
+            contextMenuStrip.Items.Add(LangDic.GetText("cms_Now"), null, OnClickNow);
+            contextMenuStrip.Items.Add(new ToolStripSeparator());
+            if ((SiteMap.This as SitemapVideo).PublicationDate != null)
+            {
+                text = SiteMap.This.FormatDate((DateTime)(SiteMap.This as SitemapVideo).PublicationDate);
+            }
+            contextMenuStrip.Items.Add(CreateDefaultString(text), null, OnClickDefault);
+        }
+
         /// <summary>
         /// null clears the date for every selected item.
         /// </summary>
@@ -701,7 +709,7 @@ namespace BrareDor
             EditTagForm.TextBoxInputControl.Focus();
             for (NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
                 (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).Tag = EditTagForm.TextBoxInputControl.Text;
-            SiteMap.This.SiteMap.ListView.Invalidate();
+            SiteMap.ListView.Invalidate();
         }//EndOnClickSetValue
 
         /// <summary>

@@ -105,5 +105,24 @@ namespace BrareDor
 			return true;
 		}
 
+		/// <summary>
+		/// A video sitemap is a urlset whose root declares the video namespace.
+		/// </summary>
+		public override bool DetectSitemapType(System.Xml.XmlDocument xmlDoc)
+		{
+			if (!base.DetectSitemapType(xmlDoc))
+			{
+				return false;
+			}
+			foreach (System.Xml.XmlAttribute attribute in xmlDoc.DocumentElement.Attributes)
+			{
+				if (attribute.Value == "http://www.google.com/schemas/sitemap-video/1.1")
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
 	}
 }

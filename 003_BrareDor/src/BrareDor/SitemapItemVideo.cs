@@ -66,6 +66,170 @@ namespace BrareDor
 
 		#endregion
 
+		#region First video
+
+		/// <summary>
+		/// The item's own columns stand for its first video, as the comparers read them: a getter
+		/// gives the first video's value (a blank video's when there is none), a setter writes it,
+		/// adding the first video when the item has none.
+		/// </summary>
+		private VideoUrlInfo FirstVideo
+		{
+			get { return m_VideoItemsList.Count != 0 ? m_VideoItemsList[0] : new VideoUrlInfo(); }
+		}
+
+		public string PlayerLoc
+		{
+			get { return FirstVideo.VideoPlayerLoc; }
+			set { GetVideoItemFromList(this).VideoPlayerLoc = value; }
+		}
+
+		public bool AllowEmbed
+		{
+			get { return FirstVideo.VideoAllowEmbed; }
+			set { GetVideoItemFromList(this).VideoAllowEmbed = value; }
+		}
+
+		public string ContentLoc
+		{
+			get { return FirstVideo.VideoContentLoc; }
+			set { GetVideoItemFromList(this).VideoContentLoc = value; }
+		}
+
+		public string ThumbnailLoc
+		{
+			get { return FirstVideo.VideoThumbnailLoc; }
+			set { GetVideoItemFromList(this).VideoThumbnailLoc = value; }
+		}
+
+		/// <summary>
+		/// The first video's title, the list's Title column; the page's own title stays in
+		/// SiteMapItem.Title.
+		/// </summary>
+		public new string Title
+		{
+			get { return FirstVideo.VideoTitle; }
+			set { GetVideoItemFromList(this).VideoTitle = value; }
+		}
+
+		public string Description
+		{
+			get { return FirstVideo.VideoDescription; }
+			set { GetVideoItemFromList(this).VideoDescription = value; }
+		}
+
+		public float Rating
+		{
+			get { return FirstVideo.VideoRating; }
+			set { GetVideoItemFromList(this).VideoRating = value; }
+		}
+
+		public int ViewCount
+		{
+			get { return FirstVideo.VideoViewCount; }
+			set { GetVideoItemFromList(this).VideoViewCount = value; }
+		}
+
+		public ValueType PublicationDate
+		{
+			get { return FirstVideo.VideoPublicationDate; }
+			set { GetVideoItemFromList(this).VideoPublicationDate = value; }
+		}
+
+		public string Tag
+		{
+			get { return FirstVideo.VideoTag; }
+			set { GetVideoItemFromList(this).VideoTag = value; }
+		}
+
+		public string Category
+		{
+			get { return FirstVideo.VideoCategory; }
+			set { GetVideoItemFromList(this).VideoCategory = value; }
+		}
+
+		public int FamilyFriendly
+		{
+			get { return FirstVideo.VideoFamilyFriendly; }
+			set { GetVideoItemFromList(this).VideoFamilyFriendly = value; }
+		}
+
+		public int Duration
+		{
+			get { return FirstVideo.VideoDuration; }
+			set { GetVideoItemFromList(this).VideoDuration = value; }
+		}
+
+		public ValueType ExpirationDate
+		{
+			get { return FirstVideo.VideoExpirationDate; }
+			set { GetVideoItemFromList(this).VideoExpirationDate = value; }
+		}
+
+		/// <summary>
+		/// The video columns show the video count and the first video's values (yes/no flags: 0
+		/// yes, 1 no; -1 and null show empty); the other columns are the base's.
+		/// </summary>
+		public override string GetInfo(int realColumn)
+		{
+			VideoUrlInfo video = FirstVideo;
+			switch (SiteMap.This.Columns[realColumn])
+			{
+				case "ImageCount":
+					return m_VideoItemsList.Count.ToString();
+				case "ContentLoc":
+					return video.VideoContentLoc;
+				case "PlayerLoc":
+					return video.VideoPlayerLoc;
+				case "ThumbnailLoc":
+					return video.VideoThumbnailLoc;
+				case "Title":
+					return video.VideoTitle;
+				case "Description":
+					return video.VideoDescription;
+				case "Rating":
+					return video.VideoRating < 0 ? String.Empty : video.VideoRating.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				case "ViewCount":
+					return video.VideoViewCount < 0 ? String.Empty : video.VideoViewCount.ToString();
+				case "PublicationDate":
+					return video.VideoPublicationDate == null ? String.Empty : SiteMap.This.FormatDate((DateTime)video.VideoPublicationDate);
+				case "Tag":
+					return video.VideoTag;
+				case "Category":
+					return video.VideoCategory;
+				case "FamilyFriendly":
+					return GetYesNo(video.VideoFamilyFriendly);
+				case "Duration":
+					return video.VideoDuration < 0 ? String.Empty : video.VideoDuration.ToString();
+				case "ExpirationDate":
+					return video.VideoExpirationDate == null ? String.Empty : SiteMap.This.FormatDate((DateTime)video.VideoExpirationDate);
+				case "Restriction":
+					return video.VideoRestriction;
+				case "Price":
+					return video.VideoPrice;
+				case "GalleryLoc":
+					return video.VideoGalleryLoc;
+				case "Uploader":
+					return video.VideoUploader;
+				case "ContentSegmentLoc":
+					return video.VideoContentSegmentLoc;
+				case "RequiresSubscription":
+					return GetYesNo(video.VideoRequiresSubscription);
+			}
+			return base.GetInfo(realColumn);
+		}
+
+		private static string GetYesNo(int value)
+		{
+			if (value == 0)
+				return BELVOVEX.NET.LangDic.GetText("str_Yes");
+			if (value == 1)
+				return BELVOVEX.NET.LangDic.GetText("str_No");
+			return String.Empty;
+		}
+
+		#endregion
+
 		#region Video info
 
 		/// <summary>

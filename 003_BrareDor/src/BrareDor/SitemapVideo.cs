@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Threading;
 using BELVOVEX.NET;
 using System.Windows.Forms;
+using System.Globalization;
 
 namespace BrareDor
 {
@@ -184,24 +185,25 @@ namespace BrareDor
 
             // m_MenuBuilders //
             {
-                // There is one builder per column, 24 in all. The 20 EmptyVideoMenuBuilder entries
-                // cover "ImageCount" through "RequiresSubscription".
+                // There is one builder per column, 24 in all, in the column order. The columns
+                // that no builder edits (the video count and the optional attributes from
+                // Restriction to RequiresSubscription) get an EmptyVideoMenuBuilder.
                 m_MenuBuilders.Clear();
                 m_MenuBuilders.Add(new UrlMenuBuilder());
                 m_MenuBuilders.Add(new EmptyVideoMenuBuilder());
-                m_MenuBuilders.Add(new EmptyVideoMenuBuilder());
-                m_MenuBuilders.Add(new EmptyVideoMenuBuilder());
-                m_MenuBuilders.Add(new EmptyVideoMenuBuilder());
-                m_MenuBuilders.Add(new EmptyVideoMenuBuilder());
-                m_MenuBuilders.Add(new EmptyVideoMenuBuilder());
-                m_MenuBuilders.Add(new EmptyVideoMenuBuilder());
-                m_MenuBuilders.Add(new EmptyVideoMenuBuilder());
-                m_MenuBuilders.Add(new EmptyVideoMenuBuilder());
-                m_MenuBuilders.Add(new EmptyVideoMenuBuilder());
-                m_MenuBuilders.Add(new EmptyVideoMenuBuilder());
-                m_MenuBuilders.Add(new EmptyVideoMenuBuilder());
-                m_MenuBuilders.Add(new EmptyVideoMenuBuilder());
-                m_MenuBuilders.Add(new EmptyVideoMenuBuilder());
+                m_MenuBuilders.Add(new ContentLocMenuBuilder());
+                m_MenuBuilders.Add(new PlayerLocMenuBuilder());
+                m_MenuBuilders.Add(new ThumbnailLocMenuBuilder());
+                m_MenuBuilders.Add(new TitleMenuBuilder());
+                m_MenuBuilders.Add(new DescritionMenuBuilder());
+                m_MenuBuilders.Add(new RatingMenuBuilder());
+                m_MenuBuilders.Add(new ViewCountMenuBuilder());
+                m_MenuBuilders.Add(new PublicationDateMenuBuilder());
+                m_MenuBuilders.Add(new TagMenuBuilder());
+                m_MenuBuilders.Add(new CategoryMenuBuilder());
+                m_MenuBuilders.Add(new FamilyFriendlyMenuBuilder());
+                m_MenuBuilders.Add(new DurationMenuBuilder());
+                m_MenuBuilders.Add(new ExpirationDateMenuBuilder());
                 m_MenuBuilders.Add(new EmptyVideoMenuBuilder());
                 m_MenuBuilders.Add(new EmptyVideoMenuBuilder());
                 m_MenuBuilders.Add(new EmptyVideoMenuBuilder());
@@ -227,6 +229,46 @@ namespace BrareDor
             get
             {
                 return m_VideoUrlsCollection;
+            }
+        }
+
+        /// <summary>
+        /// Shows the item's videos as the list view rows, in the layout AddVideoSitemapDialog
+        /// writes and SetSitemapItemPropertiesFromContorl reads back, so editing an item keeps its
+        /// videos.
+        /// </summary>
+        public override void AddSitemapItemPropertiesToControl(SiteMapItem sitemapItem)
+        {
+            GoogleVideoSitemapControl videoControl = Factory.SitemapItemControl as GoogleVideoSitemapControl;
+            SitemapItemVideo video = sitemapItem as SitemapItemVideo;
+            SitemapItemVideo.VideoUrlInfo videoUrl = null;
+            string yes = LangDic.GetText("str_Yes");
+            string no = LangDic.GetText("str_No");
+            videoControl.VideoListView.Items.Clear();
+            for (int i = 0; i < video.VideoItemsList.Count; i++)
+            {
+                videoUrl = video.VideoItemsList[i];
+                ListViewItem row = new ListViewItem(videoUrl.VideoContentLoc);
+                row.SubItems.Add(videoUrl.VideoPlayerLoc);
+                row.SubItems.Add(videoUrl.VideoAllowEmbed ? yes : no);
+                row.SubItems.Add(videoUrl.VideoThumbnailLoc);
+                row.SubItems.Add(videoUrl.VideoTitle);
+                row.SubItems.Add(videoUrl.VideoDescription);
+                row.SubItems.Add(videoUrl.VideoRating == -1 ? String.Empty : videoUrl.VideoRating.ToString());
+                row.SubItems.Add(videoUrl.VideoViewCount == -1 ? String.Empty : videoUrl.VideoViewCount.ToString());
+                row.SubItems.Add(videoUrl.VideoPublicationDate == null ? String.Empty : ((DateTime)videoUrl.VideoPublicationDate).ToString(m_DateTimeFullFormat));
+                row.SubItems.Add(videoUrl.VideoTag);
+                row.SubItems.Add(videoUrl.VideoCategory);
+                row.SubItems.Add(videoUrl.VideoFamilyFriendly == -1 ? String.Empty : (videoUrl.VideoFamilyFriendly == 0 ? yes : no));
+                row.SubItems.Add(videoUrl.VideoDuration == -1 ? String.Empty : videoUrl.VideoDuration.ToString());
+                row.SubItems.Add(videoUrl.VideoExpirationDate == null ? String.Empty : ((DateTime)videoUrl.VideoExpirationDate).ToString(m_DateTimeFullFormat));
+                row.SubItems.Add(videoUrl.VideoRestriction);
+                row.SubItems.Add(videoUrl.VideoPrice);
+                row.SubItems.Add(String.IsNullOrEmpty(videoUrl.VideoGalleryLoc) ? String.Empty : String.Format("{0} ({1})", videoUrl.VideoGalleryLoc, videoUrl.VideoGalleryTitle));
+                row.SubItems.Add(String.IsNullOrEmpty(videoUrl.VideoUploader) ? String.Empty : String.Format("{0} ({1})", videoUrl.VideoUploader, videoUrl.VideoUploaderURL));
+                row.SubItems.Add(videoUrl.VideoContentSegmentLoc);
+                row.SubItems.Add(videoUrl.VideoRequiresSubscription == -1 ? String.Empty : (videoUrl.VideoRequiresSubscription == 0 ? yes : no));
+                videoControl.VideoListView.Items.Add(row);
             }
         }
 
@@ -741,6 +783,194 @@ namespace BrareDor
             nsAttr.Value = m_Namespace;
             xmlElement.Attributes.Append(nsAttr);
             xmlDoc.AppendChild(xmlElement);
+        }
+
+        /// <summary>
+        /// Writes one video:video element per video of the item. The required elements are always
+        /// written; an optional one only when set (a string not empty, a number not -1, a date not
+        /// null; a duration above 0). The flags are 0 for yes and 1 for no. Tags are the comma
+        /// separated list AddTagForm keeps, content segments the "location (duration)," list of
+        /// SetVideoContentSegmentDialog, the price "amount currency" of SetVideoPriceDialog.
+        /// </summary>
+        public override void PostBuildSitemap(XmlDocument xmlDoc, XmlElement xmlElement, SiteMapItem sitemapItem)
+        {
+            SitemapItemVideo video = sitemapItem as SitemapItemVideo;
+            foreach (SitemapItemVideo.VideoUrlInfo videoUrl in video.VideoItemsList)
+            {
+                XmlElement videoElement = xmlDoc.CreateElement(m_Prefix, "video", m_Namespace);
+                xmlElement.AppendChild(videoElement);
+
+                AppendVideoElement(videoElement, "thumbnail_loc", videoUrl.VideoThumbnailLoc);
+                AppendVideoElement(videoElement, "title", videoUrl.VideoTitle);
+                AppendVideoElement(videoElement, "description", videoUrl.VideoDescription);
+                if (!String.IsNullOrEmpty(videoUrl.VideoContentLoc))
+                {
+                    AppendVideoElement(videoElement, "content_loc", videoUrl.VideoContentLoc);
+                }
+                if (!String.IsNullOrEmpty(videoUrl.VideoPlayerLoc))
+                {
+                    AppendVideoElement(videoElement, "player_loc", videoUrl.VideoPlayerLoc).SetAttribute("allow_embed", videoUrl.VideoAllowEmbed ? "yes" : "no");
+                }
+                if (videoUrl.VideoDuration > 0)
+                {
+                    AppendVideoElement(videoElement, "duration", videoUrl.VideoDuration.ToString(CultureInfo.InvariantCulture));
+                }
+                if (videoUrl.VideoExpirationDate != null)
+                {
+                    AppendVideoElement(videoElement, "expiration_date", FormatDate((DateTime)videoUrl.VideoExpirationDate));
+                }
+                if (videoUrl.VideoRating != -1)
+                {
+                    AppendVideoElement(videoElement, "rating", videoUrl.VideoRating.ToString("0.0", CultureInfo.InvariantCulture));
+                }
+                if (!String.IsNullOrEmpty(videoUrl.VideoContentSegmentLoc))
+                {
+                    foreach (string segment in videoUrl.VideoContentSegmentLoc.Split(','))
+                    {
+                        int p = segment.LastIndexOf("(");
+                        if (p > 0)
+                        {
+                            AppendVideoElement(videoElement, "content_segment_loc", segment.Substring(0, p).Trim()).SetAttribute("duration", segment.Substring(p + 1).TrimEnd(')', ' '));
+                        }
+                    }
+                }
+                if (videoUrl.VideoViewCount != -1)
+                {
+                    AppendVideoElement(videoElement, "view_count", videoUrl.VideoViewCount.ToString(CultureInfo.InvariantCulture));
+                }
+                if (videoUrl.VideoPublicationDate != null)
+                {
+                    AppendVideoElement(videoElement, "publication_date", FormatDate((DateTime)videoUrl.VideoPublicationDate));
+                }
+                if (!String.IsNullOrEmpty(videoUrl.VideoTag))
+                {
+                    foreach (string tag in videoUrl.VideoTag.Split(','))
+                    {
+                        if (tag.Trim().Length != 0)
+                        {
+                            AppendVideoElement(videoElement, "tag", tag.Trim());
+                        }
+                    }
+                }
+                if (!String.IsNullOrEmpty(videoUrl.VideoCategory))
+                {
+                    AppendVideoElement(videoElement, "category", videoUrl.VideoCategory);
+                }
+                if (videoUrl.VideoFamilyFriendly == 0 || videoUrl.VideoFamilyFriendly == 1)
+                {
+                    AppendVideoElement(videoElement, "family_friendly", videoUrl.VideoFamilyFriendly == 0 ? "yes" : "no");
+                }
+                if (!String.IsNullOrEmpty(videoUrl.VideoRestriction))
+                {
+                    AppendVideoElement(videoElement, "restriction", videoUrl.VideoRestriction.Trim()).SetAttribute("relationship", "allow");
+                }
+                if (!String.IsNullOrEmpty(videoUrl.VideoGalleryLoc))
+                {
+                    XmlElement gallery = AppendVideoElement(videoElement, "gallery_loc", videoUrl.VideoGalleryLoc);
+                    if (!String.IsNullOrEmpty(videoUrl.VideoGalleryTitle))
+                    {
+                        gallery.SetAttribute("title", videoUrl.VideoGalleryTitle);
+                    }
+                }
+                if (!String.IsNullOrEmpty(videoUrl.VideoPrice))
+                {
+                    string[] price = videoUrl.VideoPrice.Trim().Split(' ');
+                    XmlElement priceElement = AppendVideoElement(videoElement, "price", price[0]);
+                    if (price.Length > 1)
+                    {
+                        priceElement.SetAttribute("currency", price[price.Length - 1]);
+                    }
+                }
+                if (videoUrl.VideoRequiresSubscription == 0 || videoUrl.VideoRequiresSubscription == 1)
+                {
+                    AppendVideoElement(videoElement, "requires_subscription", videoUrl.VideoRequiresSubscription == 0 ? "yes" : "no");
+                }
+                if (!String.IsNullOrEmpty(videoUrl.VideoUploader))
+                {
+                    XmlElement uploader = AppendVideoElement(videoElement, "uploader", videoUrl.VideoUploader);
+                    if (!String.IsNullOrEmpty(videoUrl.VideoUploaderURL))
+                    {
+                        uploader.SetAttribute("info", videoUrl.VideoUploaderURL);
+                    }
+                }
+            }
+        }
+
+        private XmlElement AppendVideoElement(XmlElement videoElement, string name, string text)
+        {
+            XmlElement element = videoElement.OwnerDocument.CreateElement(m_Prefix, name, m_Namespace);
+            element.InnerText = text;
+            videoElement.AppendChild(element);
+            return element;
+        }
+
+        /// <summary>
+        /// Builds the item's videos from its video:video elements (the setters alone fill only the
+        /// first video): each element's children go through the value setters, then the attributes,
+        /// tags, content segments and the elements no setter reads are taken here.
+        /// </summary>
+        public override void PostBuildItem(XmlNode node, SiteMapItem item, bool import, int currentItemIndex)
+        {
+            SitemapItemVideo video = item as SitemapItemVideo;
+            video.VideoItemsList.Clear();
+            foreach (XmlNode videoNode in node.ChildNodes)
+            {
+                if (videoNode.Name != "video:video")
+                {
+                    continue;
+                }
+                SitemapItemVideo single = new SitemapItemVideo();
+                SitemapItemVideo.VideoUrlInfo videoUrl = SitemapItemVideo.GetVideoItemFromList(single);
+                foreach (XmlNode child in videoNode.ChildNodes)
+                {
+                    foreach (TagValueSeter seter in m_TagValueSeterList)
+                    {
+                        if (seter != null && seter.TagName == child.Name)
+                        {
+                            seter.SetValue(single, child.InnerText);
+                        }
+                    }
+                    XmlElement element = child as XmlElement;
+                    if (element == null)
+                    {
+                        continue;
+                    }
+                    switch (child.Name)
+                    {
+                        case "video:player_loc":
+                            m_TagValueSeterList[1].SetValue(single, element.GetAttribute("allow_embed"));
+                            break;
+                        case "video:restriction":
+                            videoUrl.VideoRestriction = String.Empty;
+                            foreach (string code in element.InnerText.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                            {
+                                videoUrl.VideoRestriction += code + " ";
+                            }
+                            break;
+                        case "video:price":
+                            videoUrl.VideoPrice = (element.InnerText.Trim() + " " + element.GetAttribute("currency")).Trim();
+                            break;
+                        case "video:gallery_loc":
+                            videoUrl.VideoGalleryLoc = element.InnerText.Trim();
+                            videoUrl.VideoGalleryTitle = element.GetAttribute("title");
+                            break;
+                        case "video:uploader":
+                            videoUrl.VideoUploader = element.InnerText.Trim();
+                            videoUrl.VideoUploaderURL = element.GetAttribute("info");
+                            break;
+                        case "video:requires_subscription":
+                            videoUrl.VideoRequiresSubscription = VideoAllowEmbedValueSeter.ParseYesNo(element.InnerText);
+                            break;
+                    }
+                }
+                string tags = GetTagsFromXml(videoNode, "video:tag");
+                if (tags != null)
+                {
+                    videoUrl.VideoTag = tags;
+                }
+                videoUrl.VideoContentSegmentLoc = GetContentSegmentLocFromXml(videoNode);
+                video.VideoItemsList.Add(videoUrl);
+            }
         }
         #endregion
 

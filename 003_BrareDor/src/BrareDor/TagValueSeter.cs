@@ -80,6 +80,30 @@ namespace BrareDor
                     }
                     item.Priority = priority;
                     return true;
+                case "video:rating":
+                    float rating;
+                    if (!Single.TryParse(value.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out rating))
+                    {
+                        return false;
+                    }
+                    SitemapItemVideo.GetVideoItemFromList(item).VideoRating = rating;
+                    return true;
+                case "video:view_count":
+                    int viewCount;
+                    if (!Int32.TryParse(value.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out viewCount))
+                    {
+                        return false;
+                    }
+                    SitemapItemVideo.GetVideoItemFromList(item).VideoViewCount = viewCount;
+                    return true;
+                case "video:publication_date":
+                    ValueType publicationDate = ParseDate(value);
+                    if (publicationDate == null)
+                    {
+                        return false;
+                    }
+                    SitemapItemVideo.GetVideoItemFromList(item).VideoPublicationDate = publicationDate;
+                    return true;
             }
             return false;
         }

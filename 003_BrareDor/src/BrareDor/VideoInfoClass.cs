@@ -1,5 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
+using System.Globalization;
+using System.Net;
 
 namespace BrareDor
 {
@@ -171,6 +173,61 @@ namespace BrareDor
 		#endregion
 
 		#region Protected Methods
+
+		#region GetYouTubeContent
+		/// <summary>
+		/// Reads one "&lt;embed&gt;" tag. Only a player of the video host is known: its src gives the
+		/// content location and the video id, the video's watch page is downloaded (through the
+		/// default web proxy, as every request of the program) and its details are read from the
+		/// page by the regexes below. Any other embed leaves ContentLoc empty, so the caller skips
+		/// it; a page that can't be read leaves the details unset.
+		/// </summary>
+		protected void GetYouTubeContent( string embedVideo )
+		{
+			Match m = s_VideoEmbedRegex.Match( embedVideo );
+			if( ! m.Success )
+				return;
+
+			string id = m.Groups[ 1 ].Value;
+			m = s_VideoScrRegex.Match( embedVideo );
+			m_ContentLoc = m.Success ? m.Groups[ 1 ].Value : "http://www.youtube.com/v/" + id;
+			m_ThumbnailLoc = "http://img.youtube.com/vi/" + id + "/default.jpg";
+
+			try
+			{
+				HttpWebRequest request = (HttpWebRequest)WebRequest.Create( "http://www.youtube.com/watch?v=" + id );
+				request.UserAgent = SiteMap.This.UserAgent;
+				request.Timeout = SiteMap.This.TimeOut;
+				using( HttpWebResponse response = (HttpWebResponse)request.GetResponse() )
+				{
+					m_YouTubeContent = SiteMap.This.GetHTML( response );
+				}
+			}
+			catch( WebException )
+			{
+				return;
+			}
+
+			m_FlashPlayerLoc = GetAttributes( s_PlayerLocRegex, 1 );
+			m_Title = GetAttributes( s_TitleRegex, 1 );
+			m_Description = GetAttributes( s_DescrRegex, 1 );
+			m_Category = GetAttributes( s_CatRegex, 1 );
+
+			string count = Regex.Replace( GetAttributes( s_WatchCountRegex, 1 ), @"\D", "" );
+			int viewCount;
+			if( Int32.TryParse( count, out viewCount ) )
+				m_ViewCount = viewCount;
+
+			DateTime date;
+			if( DateTime.TryParse( GetAttributes( s_PubDateRegex, 1 ), CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out date ) )
+				m_PublicationDate = date;
+
+			// The tags are the page's tag links, each followed by a comma as the video items keep
+			// them.
+			foreach( Match tag in s_TagRegex.Matches( m_YouTubeContent ) )
+				m_Tag += s_Finalizer.Replace( tag.Groups[ 1 ].Value, "" ) + ",";
+		}
+		#endregion
 
 		#region GetAttributes
 		/// <summary>
