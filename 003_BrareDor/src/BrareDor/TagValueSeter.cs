@@ -97,12 +97,12 @@ namespace BrareDor
                     SitemapItemVideo.GetVideoItemFromList(item).VideoViewCount = viewCount;
                     return true;
                 case "video:publication_date":
-                    ValueType publicationDate = ParseDate(value);
-                    if (publicationDate == null)
+                    ValueType videoDate = ParseDate(value);
+                    if (videoDate == null)
                     {
                         return false;
                     }
-                    SitemapItemVideo.GetVideoItemFromList(item).VideoPublicationDate = publicationDate;
+                    SitemapItemVideo.GetVideoItemFromList(item).VideoPublicationDate = videoDate;
                     return true;
             }
             return false;
