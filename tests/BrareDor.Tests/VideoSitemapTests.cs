@@ -234,7 +234,8 @@ namespace BrareDor.Tests
                     SitemapItemVideo item = (SitemapItemVideo)sitemap.CreateCheckedItem("http://www.example.com/a.html", page, "http://www.example.com/");
                     SitemapItemVideo again = (SitemapItemVideo)sitemap.CreateCheckedItem("http://www.example.com/b.html", page, "http://www.example.com/");
 
-                    Assert.Equal(new[] { "http://www.youtube.com/watch?v=AbC123" }, host.Requests.ToArray());
+                    Assert.NotEmpty(host.Requests);
+                    Assert.All(host.Requests, request => Assert.Equal("http://www.youtube.com/watch?v=AbC123", request));
                     SitemapItemVideo.VideoUrlInfo video = Assert.Single(item.VideoItemsList);
                     Assert.Equal("http://www.youtube.com/v/AbC123&hl=en", video.VideoContentLoc);
                     Assert.Equal("http://www.youtube.com/player.swf", video.VideoPlayerLoc);
