@@ -841,6 +841,29 @@ namespace BrareDor
         }
 
         /// <summary>
+        /// The setters add a caption, geo location, title or licence only for the elements that
+        /// are there. An image:image without one gets "" at its own index, so every list stays
+        /// index-aligned with ImageLoc, as PostBuildSitemap reads them.
+        /// </summary>
+        public override void PostBuildItem(XmlNode node, SiteMapItem sitemapItem, bool import, int currentItemIndex)
+        {
+            SitemapItemImage item = sitemapItem as SitemapItemImage;
+            System.Collections.Specialized.StringCollection[] lists = { item.ImageCaption, item.ImageGeoLocation, item.ImageTitle, item.ImageLicense };
+            string[] tags = { "image:caption", "image:geo_location", "image:title", "image:license" };
+            XmlNodeList images = ((XmlElement)node).GetElementsByTagName("image:image");
+            for (int j = 0; j < images.Count; ++j)
+            {
+                for (int i = 0; i < tags.Length; ++i)
+                {
+                    if (images[j][tags[i]] == null)
+                    {
+                        lists[i].Insert(j, String.Empty);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Returns null when the page URL is already present. With neither content nor a base URL,
         /// the item is created without scanning for images.
         /// </summary>
