@@ -123,6 +123,23 @@ namespace BrareDor.Tests
             Assert.Equal(new[] { none, one, two }, new[] { sitemap.GetItem(0), sitemap.GetItem(1), sitemap.GetItem(2) });
             sitemap.Sort(sitemap.Columns.IndexOf("ImageCount"), false);
             Assert.Equal(new[] { two, one, none }, new[] { sitemap.GetItem(0), sitemap.GetItem(1), sitemap.GetItem(2) });
+
+            // Every column sorts, shows its cell and opens its context menu over two selected rows.
+            ListView list = SiteMap.ListView;
+            list.ContextMenuStrip = new ContextMenuStrip();
+            list.CreateControl();
+            sitemap.InitListView();
+            list.Items.Add("0").Selected = true;
+            list.Items.Add("1").Selected = true;
+            for (int column = 0; column < sitemap.Columns.Count; column++)
+            {
+                sitemap.Sort(column, false);
+                sitemap.Sort(column, true);
+                Assert.NotNull(sitemap.GetItem(1).GetInfo(column));
+                list.ContextMenuStrip.Items.Clear();
+                sitemap.BuildMenu(column);
+            }
+            Assert.Equal("Title of http://www.example.com/3.flv", one.GetInfo(sitemap.Columns.IndexOf("Title")));
         }
 
         [Fact]
