@@ -184,5 +184,25 @@ namespace BrareDor.Tests
                 host.Dispose();
             }
         }
+
+        [Fact]
+        public void TrayBalloonShowsWithoutBlockingAndTakesItsTextOnMessage1987()
+        {
+            CustomNotifyBalloon balloon = new CustomNotifyBalloon();
+            Label label = balloon.Controls.OfType<Label>().Single();
+            balloon.InfoText = "first";
+
+            balloon.ShowDialog();
+
+            Assert.True(balloon.Visible);
+            Assert.Equal("first", label.Text);
+            balloon.InfoText = "second";
+            Assert.Equal("first", label.Text);
+            APIHelpers.SendMsg(balloon.Handle, 1987);
+            Assert.Equal("second", label.Text);
+            balloon.HideDialog();
+            Assert.False(balloon.Visible);
+            balloon.Dispose();
+        }
     }
 }
