@@ -291,6 +291,110 @@ namespace BrareDor
 				BELVOVEX.Network.FTP.Working = true;
 			}
 		}
+		/// <summary>
+		/// The upload thread (OnClickUpload). With "generate" it first writes the files into
+		/// ExportDirectory: the XML sitemap with the project's writer, or the HTML sitemap pages
+		/// with GenerateHTMLSitemapForm. Then it sends each checked file, binary, to the project's
+		/// FTP server and folder, showing the bytes sent, until FTP.Working is cleared by Stop.
+		/// </summary>
+		private void Upload()
+		{
+			System.Collections.Generic.List<string> files = new System.Collections.Generic.List<string>();
+			bool generate = false;
+			// Runs once OnClickUpload has returned, so FTP.Working is already set.
+			this.Invoke(new MethodInvoker(delegate
+			{
+				generate = this.radioButtonGenerate.Checked;
+				foreach (object item in this.checkedListBox.CheckedItems)
+				{
+					files.Add(this.checkedListBox.GetItemText(item));
+				}
+			}));
+			try
+			{
+				if (generate)
+				{
+					this.SetStatus(BELVOVEX.NET.LangDic.GetText("str_ftpGenerating"));
+					if (this.m_IsHtmlSitemap)
+					{
+						GenerateHTMLSitemapForm.This.Invoke(new MethodInvoker(delegate
+						{
+							GenerateHTMLSitemapForm.This.GenerateSitemapHTML(System.IO.Path.Combine(SiteMap.This.ExportDirectory, SiteMap.This.SitemapFileName), this.progressBar, null);
+						}));
+					}
+					else
+					{
+						SiteMap.This.GenerateSitemapXml();
+					}
+				}
+				string folder = "ftp://" + SiteMap.This.FTPServer.Replace("ftp://", "").TrimEnd('/') + "/";
+				if (!string.IsNullOrEmpty(SiteMap.This.FTPDirectory))
+				{
+					folder += SiteMap.This.FTPDirectory.Trim('/') + "/";
+				}
+				byte[] buffer = new byte[8192];
+				foreach (string file in files)
+				{
+					if (!BELVOVEX.Network.FTP.Working)
+					{
+						return;
+					}
+					this.SetStatus(string.Format(BELVOVEX.NET.LangDic.GetText("str_ftpUploading"), file));
+					System.Net.FtpWebRequest request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create(folder + file);
+					request.Method = System.Net.WebRequestMethods.Ftp.UploadFile;
+					request.UseBinary = true;
+					request.UsePassive = SiteMap.This.FTPUsePassive;
+					request.KeepAlive = SiteMap.This.FTPKeepAlive;
+					request.Credentials = new System.Net.NetworkCredential(SiteMap.This.FTPLogin, SiteMap.This.FTPPassword);
+					using (FileStream fileStream = File.OpenRead(System.IO.Path.Combine(SiteMap.This.ExportDirectory, file)))
+					{
+						long total = fileStream.Length;
+						long sent = 0;
+						request.ContentLength = total;
+						using (Stream ftpStream = request.GetRequestStream())
+						{
+							int read;
+							while ((read = fileStream.Read(buffer, 0, buffer.Length)) > 0)
+							{
+								if (!BELVOVEX.Network.FTP.Working)
+								{
+									request.Abort();
+									return;
+								}
+								ftpStream.Write(buffer, 0, read);
+								sent += read;
+								this.Invoke(new MethodInvoker(delegate
+								{
+									this.progressBar.Maximum = (int)total;
+									this.progressBar.Value = (int)sent;
+									this.labelUploadProgress.Text = string.Format(BELVOVEX.NET.LangDic.GetText("str_ftpBytesSent"), sent, total);
+								}));
+							}
+						}
+					}
+					request.GetResponse().Close();
+				}
+				this.SetStatus(BELVOVEX.NET.LangDic.GetText("str_ftpUploadComplete"));
+			}
+			catch (Exception ex)
+			{
+				if (BELVOVEX.Network.FTP.Working)
+				{
+					this.SetStatus(string.Format(BELVOVEX.NET.LangDic.GetText("str_ftpError"), ex.Message));
+				}
+			}
+			finally
+			{
+				this.Invoke(new MethodInvoker(this.UpdateFormControls));
+			}
+		}
+		private void SetStatus(string text)
+		{
+			this.Invoke(new MethodInvoker(delegate
+			{
+				this.labelFtpStatus.Text = text;
+			}));
+		}
 		private void OnLoad(object sender, System.EventArgs e)
 		{
 			this.checkedListBox.Items.Clear();

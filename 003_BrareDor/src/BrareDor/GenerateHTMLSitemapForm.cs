@@ -528,7 +528,8 @@ namespace BrareDor
                         navTd.SetAttribute("class", "alt1");
                         navA = doc.CreateElement("a");
                         navA.SetAttribute("class", "smallfont");
-                        navA.SetAttribute("href", tableUrl + SiteMap.This.SitemapFileName + (i - 1).ToString() + ".html");
+                        // The first page's file has no number.
+                        navA.SetAttribute("href", tableUrl + SiteMap.This.SitemapFileName + (i == 1 ? "" : (i - 1).ToString()) + ".html");
                         navA.SetAttribute("title", LangDic.GetText("str_PreviousPage"));
                         navA.InnerText = "<";
                         navTd.AppendChild(navA);
@@ -649,6 +650,154 @@ namespace BrareDor
                         doc.Save(filename + i.ToString() + ".html");
                 else
                     doc.Save(filename);
+            }
+        }
+
+        /// <summary>
+        /// Appends the centred table of links of page pageIndex: the page's share of the sorted
+        /// items (the quantity per page, or the page's category range), each link showing the
+        /// item's title, or its URL when it has none, in the set number of columns. With grouping
+        /// by directories each directory starts with a heading row, as the category links name it.
+        /// </summary>
+        protected void GenerateSitemapHTMLTabel(XmlElement body, int pageIndex)
+        {
+            XmlDocument doc = body.OwnerDocument;
+            int start, end;
+            if (this.comboBoxNavigation.SelectedIndex == 2)//Категории
+            {
+                start = this.m_UrlRange[pageIndex].m_Start;
+                end = this.m_UrlRange[pageIndex].m_End;
+            }
+            else
+            {
+                int iUrlQuantity = Convert.ToInt32(this.numericUpDownURLQuantity.Value);
+                start = pageIndex * iUrlQuantity;
+                end = Math.Min(start + iUrlQuantity, this.m_Items.Count) - 1;
+            }
+            int columns = Convert.ToInt32(this.numericUpDownColumns.Value);
+
+            XmlElement center = doc.CreateElement("center");
+            XmlElement table = doc.CreateElement("table");
+            table.SetAttribute("class", "tbstyle");
+            table.SetAttribute("bgcolor", ColorTranslator.ToHtml(this.panelTabelBackColor.BackColor));
+            table.SetAttribute("bordercolor", ColorTranslator.ToHtml(this.panelTabelBorderColor.BackColor));
+            table.SetAttribute("cellspacing", this.numericUpDownCellSpacing.Value.ToString());
+            table.SetAttribute("cellpadding", this.numericUpDownCellPadding.Value.ToString());
+
+            XmlElement tr = null;
+            int column = columns;
+            StringCollection dirs = null;
+            for (int i = start; i <= end; i++)
+            {
+                SiteMapItem item = this.m_Items[i] as SiteMapItem;
+                if (this.checkBoxGroupDirs.Checked)
+                {
+                    StringCollection itemDirs = this.GetUrlDirectories(item.Url);
+                    if (dirs == null || !this.CompareColls(dirs, itemDirs))
+                    {
+                        dirs = itemDirs;
+                        XmlElement th = doc.CreateElement("th");
+                        th.SetAttribute("colspan", columns.ToString());
+                        th.SetAttribute("align", "left");
+                        th.InnerText = "Top / ";
+                        foreach (string dir in dirs)
+                            th.InnerText += dir + " / ";
+                        tr = doc.CreateElement("tr");
+                        tr.AppendChild(th);
+                        table.AppendChild(tr);
+                        column = columns;
+                    }
+                }
+                if (column == columns)
+                {
+                    tr = doc.CreateElement("tr");
+                    table.AppendChild(tr);
+                    column = 0;
+                }
+                XmlElement td = doc.CreateElement("td");
+                XmlElement a = doc.CreateElement("a");
+                a.SetAttribute("href", item.Url);
+                a.InnerText = string.IsNullOrEmpty(item.Title) ? item.Url : item.Title;
+                td.AppendChild(a);
+                tr.AppendChild(td);
+                column++;
+            }
+            center.AppendChild(table);
+            body.AppendChild(center);
+        }
+
+        /// <summary>
+        /// The first &lt;title&gt; of a page; its text may span lines.
+        /// </summary>
+        protected static System.Text.RegularExpressions.Regex s_TitleRegex = new System.Text.RegularExpressions.Regex("<title.*?>(.*?)</title>",
+            System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+
+        /// <summary>
+        /// Title thread of Refresh titles: downloads every item's page for its title.
+        /// </summary>
+        protected void GetAllTitle()
+        {
+            this.DownloadTitles(false);
+        }
+
+        /// <summary>
+        /// Title thread of Download missing titles: only items without a title.
+        /// </summary>
+        protected void GetMissingTitle()
+        {
+            this.DownloadTitles(true);
+        }
+
+        /// <summary>
+        /// Walks the list until done or stopped (m_Working cleared), marking the row in process,
+        /// and sets each item's title from its page; a page that fails or has no title leaves the
+        /// item as it is. Then it unlocks the dialog.
+        /// </summary>
+        protected void DownloadTitles(bool missingOnly)
+        {
+            try
+            {
+                for (int i = 0; i < this.m_Items.Count && this.m_Working; i++)
+                {
+                    SiteMapItem item = this.m_Items[i] as SiteMapItem;
+                    if (missingOnly && !string.IsNullOrEmpty(item.Title))
+                        continue;
+                    this.m_CurItem = i;
+                    this.Invoke(new MethodInvoker(this.listView.Invalidate));
+                    try
+                    {
+                        System.Net.HttpWebRequest request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(item.Url);
+                        using (System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse())
+                        {
+                            System.Text.RegularExpressions.Match match = s_TitleRegex.Match(SiteMap.This.GetHTML(response));
+                            if (match.Success)
+                                item.Title = System.Web.HttpUtility.HtmlDecode(match.Groups[1].Value).Trim();
+                        }
+                    }
+                    catch (System.Net.WebException)
+                    {
+                    }
+                    catch (UriFormatException)
+                    {
+                    }
+                }
+            }
+            finally
+            {
+                this.m_CurItem = -1;
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    this.m_Working = false;
+                    this.buttonDownloadTitles.Text = LangDic.GetText("buttonDownloadTitles");
+                    this.buttonRefreshTitles.Text = LangDic.GetText("buttonRefreshTitles");
+                    this.splitContainer.Enabled = true;
+                    this.buttonClose.Enabled = true;
+                    this.buttonExport.Enabled = true;
+                    this.buttonUpload.Enabled = true;
+                    this.buttonDownloadTitles.Enabled = true;
+                    this.buttonRefreshTitles.Enabled = true;
+                    this.listView.Invalidate();
+                }));
             }
         }
 
@@ -1664,9 +1813,9 @@ namespace BrareDor
         private void OnRetrieveVirtualItem(object sender, RetrieveVirtualItemEventArgs e)
         {
             SiteMapItem item = null;
-            // One ListViewItem is reused for every row, so its subitems are cleared before
-            // refilling. Otherwise titles from earlier rows would pile up as extra columns.
-            this.m_ListViewItems.SubItems.Clear();
+            // A fresh ListViewItem for every row: under Mono, refilling the one the list already
+            // shows invalidates the list again from its own painting, without end.
+            this.m_ListViewItems = new ListViewItem();
             item = m_Items[e.ItemIndex] as SiteMapItem;
             this.m_ListViewItems.Text = item.Url;
             // The row at m_CurItem shows the processing text instead of its title.
