@@ -1,0 +1,185 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+namespace BrareDor.Tests
+{
+    /// <summary>
+    /// The main window as the program starts it, driven through its own handlers; its modal dialogs
+    /// and message boxes are answered by a timer.
+    /// </summary>
+    public class MainWindowTests : IClassFixture<MainWindowTests.Window>
+    {
+        public class Window : IDisposable
+        {
+            public MainForm Form = new MainForm();
+
+            public void Dispose()
+            {
+                Form.Dispose();
+            }
+        }
+
+        const string Head = "<urlset xmlns=\"http://www.sitemaps.org/schemas/sitemap/0.9\"";
+
+        // One sitemap of each type, in MainForm's factory order, each with a value of its own.
+        static readonly string[] s_Sitemaps =
+        {
+            Head + "><url><loc>http://www.example.com/a.html</loc><lastmod>2020-01-02T03:04:00+00:00</lastmod><changefreq>daily</changefreq><priority>0.3</priority></url>"
+                + "<url><loc>http://www.example.com/b.html</loc></url></urlset>",
+            Head + " xmlns:news=\"http://www.google.com/schemas/sitemap-news/0.9\"><url><loc>http://www.example.com/a.html</loc><news:news><news:publication>"
+                + "<news:name>The Example Times</news:name><news:language>en</news:language></news:publication><news:genres>Blog</news:genres>"
+                + "<news:publication_date>2008-12-23</news:publication_date><news:title>Merger talks</news:title><news:keywords>business</news:keywords>"
+                + "</news:news></url></urlset>",
+            Head + " xmlns:video=\"http://www.google.com/schemas/sitemap-video/1.1\"><url><loc>http://www.example.com/a.html</loc><video:video>"
+                + "<video:thumbnail_loc>http://www.example.com/t.jpg</video:thumbnail_loc><video:title>Grilling</video:title>"
+                + "<video:description>Steaks</video:description><video:content_loc>http://www.example.com/v.flv</video:content_loc>"
+                + "<video:duration>600</video:duration></video:video></url></urlset>",
+            Head + " xmlns:codesearch=\"http://www.google.com/codesearch/schemas/sitemap/1.0\"><url><loc>http://www.example.com/a.php</loc>"
+                + "<codesearch:codesearch><codesearch:filetype>php</codesearch:filetype><codesearch:license>gpl</codesearch:license>"
+                + "</codesearch:codesearch></url></urlset>",
+            Head + " xmlns:geo=\"http://www.google.com/geo/schemas/sitemap/1.0\"><url><loc>http://www.example.com/a.kml</loc>"
+                + "<geo:geo><geo:format>kml</geo:format></geo:geo></url></urlset>",
+            Head + " xmlns:mobile=\"http://www.google.com/schemas/sitemap-mobile/1.0\"><url><loc>http://www.example.com/a.html</loc>"
+                + "<mobile:mobile/></url></urlset>",
+            Head + " xmlns:image=\"http://www.google.com/schemas/sitemap-image/1.1\"><url><loc>http://www.example.com/a.html</loc>"
+                + "<image:image><image:loc>http://www.example.com/i.jpg</image:loc><image:caption>A dog</image:caption></image:image></url></urlset>",
+        };
+
+        static readonly string[] s_OwnValues = { "daily", "The Example Times", "Grilling", "gpl", "kml", "mobile", "A dog" };
+
+        readonly MainForm m_Form;
+
+        public MainWindowTests(Window window)
+        {
+            m_Form = window.Form;
+        }
+
+        object Call(string method, params object[] args)
+        {
+            return typeof(MainForm).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic)
+                .Single(m => m.Name == method && m.DeclaringType == typeof(MainForm) && m.GetParameters().Length == args.Length).Invoke(m_Form, args);
+        }
+
+        T Field<T>(string name)
+        {
+            return (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Static).GetValue(m_Form);
+        }
+
+        void SetField(string name, object value)
+        {
+            typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Static).SetValue(m_Form, value);
+        }
+
+        /// <summary>
+        /// Runs action while a timer answers each modal form that comes up with answer(form), which
+        /// sets its result (or closes it).
+        /// </summary>
+        static void Answering(Func<Form, DialogResult> answer, Action action)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.Modal && form.Visible && !(form is MainForm))
+                        form.DialogResult = answer(form);
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+        }
+
+        static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "bd-main-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        static string Generate(SiteMap sitemap, string folder)
+        {
+            sitemap.ExportDirectory = folder;
+            return File.ReadAllText((string)Assert.Single(sitemap.GenerateSitemapXml()));
+        }
+
+        [Fact]
+        public void EachTypeOfProjectSurvivesSaveAndOpen()
+        {
+            for (int type = 0; type < s_Sitemaps.Length; type++)
+            {
+                string folder = NewFolder();
+                string project = Path.Combine(folder, "project.smwp");
+                File.WriteAllText(Path.Combine(folder, "in.xml"), s_Sitemaps[type]);
+
+                // Open the sitemap as a new project of the detected type, then save it as a project.
+                SetField("m_Modified", false);
+                Answering(form => DialogResult.OK, () => Call("OpenFile", Path.Combine(folder, "in.xml")));
+                SiteMap sitemap = Field<SiteMap>("m_SiteMap");
+                Assert.Equal(Field<System.Collections.Generic.List<SiteMapFactory>>("m_SiteMapFactories")[type].ID, sitemap.Factory.ID);
+                string before = Generate(sitemap, Path.Combine(folder, "before"));
+                Assert.Contains(s_OwnValues[type], before);
+                Call("SaveProject", project);
+
+                SetField("m_Modified", false);
+                Answering(form => DialogResult.OK, () => Call("OpenFile", project));
+                SiteMap opened = Field<SiteMap>("m_SiteMap");
+                Assert.NotSame(sitemap, opened);
+                Assert.Equal(sitemap.Factory.ID, opened.Factory.ID);
+                Assert.Equal(before, Generate(opened, Path.Combine(folder, "after")));
+                Assert.False(Field<bool>("m_Modified"));
+            }
+        }
+
+        [Fact]
+        public void SitemapIndexOpensTheSitemapsBesideIt()
+        {
+            string folder = NewFolder();
+            File.WriteAllText(Path.Combine(folder, "sitemap1.xml"), s_Sitemaps[0]);
+            File.WriteAllText(Path.Combine(folder, "sitemap2.xml"), Head + "><url><loc>http://www.example.com/c.html</loc></url></urlset>");
+            File.WriteAllText(Path.Combine(folder, "index.xml"), "<sitemapindex xmlns=\"http://www.sitemaps.org/schemas/sitemap/0.9\">"
+                + "<sitemap><loc>http://www.example.com/sitemap1.xml</loc></sitemap><sitemap><loc>http://www.example.com/sitemap2.xml</loc></sitemap></sitemapindex>");
+
+            SetField("m_Modified", false);
+            Answering(form => DialogResult.OK, () => Call("OpenFile", Path.Combine(folder, "index.xml")));
+            SiteMap sitemap = Field<SiteMap>("m_SiteMap");
+            Assert.Equal("sitemap", sitemap.Factory.ID);
+            Assert.Equal(3, sitemap.ItemCount);
+            Assert.True(sitemap.ContainsItem("http://www.example.com/c.html"));
+        }
+
+        [Fact]
+        public void ClosingWithChangesAsksAndFollowsTheAnswer()
+        {
+            string folder = NewFolder();
+            File.WriteAllText(Path.Combine(folder, "in.xml"), s_Sitemaps[0]);
+            SetField("m_Modified", false);
+            Answering(form => DialogResult.OK, () => Call("OpenFile", Path.Combine(folder, "in.xml")));
+            string project = Path.Combine(folder, "changed.smwp");
+            SetField("m_FileName", project);
+
+            foreach (DialogResult answer in new[] { DialogResult.Cancel, DialogResult.No, DialogResult.Yes })
+            {
+                SetField("m_Modified", true);
+                int asked = 0;
+                FormClosingEventArgs e = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                Answering(form => { asked++; return answer; }, () => Call("OnClosing", m_Form, e));
+                Assert.Equal(1, asked);
+                Assert.Equal(answer == DialogResult.Cancel, e.Cancel);
+                Assert.Equal(answer == DialogResult.Yes, File.Exists(project));
+            }
+        }
+    }
+}
