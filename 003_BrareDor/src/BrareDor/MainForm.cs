@@ -2939,16 +2939,23 @@ namespace BrareDor {
             xmlDoc.XmlResolver = null;
             FileStream inFile = null;
             compressedzipFile = null;
-            if (Path.GetExtension(trueIndexPath[0]).ToLower().Equals(".gz"))
+            // A downloaded sitemap index lies beside the sitemaps it lists: the type is proposed
+            // from the first file that is not an index.
+            for (int f = 0; f < trueIndexPath.Length; f++)
             {
-                inFile = new FileStream(trueIndexPath[0], FileMode.Open);
-                compressedzipFile = new GZipStream(inFile, CompressionMode.Decompress);
-                xmlDoc.Load(compressedzipFile);
-                compressedzipFile.Close();
-            }
-            else
-            {
-                xmlDoc.Load(trueIndexPath[0]);
+                if (Path.GetExtension(trueIndexPath[f]).ToLower().Equals(".gz"))
+                {
+                    inFile = new FileStream(trueIndexPath[f], FileMode.Open);
+                    compressedzipFile = new GZipStream(inFile, CompressionMode.Decompress);
+                    xmlDoc.Load(compressedzipFile);
+                    compressedzipFile.Close();
+                }
+                else
+                {
+                    xmlDoc.Load(trueIndexPath[f]);
+                }
+                if (xmlDoc.GetElementsByTagName("sitemapindex").Count == 0)
+                    break;
             }
 
             uint num = 0u;
