@@ -27,13 +27,13 @@ namespace BrareDor.Tests
             public readonly int Port;
             public readonly List<string> Requests = new List<string>();
 
-            public Host(string hostPart, Action<HttpListenerContext> handler)
+            public Host(Action<HttpListenerContext> handler)
             {
                 TcpListener free = new TcpListener(IPAddress.Loopback, 0);
                 free.Start();
                 Port = ((IPEndPoint)free.LocalEndpoint).Port;
                 free.Stop();
-                m_Listener.Prefixes.Add("http://" + hostPart + ":" + Port + "/");
+                m_Listener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
                 m_Listener.Start();
                 new Thread(() =>
                 {
@@ -134,7 +134,7 @@ namespace BrareDor.Tests
                 gzipped = ms.ToArray();
             }
             string root = null;
-            using (Host host = new Host("127.0.0.1", context =>
+            using (Host host = new Host(context =>
             {
                 string path = context.Request.Url.AbsolutePath;
                 if (path == "/sitemapindex.xml")
@@ -183,7 +183,7 @@ namespace BrareDor.Tests
         public void MissingSitemapIsReportedAndLeavesNoFolder()
         {
             Init();
-            using (Host host = new Host("127.0.0.1", context => Answer(context, 404, "")))
+            using (Host host = new Host(context => Answer(context, 404, "")))
             using (OpenFromInternetForm form = Open("http://127.0.0.1:" + host.Port + "/sitemap.xml"))
             {
                 Assert.NotEqual(DialogResult.OK, form.DialogResult);
@@ -193,25 +193,75 @@ namespace BrareDor.Tests
             }
         }
 
+        /// <summary>
+        /// A loopback web proxy (Mono's HttpListener on 127.0.0.1 refuses requests for other hosts):
+        /// the engines' fixed addresses reach it as the default web proxy; answer gives the status
+        /// and body for a request's host.
+        /// </summary>
+        sealed class Proxy : IDisposable
+        {
+            readonly TcpListener m_Listener = new TcpListener(IPAddress.Loopback, 0);
+            public readonly List<string> Requests = new List<string>();
+
+            public int Port
+            {
+                get { return ((IPEndPoint)m_Listener.LocalEndpoint).Port; }
+            }
+
+            public Proxy(Func<string, KeyValuePair<int, string>> answer)
+            {
+                m_Listener.Start();
+                new Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            using (TcpClient client = m_Listener.AcceptTcpClient())
+                            {
+                                NetworkStream stream = client.GetStream();
+                                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                                string target = reader.ReadLine().Split(' ')[1];
+                                string host = null, line;
+                                while (!string.IsNullOrEmpty(line = reader.ReadLine()))
+                                    if (line.StartsWith("Host:", StringComparison.OrdinalIgnoreCase))
+                                        host = line.Substring(5).Trim();
+                                lock (Requests)
+                                    Requests.Add(host + " " + target);
+                                KeyValuePair<int, string> reply = answer(host);
+                                byte[] body = Encoding.UTF8.GetBytes(reply.Value);
+                                byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 " + reply.Key + " Answer\r\nContent-Type: text/html\r\nContent-Length: "
+                                    + body.Length + "\r\nConnection: close\r\n\r\n");
+                                stream.Write(head, 0, head.Length);
+                                stream.Write(body, 0, body.Length);
+                            }
+                        }
+                    }
+                    catch (Exception) { }
+                }) { IsBackground = true }.Start();
+            }
+
+            public void Dispose()
+            {
+                m_Listener.Stop();
+            }
+        }
+
         [Fact]
         public void EachEnginePingCarriesTheEscapedSitemapAndItsAnswerIsShown()
         {
             Init();
             bool accept = true;
             IWebProxy saved = WebRequest.DefaultWebProxy;
-            // Mono's listener matches a proxied request by its target host, so only a wildcard
-            // prefix takes the engines' addresses; the program reaches it at 127.0.0.1.
-            using (Host proxy = new Host("*", context =>
+            using (Proxy proxy = new Proxy(host =>
             {
-                string host = context.Request.Headers["Host"];
                 if (host == "www.google.com")
-                    Answer(context, accept ? 200 : 404, "<html><body><h2>Sitemap Notification Received</h2></body></html>");
-                else if (host == "search.yahooapis.com")
-                    Answer(context, 200, accept ? "<?xml version=\"1.0\"?><Success><Message>Update notification has successfully submitted.</Message></Success>" : "<Error/>");
-                else if (host == "submissions.ask.com")
-                    Answer(context, 200, accept ? "<h1>Ping Successful</h1>" : "<h1>Your Sitemap was not received</h1>");
-                else
-                    Answer(context, accept ? 200 : 400, "Thanks for submitting your Sitemap.");
+                    return new KeyValuePair<int, string>(accept ? 200 : 404, "<html><body><h2>Sitemap Notification Received</h2></body></html>");
+                if (host == "search.yahooapis.com")
+                    return new KeyValuePair<int, string>(200, accept ? "<?xml version=\"1.0\"?><Success><Message>Update notification has successfully submitted.</Message></Success>" : "<Error/>");
+                if (host == "submissions.ask.com")
+                    return new KeyValuePair<int, string>(200, accept ? "<h1>Ping Successful</h1>" : "<h1>Your Sitemap was not received</h1>");
+                return new KeyValuePair<int, string>(accept ? 200 : 400, "Thanks for submitting your Sitemap.");
             }))
             {
                 try
