@@ -92,7 +92,7 @@ namespace BrareDor.Tests
             {
                 APIHelpers.SendMsg(form, (int)AppMessages.UM_LISTEDITURL);
                 APIHelpers.SendMsg(form.Handle, (int)AppMessages.UM_LISTDELETEURL);
-                Assert.Equal(new[] { 0x402, 0x403 }, form.Received);
+                Assert.Equal(new[] { (int)AppMessages.UM_LISTEDITURL, (int)AppMessages.UM_LISTDELETEURL }, form.Received);
             }
         }
     }

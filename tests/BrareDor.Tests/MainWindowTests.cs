@@ -181,5 +181,26 @@ namespace BrareDor.Tests
                 Assert.Equal(answer == DialogResult.Yes, File.Exists(project));
             }
         }
+
+        [Fact]
+        public void MonosOwnWindowMessagesNeitherDuplicateNorDelete()
+        {
+            // Mono posts 0x401 to a window the mouse enters and 0x403 for Invoke.
+            string folder = NewFolder();
+            File.WriteAllText(Path.Combine(folder, "in.xml"), s_Sitemaps[0]);
+            SetField("m_Modified", false);
+            Answering(form => DialogResult.OK, () => Call("OpenFile", Path.Combine(folder, "in.xml")));
+            m_Form.Show();
+            Field<ListView>("listView").SelectedIndices.Add(0);
+
+            int asked = 0;
+            Answering(form => { asked++; return DialogResult.Yes; }, () =>
+            {
+                APIHelpers.SendMsg(m_Form, 0x401);
+                APIHelpers.SendMsg(m_Form, 0x403);
+            });
+            Assert.Equal(0, asked);
+            Assert.Equal(2, Field<SiteMap>("m_SiteMap").ItemCount);
+        }
     }
 }

@@ -5,13 +5,14 @@ using System.Windows.Forms;
 namespace BrareDor
 {
     /// <summary>
-    /// Messages that the URL list's context menu sends to the main window (MainForm.WndProc).
+    /// Messages that the URL list's context menu sends to the main window (MainForm.WndProc);
+    /// in the WM_APP range, since Mono posts its own 0x401 (mouse enter) and 0x403 (Invoke).
     /// </summary>
     public enum AppMessages
     {
-        UM_LISTDUPLICATEURL = 0x401,
-        UM_LISTEDITURL = 0x402,
-        UM_LISTDELETEURL = 0x403
+        UM_LISTDUPLICATEURL = 0x8001,
+        UM_LISTEDITURL = 0x8002,
+        UM_LISTDELETEURL = 0x8003
     }
 
     /// <summary>

@@ -1070,17 +1070,17 @@ namespace BrareDor {
             int msg = m.Msg;
 
             switch (msg) {
-                // Messages 0x401, 0x402 and 0x403 trigger duplicate, edit and delete with null
+                // The context menu's messages trigger duplicate, edit and delete with null
                 // sender and args.
-                case 0x401:
+                case (int)AppMessages.UM_LISTDUPLICATEURL:
                     OnClickDuplicate(null, null);
                     break;
 
-                case 0x402:
+                case (int)AppMessages.UM_LISTEDITURL:
                     OnClickEditURL(null, null);
                     break;
 
-                case 0x403:
+                case (int)AppMessages.UM_LISTDELETEURL:
                     OnClickDelete(null, null);
                     break;
             }
@@ -2548,7 +2548,7 @@ namespace BrareDor {
             ListViewItem item = null;
             smi = null;
 
-            // Editing is ignored while the crawler panel is shown. Double-click and message 0x402
+            // Editing is ignored while the crawler panel is shown. Double-click and UM_LISTEDITURL
             // also arrive here.
             if (panelForCrawler.Visible) {
                 return;
@@ -3244,9 +3244,9 @@ namespace BrareDor {
             bool vis;
             SiteMapItem smi = null;
             int i;
-            // The same ListViewItem instance is handed back for every row, so it is cleared and
-            // rebuilt on each call. Nothing may keep a reference to e.Item.
-            m_Lvi.SubItems.Clear();
+            // A fresh ListViewItem for every row: under Mono, refilling the one the list already
+            // shows invalidates the list again from its own painting, without end.
+            m_Lvi = new ListViewItem();
 
             smi = m_SiteMap.GetItem(e.ItemIndex);
 
