@@ -202,5 +202,33 @@ namespace BrareDor.Tests
             Assert.Equal(0, asked);
             Assert.Equal(2, Field<SiteMap>("m_SiteMap").ItemCount);
         }
+
+        [Fact]
+        public void AValueSetFromTheContextMenuMarksTheProjectChanged()
+        {
+            string folder = NewFolder();
+            File.WriteAllText(Path.Combine(folder, "in.xml"), s_Sitemaps[0]);
+            Answering(form => form is ImportForm ? DialogResult.OK : DialogResult.No, () => Call("OpenFile", Path.Combine(folder, "in.xml")));
+            m_Form.Show();
+            ListView list = Field<ListView>("listView");
+            list.SelectedIndices.Add(0);
+            SetField("m_Modified", false);
+
+            // The Priority column's menu, as a right click over it opens it; its item 10 is 0.8.
+            ContextMenuStrip menu = Field<ContextMenuStrip>("contextMenuStrip");
+            System.Drawing.Point point = new System.Drawing.Point(list.Columns[0].Width + list.Columns[1].Width + list.Columns[2].Width + 5, 30);
+            Cursor.Position = list.PointToScreen(point);
+            menu.Show(list, point);
+            menu.Items[10].PerformClick();
+            Assert.Equal(0.8f, Field<SiteMap>("m_SiteMap").GetItem(0).Priority);
+            Assert.True(Field<bool>("m_Modified"));
+        }
+
+        [Fact]
+        public void TextsJoinedWithANameKeepTheirTrailingSpace()
+        {
+            // "The file " + name + " has changed": the language file keeps the space.
+            Assert.Equal("The file ", BELVOVEX.NET.LangDic.GetText("str_TheFile"));
+        }
     }
 }

@@ -3312,6 +3312,9 @@ namespace BrareDor {
 
         private void OnContectMenuClosing(object sender, ToolStripDropDownClosingEventArgs e)
         {
+            // A menu builder's item sets the value on the selected rows.
+            if (e.CloseReason == ToolStripDropDownCloseReason.ItemClicked)
+                m_Modified = true;
             listView.Invalidate();
         }
         #endregion
