@@ -230,5 +230,18 @@ namespace BrareDor.Tests
             // "The file " + name + " has changed": the language file keeps the space.
             Assert.Equal("The file ", BELVOVEX.NET.LangDic.GetText("str_TheFile"));
         }
+
+        [Fact]
+        public void CtrlASelectsEveryRow()
+        {
+            string folder = NewFolder();
+            File.WriteAllText(Path.Combine(folder, "in.xml"), s_Sitemaps[0]);
+            Answering(form => form is ImportForm ? DialogResult.OK : DialogResult.No, () => Call("OpenFile", Path.Combine(folder, "in.xml")));
+            m_Form.Show();
+            ListView list = Field<ListView>("listView");
+            Call("OnKeyDown", list, new KeyEventArgs(Keys.Control | Keys.A));
+            Application.DoEvents();
+            Assert.Equal(2, list.SelectedIndices.Count);
+        }
     }
 }

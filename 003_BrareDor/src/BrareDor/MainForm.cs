@@ -3506,12 +3506,11 @@ namespace BrareDor {
         private void OnKeyDown(object sender, KeyEventArgs e) {
             if (e.Control && e.KeyCode == Keys.A) {
                 if ((listView.Items.Count != 0) && (listView.Items[0] != null)) {
-                    // Ctrl+A selects row 0 and then sends Shift+End, so the list extends the
-                    // selection to the last row by itself and no loop over every virtual row is
-                    // needed.
+                    // Ctrl+A selects every row: under Mono, a Shift+End sent after selecting row 0
+                    // in code selects the last row alone.
                     listView.BeginUpdate();
-                    listView.Items[0].Selected = true;
-                    SendKeys.Send("+{End}");
+                    for (int i = 0; i < listView.VirtualListSize; i++)
+                        listView.SelectedIndices.Add(i);
                     listView.EndUpdate();
                 }
             }
