@@ -243,5 +243,23 @@ namespace BrareDor.Tests
             Application.DoEvents();
             Assert.Equal(2, list.SelectedIndices.Count);
         }
+
+        [Fact]
+        public void OpeningAProjectOverAShownListRaisesNoError()
+        {
+            string folder = NewFolder();
+            File.WriteAllText(Path.Combine(folder, "in.xml"), s_Sitemaps[0]);
+            Answering(form => form is ImportForm ? DialogResult.OK : DialogResult.No, () => Call("OpenFile", Path.Combine(folder, "in.xml")));
+            Call("SaveProject", Path.Combine(folder, "p.smwp"));
+            m_Form.Show();
+            SetField("m_Modified", false);
+
+            // The progress form lets the list repaint while the items load.
+            Field<ListView>("listView").Invalidate();
+            int errors = 0;
+            Answering(form => { errors += form is BugReportForm ? 1 : 0; return DialogResult.Cancel; }, () => Call("OpenFile", Path.Combine(folder, "p.smwp")));
+            Assert.Equal(0, errors);
+            Assert.Equal(2, Field<SiteMap>("m_SiteMap").ItemCount);
+        }
     }
 }

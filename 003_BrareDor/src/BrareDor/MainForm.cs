@@ -3735,6 +3735,9 @@ namespace BrareDor {
                 if (m_SiteMap != null) {
                     m_SiteMap.Factory.PostInit(toolStrip, toolStripTools);
                 }
+                // The list shows no rows while the items load, since the progress form lets it
+                // repaint from the new, still empty sitemap.
+                listView.VirtualListSize = 0;
                 m_SiteMap = smf.InitSiteMap();
                 smf.PreInit(toolStrip, toolStripTools);
 
