@@ -2608,6 +2608,8 @@ namespace BrareDor {
             m_FindAndReplaceForm.Modified = m_Modified;
             m_FindAndReplaceForm.ShowDialog();
             m_Modified = m_FindAndReplaceForm.Modified;
+            // Remove all may have taken rows out of the list.
+            groupBox.Text = string.Format(LangDic.GetText("str_UrlsCount"), m_SiteMap.ItemCount);
         }
         /// <summary>
         /// toolStripProjectSetting_Click
@@ -2874,11 +2876,11 @@ namespace BrareDor {
             sitemapIndex = xmlDoc.GetElementsByTagName("sitemapindex");
             if (sitemapIndex.Count != 0) {
                 OpenIndexFile(xmlDoc, importXmlGzipFile.FileName, false);
-                m_Modified = true;
-                return;
+            } else {
+                m_SiteMap.LoadSitemapXml(xmlDoc, true);
             }
-
-            m_SiteMap.LoadSitemapXml(xmlDoc, true);
+            // The virtual list shows the new rows only once its size is set.
+            listView.VirtualListSize = m_SiteMap.ItemCount;
             listView.Invalidate();
             m_Modified = true;
             groupBox.Text = string.Format(LangDic.GetText("str_UrlsCount"), m_SiteMap.ItemCount);
@@ -3575,7 +3577,11 @@ namespace BrareDor {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void OnClickCreateLocalSitemap(object sender, EventArgs e) {
+            int num = m_SiteMap.ItemCount;
             m_CreateLocalSitemapDialog.ShowDialog();
+            // As for the generated URLs, the project is changed when the dialog added items.
+            if (num != m_SiteMap.ItemCount)
+                m_Modified = true;
         }
         /// <summary>
         /// 
@@ -3583,7 +3589,11 @@ namespace BrareDor {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void OnClickCreateFTPSitemap(object sender, EventArgs e) {
+            int num = m_SiteMap.ItemCount;
             m_CreateFtpSitemapDialog.ShowDialog();
+            // As for the generated URLs, the project is changed when the dialog added items.
+            if (num != m_SiteMap.ItemCount)
+                m_Modified = true;
         }
         #endregion
 

@@ -274,7 +274,9 @@ namespace BrareDor
 
         public bool ContainsItem(string url)
         {
-            bool conteins = m_Items.Contains(url);
+            // The same case rule as CreateItem, which keys the items in lower case unless URLs
+            // are case-sensitive.
+            bool conteins = m_Items.Contains(m_UrlCaseSensitive ? url : url.ToLower());
             return conteins;
         }
 
