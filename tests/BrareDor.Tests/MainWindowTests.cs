@@ -102,6 +102,14 @@ namespace BrareDor.Tests
             }
         }
 
+        /// <summary>Mono's file dialog gives OK only through its Open button, for the name in its box.</summary>
+        static DialogResult Open(Form form, string path)
+        {
+            form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            form.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            return DialogResult.OK;
+        }
+
         static string NewFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "bd-main-" + Guid.NewGuid().ToString("N"));
@@ -260,6 +268,24 @@ namespace BrareDor.Tests
             Answering(form => { errors += form is BugReportForm ? 1 : 0; return DialogResult.Cancel; }, () => Call("OpenFile", Path.Combine(folder, "p.smwp")));
             Assert.Equal(0, errors);
             Assert.Equal(2, Field<SiteMap>("m_SiteMap").ItemCount);
+        }
+
+        [Fact]
+        public void ImportedUrlsShowInTheListWithTheirCount()
+        {
+            string folder = NewFolder();
+            File.WriteAllLines(Path.Combine(folder, "urls.txt"), new[] { "http://www.example.com/a.html", "http://www.example.com/A.html" });
+            File.WriteAllText(Path.Combine(folder, "in.xml"), s_Sitemaps[0]);
+            SetField("m_Modified", false);
+            Answering(form => DialogResult.OK, () => Field<ToolStripItem>("toolStripNew").PerformClick());
+
+            // A case variant of a listed URL is skipped, not an abort of the import.
+            Answering(form => Open(form, Path.Combine(folder, "urls.txt")), () => Field<ToolStripItem>("toolStripImprtURLList").PerformClick());
+            Assert.Equal(1, Field<ListView>("listView").VirtualListSize);
+
+            Answering(form => Open(form, Path.Combine(folder, "in.xml")), () => Field<ToolStripItem>("toolStripImprtXmlFile").PerformClick());
+            Assert.Equal(2, Field<ListView>("listView").VirtualListSize);
+            Assert.Equal("URLs: 2", Field<GroupBox>("groupBox").Text);
         }
     }
 }

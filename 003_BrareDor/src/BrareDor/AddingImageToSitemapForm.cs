@@ -241,6 +241,8 @@ namespace BrareDor
 					item.ImageTitle.Add(String.IsNullOrEmpty(info.Title) ? sitemap.ImageTitle : info.Title);
 					item.ImageLicense.Add(sitemap.ImageLicense);
 				}
+				// The main window's changed flag, so closing asks to save the added images.
+				MainForm.Modified = true;
 			}
 		}
 
