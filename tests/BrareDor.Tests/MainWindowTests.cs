@@ -287,5 +287,21 @@ namespace BrareDor.Tests
             Assert.Equal(2, Field<ListView>("listView").VirtualListSize);
             Assert.Equal("URLs: 2", Field<GroupBox>("groupBox").Text);
         }
+
+        [Fact]
+        public void CrawledPagesAndTheUploadsSettingsMarkTheProjectChanged()
+        {
+            string folder = NewFolder();
+            File.WriteAllText(Path.Combine(folder, "in.xml"), s_Sitemaps[0]);
+            Answering(form => DialogResult.OK, () => Call("OpenFile", Path.Combine(folder, "in.xml")));
+            SetField("m_Modified", false);
+            Field<CrawlerForm>("m_CrawlerForm").AddToSitemap("http://www.example.com/c.html", "http://www.example.com/", "<title>C</title>");
+            Assert.True(Field<bool>("m_Modified"));
+
+            // Upload without FTP settings: the project settings open, and OK keeps what was set.
+            SetField("m_Modified", false);
+            Answering(form => DialogResult.OK, () => Call("OnClickUpload", null, EventArgs.Empty));
+            Assert.True(Field<bool>("m_Modified"));
+        }
     }
 }

@@ -483,6 +483,8 @@ namespace BrareDor
 				else if (SiteMap.This.LastModifiedType == 2)
 					item.LastModified = SiteMap.This.LastModified;
 				SiteMap.This.SetSitemapItemPropertiesFromSettings(item);
+				// The project has a new page: the main window asks to save it before it closes.
+				MainForm.Modified = true;
 				UpdateInfo();
 			}
 			return item;

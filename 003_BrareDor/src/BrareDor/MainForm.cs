@@ -2899,7 +2899,9 @@ namespace BrareDor {
                 if (MsgBox.Show(LangDic.GetText("str_SetFtpSettings"), "BrareDor", 0, 1) == DialogResult.OK) {
                     m_ProjectSettingsForm.SitemapSettingsTabControl.SelectedIndex = 0;
                     m_ProjectSettingsForm.GeneralTab.SelectedIndex = 2;
-                    m_ProjectSettingsForm.ShowDialog();
+                    // As from Project settings: the settings saved with OK change the project.
+                    if (m_ProjectSettingsForm.ShowDialog() == DialogResult.OK)
+                        m_Modified = true;
                 }
                 return;
             }
@@ -2908,7 +2910,8 @@ namespace BrareDor {
                     m_ProjectSettingsForm.SitemapSettingsTabControl.SelectedIndex = 0;
                     // A missing export directory opens the general tab's page 1 instead.
                     m_ProjectSettingsForm.GeneralTab.SelectedIndex = 1;
-                    m_ProjectSettingsForm.ShowDialog();
+                    if (m_ProjectSettingsForm.ShowDialog() == DialogResult.OK)
+                        m_Modified = true;
                 }
                 return;
             }
