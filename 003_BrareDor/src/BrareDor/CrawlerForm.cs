@@ -178,7 +178,7 @@ namespace BrareDor
 		/// <summary>
 		/// True when both addresses are web addresses on the same host and port.
 		/// </summary>
-		public bool CompareDomens(string curentURL, string URL)
+		public static bool CompareDomens(string curentURL, string URL)
 		{
 			try
 			{

@@ -161,32 +161,12 @@ namespace BrareDor
 
 			// Relative links are resolved against the page; a link of another site (or not
 			// http at all) is dropped.
-			URL = ConcatURL(strSitemapURL, URL.Replace("&amp;", "&"));
-			if(URL == null || CompareDomens(strSitemapURL,URL)==false)
+			URL = CrawlerForm.ConcatURL(CrawlerForm.GetUrlPath(strSitemapURL), URL.Replace("&amp;", "&").Trim(), strSitemapURL);
+			if(URL == null || CrawlerForm.CompareDomens(strSitemapURL,URL)==false)
 				return false;
-			URL = RemoveFragment(URL);
+			URL = CrawlerForm.RemoveFragment(URL);
 			AddToSitemap(URL); 
 			return true;
-		}
-
-		private static string ConcatURL(string baseURL, string URL)
-		{
-			Uri u;
-			if(!Uri.TryCreate(new Uri(baseURL), URL.Trim(), out u))
-				return null;
-			return u.ToString();
-		}
-
-		private static bool CompareDomens(string URL1, string URL2)
-		{
-			Uri u2 = new Uri(URL2);
-			return u2.Scheme.StartsWith(Uri.UriSchemeHttp) && String.Equals(new Uri(URL1).Host, u2.Host, StringComparison.OrdinalIgnoreCase);
-		}
-
-		private static string RemoveFragment(string URL)
-		{
-			int i = URL.IndexOf('#');
-			return i < 0 ? URL : URL.Substring(0, i);
 		}
 
 		/// <summary>
