@@ -426,11 +426,9 @@ namespace BrareDor
 		/// </summary>
 		void AddUrlsToTheList()
 		{
-			string url = null;
 			string template = null;
 			string[] names = null;
 			bool check404 = false;
-			SiteMapItem item = null;
 
 			// The values are read on the UI thread, which owns the controls.
 			this.Invoke(new MethodInvoker(delegate
@@ -442,15 +440,7 @@ namespace BrareDor
 
 			for (int i = 0; i < names.Length && !this.m_CanStop; i++)
 			{
-				url = String.Format(template, names[i]);
-				if (!SiteMap.This.ContainsItem(url) && (!check404 || GenerateUrlsByRange.CheckUrl(url)))
-				{
-					item = SiteMap.This.CreateItem(url);
-					item.Priority = SiteMap.This.Priority;
-					item.LastModified = SiteMap.This.LastModified;
-					item.ChangeFrequency = SiteMap.This.Frequency;
-					SiteMap.This.SetSitemapItemPropertiesFromSettings(item);
-				}
+				GenerateUrlsByRange.AddUrl(String.Format(template, names[i]), check404);
 				this.m_ProgressValue++;
 			}
 			this.BeginInvoke(new MethodInvoker(this.EndAdding));

@@ -601,12 +601,10 @@ namespace BrareDor
 		/// </summary>
 		void AddUrlsToTheList()
 		{
-			string url = null;
 			string template = null;
 			int start = 0;
 			int end = 0;
 			bool check404 = false;
-			SiteMapItem item = null;
 
 			// The values are read on the UI thread, which owns the controls.
 			this.Invoke(new MethodInvoker(delegate
@@ -619,18 +617,28 @@ namespace BrareDor
 
 			for (int i = start; i <= end && !this.m_CanStop; i++)
 			{
-				url = String.Format(template, i.ToString());
-				if (!SiteMap.This.ContainsItem(url) && (!check404 || CheckUrl(url)))
-				{
-					item = SiteMap.This.CreateItem(url);
-					item.Priority = SiteMap.This.Priority;
-					item.LastModified = SiteMap.This.LastModified;
-					item.ChangeFrequency = SiteMap.This.Frequency;
-					SiteMap.This.SetSitemapItemPropertiesFromSettings(item);
-				}
+				AddUrl(String.Format(template, i.ToString()), check404);
 				this.m_ProgressValue++;
 			}
 			this.BeginInvoke(new MethodInvoker(this.EndAdding));
+		}
+
+		/// <summary>
+		/// Adds one generated page with the project's default priority, last modified and change
+		/// frequency, unless the project holds it or, with check404, it does not answer. The names
+		/// form adds its pages through this too.
+		/// </summary>
+		internal static void AddUrl(string url, bool check404)
+		{
+			SiteMapItem item = null;
+			if (!SiteMap.This.ContainsItem(url) && (!check404 || CheckUrl(url)))
+			{
+				item = SiteMap.This.CreateItem(url);
+				item.Priority = SiteMap.This.Priority;
+				item.LastModified = SiteMap.This.LastModified;
+				item.ChangeFrequency = SiteMap.This.Frequency;
+				SiteMap.This.SetSitemapItemPropertiesFromSettings(item);
+			}
 		}
 
 		/// <summary>
