@@ -136,6 +136,7 @@ namespace BrareDor.Tests
             Assert.Equal("toolStripAddImageToSitemap", tools.DropDownItems[1].Name);
 
             AddingImageToSitemapForm form = new AddingImageToSitemapForm();
+            form.Show();
             typeof(AddingImageToSitemapForm).GetMethod("OnClickStartCrawling", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(form, new object[] { null, EventArgs.Empty });
             PropertyInfo working = typeof(AddingImageToSitemapForm).GetProperty("IsWorking", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -148,6 +149,8 @@ namespace BrareDor.Tests
             listener.Close();
 
             Assert.False((bool)working.GetValue(form));
+            Assert.Equal("Items count: 3", form.Controls.Find("labelItemsCount", true)[0].Text);
+            Assert.True(form.Controls.Find("buttonClose", true)[0].Enabled);
             Assert.Equal(new[] { root + "site/pic.png|A picture|||", root + "img/b.jpg|Default caption||Bee|", root + "c.gif|Default caption|||" },
                 Images(a));
             Assert.Equal(new[] { root + "e.jpeg|Default caption|||" }, Images(b));

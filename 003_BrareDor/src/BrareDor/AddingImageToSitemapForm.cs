@@ -171,7 +171,7 @@ namespace BrareDor
 					StartNewThread();
 					if (slot >= 0)
 					{
-						listViewCrawlers.Items[slot].SubItems[1].Text = item.Url;
+						OnFormThread(delegate { listViewCrawlers.Items[slot].SubItems[1].Text = item.Url; });
 					}
 					try
 					{
@@ -182,13 +182,28 @@ namespace BrareDor
 						// A page that cannot be loaded keeps its images; the crawl goes on.
 					}
 					Interlocked.Increment(ref s_RealIndexedCount);
-					UpdateInfo();
+					OnFormThread(UpdateInfo);
 				}
 			}
 			finally
 			{
-				EndThreads(Thread.CurrentThread);
+				Thread thread = Thread.CurrentThread;
+				OnFormThread(delegate { EndThreads(thread); });
 			}
+		}
+
+		/// <summary>
+		/// Runs a change of the form's controls on the form's thread, as CrawlerForm does; before
+		/// the form has a handle it runs on the calling thread.
+		/// </summary>
+		private void OnFormThread(MethodInvoker update)
+		{
+			if (IsHandleCreated && InvokeRequired)
+			{
+				BeginInvoke(update);
+				return;
+			}
+			update();
 		}
 
 		/// <summary>
@@ -900,6 +915,7 @@ namespace BrareDor
 				// Static counters and slots are reset before the first thread starts, so the
 				// threads never see values left over from the previous run.
 				ResetStates(false);
+				labelItemsCount.Text = BELVOVEX.NET.LangDic.GetText("labelItemsCount") + " " + SiteMap.This.ItemCount.ToString();
 				s_UserStop = false;
 				SiteMap.UserStop = false;
 
@@ -1009,6 +1025,7 @@ namespace BrareDor
 			else
 			{
 				ResetStates(false);
+				labelItemsCount.Text = BELVOVEX.NET.LangDic.GetText("labelItemsCount") + " " + SiteMap.This.ItemCount.ToString();
 				s_UserStop = false;
 				SiteMap.UserStop = false;
 				m_CurCrawlersCount = 0;
