@@ -266,6 +266,33 @@ namespace BrareDor.Tests
         }
 
         [Fact]
+        public void HtmlExportMakesTheExportFolderFirst()
+        {
+            SiteMap sitemap = NewProject(2);
+            sitemap.ExportDirectory = Path.Combine(sitemap.ExportDirectory, "Sitemaps");
+            sitemap.CleanDirectory = true;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            // Export's question is answered Yes, its report closed.
+            timer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms)
+                    if (box.GetType().Name == "MessageBoxForm")
+                    {
+                        box.DialogResult = DialogResult.Yes;
+                        break;
+                    }
+            };
+            using (GenerateHTMLSitemapForm form = new GenerateHTMLSitemapForm())
+            {
+                form.Show();
+                timer.Start();
+                Call(form, "OnClickExport", null, EventArgs.Empty);
+                timer.Dispose();
+            }
+            Assert.True(File.Exists(Path.Combine(sitemap.ExportDirectory, "sitemap.html")));
+        }
+
+        [Fact]
         public void MissingTitlesAreDownloadedFromThePagesOthersKept()
         {
             int port = FreePort();

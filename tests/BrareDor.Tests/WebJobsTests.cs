@@ -223,9 +223,16 @@ namespace BrareDor.Tests
                                 StreamReader reader = new StreamReader(stream, Encoding.ASCII);
                                 string target = reader.ReadLine().Split(' ')[1];
                                 string host = null, line;
+                                int length = 0;
                                 while (!string.IsNullOrEmpty(line = reader.ReadLine()))
                                     if (line.StartsWith("Host:", StringComparison.OrdinalIgnoreCase))
                                         host = line.Substring(5).Trim();
+                                    else if (line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
+                                        length = int.Parse(line.Substring(15).Trim());
+                                // A posted body is read before the answer.
+                                char[] posted = new char[length];
+                                for (int read = 0, n = 1; read < length && n > 0; read += n)
+                                    n = reader.Read(posted, read, length - read);
                                 lock (Requests)
                                     Requests.Add(host + " " + target);
                                 KeyValuePair<int, string> reply = answer(host);
@@ -279,7 +286,6 @@ namespace BrareDor.Tests
                         form.Show();
                         ((TextBox)Field(form, "textBoxSitemapUrl")).Text = sitemap;
                         ((CheckBox)Field(form, "checkBoxYahoo")).Checked = true;
-                        ((CheckBox)Field(form, "checkBoxMoreover")).Checked = false;
                         Func<string, string> label = name => ((Label)Field(form, name)).Text;
 
                         Call(form, "OnClickNotify");
@@ -312,6 +318,66 @@ namespace BrareDor.Tests
                 {
                     WebRequest.DefaultWebProxy = saved;
                 }
+            }
+        }
+
+        [Fact]
+        public void NotifyWithNoEngineTickedSaysSoAndKeepsTheControls()
+        {
+            Init();
+            int messages = 0;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms)
+                    if (box.GetType().Name == "MessageBoxForm")
+                    {
+                        messages++;
+                        box.Close();
+                        break;
+                    }
+            };
+            using (NotifyForm form = new NotifyForm())
+            {
+                form.Show();
+                ((TextBox)Field(form, "textBoxSitemapUrl")).Text = "http://127.0.0.1/sitemap.xml";
+                foreach (string engine in new[] { "checkBoxGoogle", "checkBoxAsk", "checkBoxLive" })
+                    ((CheckBox)Field(form, engine)).Checked = false;
+                timer.Start();
+                Call(form, "OnClickNotify");
+                timer.Dispose();
+                Assert.Equal(1, messages);
+                Assert.Equal(0, (int)Field(form, "m_WorkThreadsCount"));
+                Assert.True(((Control)Field(form, "buttonNotify")).Enabled);
+                Assert.True(((Control)Field(form, "checkBoxGoogle")).Enabled);
+            }
+        }
+
+        static DialogResult SendErrorReport()
+        {
+            using (SendErrorProcessForm form = new SendErrorProcessForm(new InvalidOperationException("crash in test"), Protection.SystemID, Protection.RegKey))
+                return form.ShowDialog();
+        }
+
+        [Fact]
+        public void ErrorReportSendEndsWithOkWhenAnsweredAndCancelWhenNot()
+        {
+            Init();
+            IWebProxy saved = WebRequest.DefaultWebProxy;
+            try
+            {
+                using (Proxy proxy = new Proxy(host => new KeyValuePair<int, string>(200, "Received")))
+                {
+                    WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", proxy.Port);
+                    Assert.Equal(DialogResult.OK, SendErrorReport());
+                    Assert.Equal(1, proxy.Requests.Count);
+                }
+                // The proxy's port is closed now.
+                Assert.Equal(DialogResult.Cancel, SendErrorReport());
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = saved;
             }
         }
     }

@@ -323,6 +323,9 @@ namespace BrareDor
                 m_TotalCountOfPage = this.m_UrlRange.Count;
 
 
+            // A real export makes its folder first, as SiteMap.GenerateSitemapXml does.
+            if (!this.m_Navigate)
+                Directory.CreateDirectory(SiteMap.This.ExportDirectory);
             // Deletes every *.html file in the export folder, not only earlier sitemap pages, and
             // only on a real export.
             if (SiteMap.This.CleanDirectory == true && !this.m_Navigate)

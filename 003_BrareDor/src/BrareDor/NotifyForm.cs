@@ -222,8 +222,6 @@ namespace BrareDor
 			// 
 			// checkBoxMoreover
 			// 
-			this.checkBoxMoreover.Checked = true;
-			this.checkBoxMoreover.CheckState = System.Windows.Forms.CheckState.Checked;
 			this.checkBoxMoreover.Location = new System.Drawing.Point(12, 264);
 			this.checkBoxMoreover.Name = "checkBoxMoreover";
 			this.checkBoxMoreover.Size = new System.Drawing.Size(71, 32);

@@ -86,14 +86,15 @@ namespace BrareDor
 			httpResponseStream.Close(); 
 			response.Close();
 				
+				bCanClose = true;
 				DialogResult = DialogResult.OK;
 			}
 			catch(Exception)
 			{
+				bCanClose = true;
 				DialogResult = DialogResult.Cancel;
 			}
 			
-			bCanClose = true;
 			Close();
 		}
 
