@@ -195,5 +195,31 @@ namespace BrareDor.Tests
             Assert.Empty(SiteMap.ListView.SelectedIndices);
             Assert.Equal(2, sitemap.Count);
         }
+
+        [Fact]
+        public void UrlsWithCapitalsAreKeyedInLowerCaseOnEveryPath()
+        {
+            SiteMap sitemap = NewProject("http://www.example.com/a.html", "http://www.example.com/contact.html");
+            sitemap.UrlCaseSensitive = false;
+            // Replace with Match case off: the first press finds the row, the second renames it.
+            RunDialog(false, new ToolStripMenuItem(), form =>
+            {
+                Type(form, "textBoxFind", "CONTACT");
+                Type(form, "textBoxReplace", "kontakt");
+                Click(form, "buttonReplace");
+                Click(form, "buttonReplace");
+            });
+            Assert.Equal("http://www.example.com/kontakt.html", sitemap.GetItem(1).Url);
+            // The walk's and the crawler's path: the second offer is not added and does not throw.
+            Assert.Equal("http://www.example.com/page.html", sitemap.CreateCheckedItem("http://www.example.com/Page.HTML", null, null).Url);
+            Assert.Null(sitemap.CreateCheckedItem("http://www.example.com/Page.HTML", null, null));
+            // Edit link: the lower-case form of the new URL is then a duplicate for Add URL.
+            sitemap.RenameItem(sitemap.GetItem(0), "http://www.example.com/Mixed-Case.html");
+            Assert.True(sitemap.ContainsItem("http://www.example.com/mixed-case.html"));
+
+            SiteMap video = new SitemapFactoryVideo("googleVideo", 2).InitSiteMap();
+            Assert.Equal("http://www.example.com/clip/one.html", video.CreateItem("http://www.example.com/Clip/One.html").Url);
+            Assert.True(video.ContainsItem("http://www.example.com/Clip/One.html"));
+        }
     }
 }

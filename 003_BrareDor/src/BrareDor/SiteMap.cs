@@ -228,6 +228,8 @@ namespace BrareDor
         {
             m_Items.Remove(item.Url);
 
+            // Keyed by CreateItem's case rule.
+            url = m_UrlCaseSensitive ? url : url.ToLower();
             item.Url = url;
             m_Items.Add(url, item);
         }
@@ -331,7 +333,7 @@ namespace BrareDor
         {
             lock (m_Lock)
             {
-                if (m_Items.Contains(url))
+                if (ContainsItem(url))
                 {
                     return null;
                 }
@@ -1733,7 +1735,7 @@ namespace BrareDor
 
         /// <summary>
         /// With replaceAll false, only the item at startIndex is renamed, and that replacement
-        /// always matches case. With replaceAll true, every URL containing the text is rewritten.
+        /// matches case only with matchCase. With replaceAll true, every URL containing the text is rewritten.
         /// When the new URL already exists, that item is dropped as a duplicate instead. The return
         /// value counts only renamed items, not dropped ones.
         /// </summary>
@@ -1753,10 +1755,11 @@ namespace BrareDor
             if (!replaceAll)
             {
                 oldItem = (SiteMapItem)m_Index[startIndex];
-                url = oldItem.Url.Replace(replaceWhot, replaceWith);
+                // Without matchCase the URL and the text are lower-cased first, as in replace-all.
+                url = matchCase ? oldItem.Url.Replace(replaceWhot, replaceWith) : oldItem.Url.ToLower().Replace(replaceWhot.ToLower(), replaceWith);
                 // RenameItem would throw on a key that is already present, so an existing URL only
                 // produces a message.
-                if (!m_Items.Contains(url))
+                if (!ContainsItem(url))
                 {
                     RenameItem(oldItem, url);
                     m_ListView.Invalidate();
@@ -1789,7 +1792,7 @@ namespace BrareDor
                         // A rename onto an existing key would make Hashtable.Add throw. The item
                         // is removed instead, and the index is stepped back to recheck the slot
                         // now filled by the next item.
-                        if (m_Items.Contains(urlLow))
+                        if (ContainsItem(urlLow))
                         {
                             RemoveItem(i);
                             i = i - 1;

@@ -871,7 +871,7 @@ namespace BrareDor
         {
             lock (m_Lock)
             {
-                if (m_Items.Contains(url))
+                if (ContainsItem(url))
                 {
                     return null;
                 }

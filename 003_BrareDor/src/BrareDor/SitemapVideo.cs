@@ -508,7 +508,7 @@ namespace BrareDor
 
         public override SiteMapItem CreateItem(string url)
         {
-            if (SiteMap.This.UrlCaseSensitive)
+            if (!SiteMap.This.UrlCaseSensitive)
             {
                 url = url.ToLower();
             }
@@ -995,7 +995,7 @@ namespace BrareDor
             try
             {
                 // Callers get null for a url that is already present and must handle it.
-                if (m_Items.Contains(url))
+                if (ContainsItem(url))
                 {
                     return null;
                 }
