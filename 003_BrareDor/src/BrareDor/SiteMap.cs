@@ -741,7 +741,7 @@ namespace BrareDor
                     continue;
                 }
                 string url = locNode.InnerText.Trim();
-                if (url.Length == 0 || m_Items.Contains(m_UrlCaseSensitive ? url : url.ToLower()))
+                if (url.Length == 0 || ContainsItem(url))
                 {
                     continue;
                 }
