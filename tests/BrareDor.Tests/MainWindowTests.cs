@@ -156,10 +156,19 @@ namespace BrareDor.Tests
         {
             string folder = NewFolder();
             File.WriteAllText(Path.Combine(folder, "sitemap1.xml"), s_Sitemaps[0]);
-            File.WriteAllText(Path.Combine(folder, "sitemap2.xml"), Head + "><url><loc>http://www.example.com/c.html</loc></url></urlset>");
+            using (Stream gzip = new System.IO.Compression.GZipStream(File.Create(Path.Combine(folder, "sitemap2.xml.gz")), System.IO.Compression.CompressionMode.Compress))
+            {
+                byte[] bytes = Encoding.UTF8.GetBytes(Head + "><url><loc>http://www.example.com/c.html</loc></url></urlset>");
+                gzip.Write(bytes, 0, bytes.Length);
+            }
             File.WriteAllText(Path.Combine(folder, "index.xml"), "<sitemapindex xmlns=\"http://www.sitemaps.org/schemas/sitemap/0.9\">"
-                + "<sitemap><loc>http://www.example.com/sitemap1.xml</loc></sitemap><sitemap><loc>http://www.example.com/sitemap2.xml</loc></sitemap></sitemapindex>");
+                + "<sitemap><loc>http://www.example.com/sitemap1.xml</loc></sitemap><sitemap><loc>http://www.example.com/sitemap2.xml.gz</loc></sitemap></sitemapindex>");
 
+            // Imported into an open project, then opened as a project of the detected type.
+            SetField("m_Modified", false);
+            Answering(form => DialogResult.OK, () => Field<ToolStripItem>("toolStripNew").PerformClick());
+            Answering(form => Open(form, Path.Combine(folder, "index.xml")), () => Field<ToolStripItem>("toolStripImprtXmlFile").PerformClick());
+            Assert.Equal(3, Field<ListView>("listView").VirtualListSize);
             SetField("m_Modified", false);
             Answering(form => DialogResult.OK, () => Call("OpenFile", Path.Combine(folder, "index.xml")));
             SiteMap sitemap = Field<SiteMap>("m_SiteMap");
@@ -175,7 +184,7 @@ namespace BrareDor.Tests
             File.WriteAllText(Path.Combine(folder, "in.xml"), s_Sitemaps[0]);
             SetField("m_Modified", false);
             Answering(form => DialogResult.OK, () => Call("OpenFile", Path.Combine(folder, "in.xml")));
-            string project = Path.Combine(folder, "changed.smwp");
+            string project = Path.Combine(folder, "changed.SMWP");
             SetField("m_FileName", project);
 
             foreach (DialogResult answer in new[] { DialogResult.Cancel, DialogResult.No, DialogResult.Yes })

@@ -846,6 +846,19 @@ namespace BrareDor {
         }
 
         /// <summary>
+        /// Loads a sitemap file into xmlDoc. A .gz file is read through GZipStream.
+        /// </summary>
+        private static void LoadSitemapFile(XmlDocument xmlDoc, string path) {
+            if (Path.GetExtension(path).ToLower() == ".gz") {
+                using (GZipStream compressedzipFile = new GZipStream(new FileStream(path, FileMode.Open, FileAccess.Read), CompressionMode.Decompress)) {
+                    xmlDoc.Load(compressedzipFile);
+                }
+            } else {
+                xmlDoc.Load(path);
+            }
+        }
+
+        /// <summary>
         /// Открыть файл индекса
         /// </summary>
         /// <param name="xmlDoc">Документ</param>
@@ -884,20 +897,20 @@ namespace BrareDor {
                 // xmlDoc is reused and reloaded for each file.
                 j = 0;
                 while (j < pathList.Count) {
-                    xmlDoc.Load(pathList[j].ToString());
+                    LoadSitemapFile(xmlDoc, pathList[j].ToString());
                     m_SiteMap.LoadSitemapXml(xmlDoc, true);
                     j++;
                 }
                 SetProjectName(null);
             } else {
                 // The first listed file decides which sitemap type is proposed.
-                xmlDoc.Load(pathList[0].ToString());
+                LoadSitemapFile(xmlDoc, pathList[0].ToString());
                 if (!InitProjectForSitemap(xmlDoc)) {
                     return;
                 }
 
                 for (num2 = 0; num2 < pathList.Count; num2++) {
-                    xmlDoc.Load(pathList[num2].ToString());
+                    LoadSitemapFile(xmlDoc, pathList[num2].ToString());
                     m_SiteMap.LoadSitemapXml(xmlDoc, true);
                 }
                 SetProjectName(null);
@@ -2788,7 +2801,7 @@ namespace BrareDor {
             if (saveFileDialog.ShowDialog() != DialogResult.OK) {
                 return;
             }
-            extension = Path.GetExtension(saveFileDialog.FileName);
+            extension = Path.GetExtension(saveFileDialog.FileName).ToLower();
             // Only the .smwp extension writes a project file. The name is set first so the file
             // goes into the recent list.
             if (extension == ".smwp") {
@@ -2810,7 +2823,7 @@ namespace BrareDor {
                 OnClickSaveAs(null, null);
                 return;
             }
-            extension = Path.GetExtension(m_FileName);
+            extension = Path.GetExtension(m_FileName).ToLower();
             if (extension == ".smwp") {
                 SaveProject(m_FileName);
             }
@@ -3695,13 +3708,7 @@ namespace BrareDor {
 
             xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
-            if (extension == ".gz") {
-                using (GZipStream compressedzipFile = new GZipStream(new FileStream(filename, FileMode.Open, FileAccess.Read), CompressionMode.Decompress)) {
-                    xmlDoc.Load(compressedzipFile);
-                }
-            } else {
-                xmlDoc.Load(filename);
-            }
+            LoadSitemapFile(xmlDoc, filename);
 
             if (xmlDoc.GetElementsByTagName("sitemapindex").Count != 0) {
                 OpenIndexFile(xmlDoc, filename, true);
