@@ -2944,7 +2944,6 @@ namespace BrareDor {
             XmlDocument xmlDoc =null;
             string[] trueIndexPath = null;
             xmlDoc = null;
-            GZipStream compressedzipFile = null;
 
             if (m_OpenFromInternetForm.ShowDialog() != DialogResult.OK) {
                 return;
@@ -2955,23 +2954,11 @@ namespace BrareDor {
             trueIndexPath = Directory.GetFiles(m_OpenFromInternetForm.DirectoryPath);
             xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
-            FileStream inFile = null;
-            compressedzipFile = null;
             // A downloaded sitemap index lies beside the sitemaps it lists: the type is proposed
             // from the first file that is not an index.
             for (int f = 0; f < trueIndexPath.Length; f++)
             {
-                if (Path.GetExtension(trueIndexPath[f]).ToLower().Equals(".gz"))
-                {
-                    inFile = new FileStream(trueIndexPath[f], FileMode.Open);
-                    compressedzipFile = new GZipStream(inFile, CompressionMode.Decompress);
-                    xmlDoc.Load(compressedzipFile);
-                    compressedzipFile.Close();
-                }
-                else
-                {
-                    xmlDoc.Load(trueIndexPath[f]);
-                }
+                LoadSitemapFile(xmlDoc, trueIndexPath[f]);
                 if (xmlDoc.GetElementsByTagName("sitemapindex").Count == 0)
                     break;
             }
@@ -3025,17 +3012,7 @@ namespace BrareDor {
 
             for (int i = 0; i < trueIndexPath.Length; i++)
             {
-                if (Path.GetExtension(trueIndexPath[i]).ToLower().Equals(".gz"))
-                {
-                    inFile = new FileStream(trueIndexPath[i], FileMode.Open);
-                    compressedzipFile = new GZipStream(inFile, CompressionMode.Decompress);
-                    xmlDoc.Load(compressedzipFile);
-                    compressedzipFile.Close();
-                }
-                else
-                {
-                    xmlDoc.Load(trueIndexPath[i]);
-                }
+                LoadSitemapFile(xmlDoc, trueIndexPath[i]);
                 m_SiteMap.LoadSitemapXml(xmlDoc, true);
             }
             SetProjectName(null);
