@@ -112,7 +112,7 @@ namespace BELVOVEX.NET
                 // The header layout is: version, size, header count, element-group count, a
                 // string, then the headers. Version, size and the string are read only to move the
                 // reader forward.
-                FileStream fs = new FileStream(value, FileMode.Open);
+                FileStream fs = new FileStream(value, FileMode.Open, FileAccess.Read);
                 BinaryReader br = new BinaryReader(fs);
 
                 UInt32 version = br.ReadUInt32();
@@ -212,7 +212,7 @@ namespace BELVOVEX.NET
 
                 // FileName must have been set before this point, because the path stored there is
                 // the one reopened here.
-                fs = new FileStream(m_FileName, FileMode.Open);
+                fs = new FileStream(m_FileName, FileMode.Open, FileAccess.Read);
                 br = new BinaryReader(fs);
                 fs.Seek(pos, SeekOrigin.Begin);
 
@@ -249,7 +249,7 @@ namespace BELVOVEX.NET
 
                 if (isNeedBackLang)
                 {
-                    m_DefaultDic = m_MainDic;
+                    m_DefaultDic = new Dictionary<string, StringDictionary>(m_MainDic);
                 }
                 else if (isEmpty)
                 {
