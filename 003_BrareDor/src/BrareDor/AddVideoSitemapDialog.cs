@@ -182,11 +182,11 @@ namespace BrareDor
 			item.SubItems[14].Text = textBoxRestriction.Text;
 			item.SubItems[15].Text = textBoxPrice.Text;
 			if (!String.IsNullOrEmpty(textBoxGalleryLoc.Text))
-				item.SubItems[16].Text = String.Format(textBoxGalleryLoc.Text + " ({0})", textBoxGalleryTitle.Text);
+				item.SubItems[16].Text = String.Format("{0} ({1})", textBoxGalleryLoc.Text, textBoxGalleryTitle.Text);
 			else
 				item.SubItems[16].Text = String.Empty;
 			if (!String.IsNullOrEmpty(textBoxUploader.Text))
-				item.SubItems[17].Text = String.Format(textBoxUploader.Text + " ({0})", textBoxUploaderURL.Text);
+				item.SubItems[17].Text = String.Format("{0} ({1})", textBoxUploader.Text, textBoxUploaderURL.Text);
 			else
 				item.SubItems[17].Text = String.Empty;
 			item.SubItems[18].Text = textBoxContentSegmentLoc.Text;
