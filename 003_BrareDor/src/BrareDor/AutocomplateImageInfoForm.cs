@@ -39,10 +39,9 @@ namespace BrareDor {
         // the whole tag text.
         m_ImageTagRegex = new Regex("<img((.*?)(\\n?.*?)+)>", RegexOptions.IgnoreCase);
         LangDic.ApplyLanguage(this, null);
-        // Started before the constructor returns, so ScrListView must be set right after
-        // construction or the worker may find the list null.
+        // Started once the dialog is shown, so ScrListView must be set before the dialog is shown.
         thread = new Thread(AutocomplateProcess);
-        thread.Start();
+        Shown += delegate { thread.Start(); };
         init_status = true;
       } finally {
         // Only when a step above threw, so a partly built form is disposed.
@@ -52,7 +51,7 @@ namespace BrareDor {
     }
 
     /// <summary>
-    /// Runs on a worker thread and reaches the ListView and Close directly; m_Working must be
+    /// Runs on a worker thread and reaches the ListView and Close through Invoke; m_Working must be
     /// cleared before each Close, or OnFormClosing cancels it.
     /// </summary>
     protected void AutocomplateProcess() {
@@ -109,6 +108,7 @@ namespace BrareDor {
         }
 
         // With no matches the list keeps its old items rather than being emptied.
+        Invoke((MethodInvoker)delegate {
         if (results.Count > 0) {
           m_ScrListView.Items.Clear();
           for (int i = 0; i < results.Count; i++) {
@@ -150,11 +150,12 @@ namespace BrareDor {
 
         m_Working = false;
         Close();
+        });
       } catch (Exception ex) {
         error = ex;
         MsgBox.Show(LangDic.GetText("URLException") + error.Message, "BrareDor", MessageBoxButtons.OK, MessageBoxIcon.Error);
         m_Working = false;
-        Close();
+        Invoke((MethodInvoker)Close);
       }
     }
 
