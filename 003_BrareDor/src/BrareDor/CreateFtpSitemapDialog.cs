@@ -88,6 +88,12 @@ namespace BrareDor
 
 			String sDir = dir as string;
 
+			String login = null;
+			String password = null;
+			String directory = null;
+			bool usePassive = false;
+			bool keepAlive = false;
+
 			SiteMapItem myItem1 = null;
 			SiteMapItem myItem2 = null;
 
@@ -99,29 +105,40 @@ namespace BrareDor
 				// ends here too.
 				if (m_Working == false)
 				{
-					labelInfo.Text = LangDic.GetText("str_StoppingFTPCrawler");
-					progressBar.Visible = false;
-					groupBoxFTPSettings.Enabled = true;
+					this.Invoke((MethodInvoker)delegate
+					{
+						labelInfo.Text = LangDic.GetText("str_StoppingFTPCrawler");
+						progressBar.Visible = false;
+						groupBoxFTPSettings.Enabled = true;
 
-					buttonCreateSitemap.Text = LangDic.GetText("buttonCreateSitemap");
-					buttonCreateSitemap.Enabled = true;
+						buttonCreateSitemap.Text = LangDic.GetText("buttonCreateSitemap");
+						buttonCreateSitemap.Enabled = true;
 
-					m_Working = false;
+						m_Working = false;
 
-					SiteMap.ListView.VirtualListSize = SiteMap.This.ItemCount;
-					
-					SiteMap.GroupBox.Text = string.Format(LangDic.GetText("str_UrlsCount"),SiteMap.This.ItemCount);
+						SiteMap.ListView.VirtualListSize = SiteMap.This.ItemCount;
+						
+						SiteMap.GroupBox.Text = string.Format(LangDic.GetText("str_UrlsCount"),SiteMap.This.ItemCount);
+					});
 					return;
 				}
 
-				labelInfo.Text = LangDic.GetText("str_Processing_FTP") + sDir;
-				dirInfo = new FTPDirectoryInfo(sDir, textBoxLogin.Text, textBoxPassword.Text, textBoxDirectory.Text,checkBoxUsePassiveMode.Checked,checkBoxKeepAlive.Checked);
+				this.Invoke((MethodInvoker)delegate
+				{
+					labelInfo.Text = LangDic.GetText("str_Processing_FTP") + sDir;
+					login = textBoxLogin.Text;
+					password = textBoxPassword.Text;
+					directory = textBoxDirectory.Text;
+					usePassive = checkBoxUsePassiveMode.Checked;
+					keepAlive = checkBoxKeepAlive.Checked;
+				});
+				dirInfo = new FTPDirectoryInfo(sDir, login, password, directory,usePassive,keepAlive);
 			
 			
 				foreach (FTPFileInfo file in dirInfo.GetFile())
 				{
 					suppDir = "http://" + sDir + "/" + file.Name;
-					suppDir = (string.IsNullOrEmpty(textBoxDirectory.Text)?suppDir:suppDir.Replace("/" + CorrectDirectoryEntry(textBoxDirectory.Text), ""));
+					suppDir = (string.IsNullOrEmpty(directory)?suppDir:suppDir.Replace("/" + CorrectDirectoryEntry(directory), ""));
 					file1 = file;
 
 					// Only files go through the extension check; directories are filtered by the
@@ -153,7 +170,7 @@ namespace BrareDor
 				foreach (FTPFileInfo dir1 in dirInfo.GetDirectory())
 				{
 					suppDir = "http://" + sDir + "/" + dir1.Name;
-					suppDir = (string.IsNullOrEmpty(textBoxDirectory.Text)?suppDir:suppDir.Replace("/" + CorrectDirectoryEntry(textBoxDirectory.Text), ""));
+					suppDir = (string.IsNullOrEmpty(directory)?suppDir:suppDir.Replace("/" + CorrectDirectoryEntry(directory), ""));
 
 					// A directory rejected here is also not descended into, so nothing below it is
 					// added.
@@ -182,19 +199,22 @@ namespace BrareDor
 			catch(Exception ex)
 			{
 				
-				MsgBox.Show(LangDic.GetText("URLException") + ex.Message, "SiteMapWritePro");
-				labelInfo.Text = String.Empty;
-				progressBar.Visible = false;
-				groupBoxFTPSettings.Enabled = true;
+				this.Invoke((MethodInvoker)delegate
+				{
+					MsgBox.Show(LangDic.GetText("URLException") + ex.Message, "SiteMapWritePro");
+					labelInfo.Text = String.Empty;
+					progressBar.Visible = false;
+					groupBoxFTPSettings.Enabled = true;
 
-				buttonCreateSitemap.Text = LangDic.GetText("buttonCreateSitemap");
-				buttonCreateSitemap.Enabled = true;
+					buttonCreateSitemap.Text = LangDic.GetText("buttonCreateSitemap");
+					buttonCreateSitemap.Enabled = true;
 
-				m_Working = false;
+					m_Working = false;
 
-				SiteMap.ListView.VirtualListSize = SiteMap.This.ItemCount;
-				
-				SiteMap.GroupBox.Text = string.Format(LangDic.GetText("str_UrlsCount"),SiteMap.This.ItemCount);
+					SiteMap.ListView.VirtualListSize = SiteMap.This.ItemCount;
+					
+					SiteMap.GroupBox.Text = string.Format(LangDic.GetText("str_UrlsCount"),SiteMap.This.ItemCount);
+				});
 				return;
 			}
 			
@@ -205,28 +225,36 @@ namespace BrareDor
 		{
 			// With server "ftp.example.com" and directory "/public_html/" this gives
 			// "ftp.example.com/public_html"; with no directory the server text is used as is.
-			Explore(CorrectHostEntry(textBoxFTPServer.Text) + CorrectDirectoryEntry(textBoxDirectory.Text));
-
-			// m_Working is false here after a stop or an error, so the completion text is shown
-			// only for a full crawl.
-			if (m_Working == true)
+			string start = null;
+			this.Invoke((MethodInvoker)delegate
 			{
-				labelInfo.Text = LangDic.GetText("str_AddingFtpComplate");
-			}
+				start = CorrectHostEntry(textBoxFTPServer.Text) + CorrectDirectoryEntry(textBoxDirectory.Text);
+			});
+			Explore(start);
 
-			progressBar.Visible = false;
-			groupBoxFTPSettings.Enabled = true;
+			this.Invoke((MethodInvoker)delegate
+			{
+				// m_Working is false here after a stop or an error, so the completion text is shown
+				// only for a full crawl.
+				if (m_Working == true)
+				{
+					labelInfo.Text = LangDic.GetText("str_AddingFtpComplate");
+				}
 
-			buttonCreateSitemap.Text = LangDic.GetText("buttonCreateSitemap");
-			buttonCreateSitemap.Enabled = true;
+				progressBar.Visible = false;
+				groupBoxFTPSettings.Enabled = true;
 
-			// Clearing the flag lets the dialog close again and lets the next click start a new
-			// crawl.
-			m_Working = false;
+				buttonCreateSitemap.Text = LangDic.GetText("buttonCreateSitemap");
+				buttonCreateSitemap.Enabled = true;
 
-			SiteMap.ListView.VirtualListSize = SiteMap.This.ItemCount;
-			
-			SiteMap.GroupBox.Text = string.Format(LangDic.GetText("str_UrlsCount"),SiteMap.This.ItemCount);
+				// Clearing the flag lets the dialog close again and lets the next click start a new
+				// crawl.
+				m_Working = false;
+
+				SiteMap.ListView.VirtualListSize = SiteMap.This.ItemCount;
+				
+				SiteMap.GroupBox.Text = string.Format(LangDic.GetText("str_UrlsCount"),SiteMap.This.ItemCount);
+			});
 		}
 
 		private bool CheckIncludeParts(string url)
