@@ -33,7 +33,7 @@ namespace BrareDor
 			for (int i = 1; i < array.Length; i++)
 			{
 				string genres = (SiteMap.This.GetItem(array[i]) as SitemapItemNews).Genres;
-				if (!text.Equals(genres))
+				if (!string.Equals(text, genres))
 				{
 					text = string.Empty;
 					break;
