@@ -132,15 +132,15 @@ namespace BrareDor {
 
 		/// <summary>
 		/// In plain-text mode the filter is a comma list. Each term is trimmed and matched as a
-		/// case-sensitive substring. For "a, ,b" the blank middle term trims to "" and matches
-		/// every URL. Regex mode ignores the filter string and uses the prebuilt pattern.
+		/// case-sensitive substring. For "a, ,b" the blank middle term trims to "" and is
+		/// skipped. Regex mode ignores the filter string and uses the prebuilt pattern.
 		/// </summary>
 		private bool CheckFilter(string url, string filter, bool @checked, bool isInclude) {
 			string[] regexStr = null;
 			if (!@checked) {
 				regexStr = filter.Split(new char[] { ',' });
 				for (int index = 0; index < regexStr.Length; index++) {
-					if (url.Contains(regexStr[index].Trim())) {
+					if (regexStr[index].Trim().Length > 0 && url.Contains(regexStr[index].Trim())) {
 						return true;
 					}
 				}
