@@ -84,8 +84,10 @@ namespace BrareDor
                     for (int i = 0; i < mc.Count; i++)
                     {
                         // An empty Disallow value is never added to the list.
-                        if (!string.IsNullOrEmpty(mc[i].Groups[1].Value))
+                        if (!string.IsNullOrEmpty(mc[i].Groups[1].Value.Trim()))
                         {
+                            this.Invoke((MethodInvoker)delegate
+                            {
                             bExist = false;
                             for (int k = 0; k < m_ListView.Items.Count; k++)
                             {
@@ -100,17 +102,21 @@ namespace BrareDor
 
                             if (!bExist)
                                 m_ListView.Items.Add(mc[i].Groups[1].Value.Trim());
+                            });
                         }
                     }
                 }
                 // m_Working must be false before DialogResult is set, otherwise OnFormClosing
                 // cancels the close that setting DialogResult triggers.
+                this.Invoke((MethodInvoker)delegate
+                {
                 m_Working = false;
                 progressBar.Visible = false;
                 textBox.Enabled = true;
                 buttonCancel.Enabled = true;
                 buttonImport.Text = BELVOVEX.NET.LangDic.GetText("buttonImport");
                 this.DialogResult = DialogResult.OK;
+                });
             }
             catch (Exception exc)
             {
@@ -125,17 +131,23 @@ namespace BrareDor
                 {
                     errorMessage = BELVOVEX.NET.LangDic.GetText("str_Error") + " \"" + exc.Message + "\"";
                 }
+                this.Invoke((MethodInvoker)delegate
+                {
                 MsgBox.Show(errorMessage, "SiteMapWritePro", MessageBoxButtons.OK, MessageBoxIcon.Error, this);
+                });
 
                 if (oSW != null)
                     oSW.Close();
                 if (oSR != null)
                     oSR.Close();
+                this.Invoke((MethodInvoker)delegate
+                {
                 m_Working = false;
                 progressBar.Visible = false;
                 textBox.Enabled = true;
                 buttonCancel.Enabled = true;
                 buttonImport.Text = BELVOVEX.NET.LangDic.GetText("buttonImport");
+                });
             }
         }
 
