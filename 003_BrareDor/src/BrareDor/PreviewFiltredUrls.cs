@@ -37,21 +37,21 @@ namespace BrareDor
                 {
                     item = SiteMap.This.GetItem(index);
 
-                    // An address is listed if both filters are empty, or it passes the include
-                    // filter, or it does not match the exclude filter. An address that fails a
-                    // non-empty include is still listed when a non-empty exclude does not match
-                    // it.
+                    // An address is listed if both filters are empty, or it passes every
+                    // non-empty filter: it matches a non-empty include and does not match a
+                    // non-empty exclude.
                     if (isIncludeEmpty && isExcludeEmpty)
                     {
                         this.listView.Items.Add(item.Url);
                         numItems++;
                     }
-                    else if (!isIncludeEmpty && CheckFilter(item.Url, strInclude, checkInclude, true))
+                    else if (!isIncludeEmpty && CheckFilter(item.Url, strInclude, checkInclude, true) &&
+                             (isExcludeEmpty || !CheckFilter(item.Url, strExclude, checkExclude, false)))
                     {
                         this.listView.Items.Add(item.Url);
                         numItems++;
                     }
-                    else if (!isExcludeEmpty && !CheckFilter(item.Url, strExclude, checkExclude, false))
+                    else if (isIncludeEmpty && !isExcludeEmpty && !CheckFilter(item.Url, strExclude, checkExclude, false))
                     {
                         this.listView.Items.Add(item.Url);
                         numItems++;
