@@ -17,7 +17,7 @@ namespace BrareDor
         {
             // One "none" slot plus eleven priorities, 0.0 through 1.0.
             ToolStripMenuItem[] menuItem = new ToolStripMenuItem[12];
-            menuItem[0] = new ToolStripMenuItem(LangDic.GetText("cms_none"), null, OnClickPriority, "-1.0");
+            menuItem[0] = new ToolStripMenuItem(LangDic.GetText("cms_none"), null, OnClickPriority, "-1");
 
             contextMenuStrip.Items.Add(menuItem[0]);
             contextMenuStrip.Items.Add(new ToolStripSeparator());
