@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using BELVOVEX.NET;
 
@@ -390,7 +391,7 @@ namespace BrareDor
             // Url (Duration) 
             if (!string.IsNullOrEmpty(this.m_InputValue))
             {
-                values = this.m_InputValue.Split(new char[]{','});
+                values = Regex.Split(this.m_InputValue, "(?<=\\)),+");
                 for (int i = 0; i < values.Length; i++)
                 {
                     value = values[i];
@@ -398,9 +399,9 @@ namespace BrareDor
                     // skipped.
                     if (!string.IsNullOrEmpty(value))
                     {
-                        // The URL is everything before the first "(", so it keeps the space that
+                        // The URL is everything before the first "(", without the space that
                         // OnClickOK writes before the bracket.
-                        url = value.Substring(0, value.IndexOf("("));
+                        url = value.Substring(0, value.IndexOf("(")).TrimEnd();
                         // Takes the text between the first "(" and the last character, dropping
                         // both brackets. For "u (30)": "(" is at 2, so it reads 2 characters from
                         // 3, giving "30".
