@@ -103,10 +103,10 @@ namespace BrareDor
             NumericUpDown num = c as NumericUpDown;
             if (num != null)
             {
-                // A value outside Minimum..Maximum throws ArgumentOutOfRangeException. The
+                // A value outside Minimum..Maximum is clamped to that range. The
                 // recursion below is skipped for a NumericUpDown, so its children are never
                 // loaded.
-                num.Value = key.GetInt(keyName, 0);
+                num.Value = Math.Max(num.Minimum, Math.Min(num.Maximum, key.GetInt(keyName, 0)));
             }
             else
             {
@@ -120,9 +120,11 @@ namespace BrareDor
                 {
                     if (cb.DropDownStyle == ComboBoxStyle.DropDownList)
                     {
-                        // The default 0 needs at least one item. A saved -1 clears the selection,
-                        // and an index past the end throws.
-                        cb.SelectedIndex = key.GetInt(keyName, 0);
+                        // The default 0 is skipped with no items. A saved -1 clears the selection,
+                        // and an index past the end is skipped.
+                        int index = key.GetInt(keyName, 0);
+                        if (index < cb.Items.Count)
+                            cb.SelectedIndex = index;
                     }
                 }
                 DateTimePicker dt = c as DateTimePicker;
