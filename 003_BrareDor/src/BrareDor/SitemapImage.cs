@@ -17,11 +17,10 @@ namespace BrareDor
     internal class SitemapImage : SiteMap
     {
         /// <summary>
-        /// Matches whole img tags, case-insensitively. Without RegexOptions.Singleline '.' stops at
-        /// a line break, so the optional \n lets a tag written over several lines still match up to
-        /// the first '&gt;'.
+        /// Matches whole img tags, case-insensitively. The negated character class also matches
+        /// line breaks, so a tag written over several lines still matches up to the first '&gt;'.
         /// </summary>
-        private static Regex s_ImageTagRegex = new Regex(@"<img((.*?)(\n?.*?)+)>", RegexOptions.IgnoreCase);
+        private static Regex s_ImageTagRegex = new Regex(@"<img([^>]*)>", RegexOptions.IgnoreCase);
         /// <summary>
         /// Image source URLs seen so far in the crawl, used as a set. Values are always null; only
         /// the keys matter. The set is persisted through PostSaveItems and PostLoadItems.
@@ -914,15 +913,18 @@ namespace BrareDor
                     continue;
                 }
 
-                if (m_ImagesUrlsCollection.Contains(iInfo.Scr))
+                lock (m_Lock)
                 {
-                    continue;
-                }
+                    if (m_ImagesUrlsCollection.Contains(iInfo.Scr))
+                    {
+                        continue;
+                    }
 
-                // The source is recorded as seen before any filter runs. An image rejected here is
-                // never reconsidered on a later page. An image accepted here is not added to any
-                // other page that also uses it.
-                m_ImagesUrlsCollection.Add(iInfo.Scr, null);
+                    // The source is recorded as seen before any filter runs. An image rejected here is
+                    // never reconsidered on a later page. An image accepted here is not added to any
+                    // other page that also uses it.
+                    m_ImagesUrlsCollection.Add(iInfo.Scr, null);
+                }
 
                 if (!CheckExtension(iInfo.Extension))
                 {
@@ -970,6 +972,10 @@ namespace BrareDor
             lock (m_Lock)
             {
                 // CreateItem must run under m_Lock, because it adds to both m_Items and m_Index.
+                if (ContainsItem(url))
+                {
+                    return null;
+                }
                 SitemapItemImage item = CreateItem(url) as SitemapItemImage;
 
                 for (int i = 0; i < ilist.Count; ++i)
