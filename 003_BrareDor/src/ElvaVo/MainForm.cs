@@ -649,7 +649,7 @@ namespace ElvaVo
 			{
 				CurrentFilePath = saveFileDialogXML.FileName;
 				this.CorrectFileName();
-				siteMap.SaveSiteMap( CurrentFileName, SitemapTypes.Simple );
+				siteMap.SaveSiteMap( currentFilePath, SitemapTypes.Simple );
 				Modified = false;
 
 				recentFileList.AddFile( saveFileDialogXML.FileName );
@@ -743,7 +743,7 @@ namespace ElvaVo
             ExportHTMLSitemap exportHtml = new ExportHTMLSitemap();
             exportHtml.ShowDialog();
             // A form shown with ShowDialog is not disposed when it closes, so it is disposed here.
-            exportHtml.Dispose(true);
+            exportHtml.Dispose();
         }
         private unsafe void OnExportCodeSerch(object sender, System.EventArgs e)
 		{
@@ -796,6 +796,7 @@ namespace ElvaVo
 				}
 			}
 
+			bool bChanged = false;
 			// edit each selected item
 			for( int i = 0; i < coll.Count; i++ )
 			{
@@ -826,7 +827,7 @@ namespace ElvaVo
 				{
 					// Editing is done as remove and re-add under the old row's URL, so a changed
 					// URL replaces the old entry rather than duplicating it. The row is then
-					// rewritten in place and re-sorted.
+					// rewritten in place, and the list is re-sorted after the loop.
 					siteMap.RemoveItem(lvi.Text );
 					item = siteMap.AddItem( Crawler.CorrectURLEntity( addUrlForm.textBoxURL.Text) );
 					bool bDateTime = addUrlForm.UseLastModified;
@@ -839,12 +840,13 @@ namespace ElvaVo
 					
 					// update the display 
 					SetListViewItem( item, lvi.Index );
-					listViewURL.Sort();
+					bChanged = true;
 					Modified = true;
 			
 				}
 
 			}
+			if( bChanged ) listViewURL.Sort();
 		}
 
 		private void OnEditAddURLClick(object sender, System.EventArgs e)
