@@ -129,7 +129,7 @@ public partial class CodeSearchItem {
             strDicMarkup = new StringDictionary();
             strDicDB = new StringDictionary();
             strDicOther = new StringDictionary();
-            // The shell group is filled below but never added to hd, so its codes are absent from
+            // The shell group is filled below and added to hd, so its codes appear in
             // FileTypeDic.
             strDicShell = new StringDictionary();
             strDicMathematica = new StringDictionary();
@@ -226,6 +226,7 @@ public partial class CodeSearchItem {
             hd.Add("Mathematics", strDicMathematica);
             hd.Add("Database", strDicDB);
             hd.Add("Other", strDicOther);
+            hd.Add("Shell", strDicShell);
             hd.Add("Text", strDicText);
             
             return  hd;
