@@ -1231,7 +1231,7 @@ namespace BrareDor
 		/// Names are ordered longest first by repeatedly picking the longest remaining one; among
 		/// equal lengths the earlier entry wins. Each alternative removes the name, its value and
 		/// the following separator. For example, {"id","sessionid"} gives
-		/// (sessionid=.*?(&amp;amp;|&amp;|$))|(id=.*?(&amp;amp;|&amp;|$)). Returns null when there
+		/// ((?&lt;=[?&amp;;])sessionid=.*?(&amp;amp;|&amp;|$))|((?&lt;=[?&amp;;])id=.*?(&amp;amp;|&amp;|$)). Returns null when there
 		/// are no names.
 		/// </summary>
 		private Regex CreateRemoveParamsReg()
@@ -1261,7 +1261,7 @@ namespace BrareDor
 
 			for (i = 0; i < sorted.Count; i++)
 			{
-				string s = String.Format("({0}=.*?(&amp;|&|$))", sorted[i]);
+				string s = String.Format("((?<=[?&;]){0}=.*?(&amp;|&|$))", sorted[i]);
 				pattern += s;
 				if (i != sorted.Count - 1)
 					pattern += "|";
