@@ -2875,7 +2875,7 @@ namespace BrareDor {
             // The extension match is case-sensitive. A .gz file is decompressed on the fly, and
             // closing the GZipStream also closes the file stream.
             if (extension == ".gz") {
-                inFile = new FileStream(importXmlGzipFile.FileName, FileMode.Open);
+                inFile = new FileStream(importXmlGzipFile.FileName, FileMode.Open, FileAccess.Read);
                 compressedzipFile = new GZipStream(inFile, CompressionMode.Decompress);
                 xmlDoc.Load(compressedzipFile);
                 compressedzipFile.Close();

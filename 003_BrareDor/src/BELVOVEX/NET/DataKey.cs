@@ -394,7 +394,7 @@ namespace BELVOVEX.NET
             // throw. If reading fails, the key is left partly filled.
             values.Clear();
             subKeys.Clear();
-            fs = new FileStream(fileName, FileMode.Open);
+            fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
             br = new BinaryReader(fs);
             Load(br, true);
             br.Close();
