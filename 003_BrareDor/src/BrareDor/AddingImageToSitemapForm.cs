@@ -24,7 +24,7 @@ namespace BrareDor
 		protected object m_Lock;
 		protected static int s_RealIndexedCount = 0;
 		protected bool m_CollectMissingImages;
-		protected static Regex s_ImageTagRegex = new Regex("<img((.*?)(\\n?.*?)+)>", RegexOptions.IgnoreCase);
+		protected static Regex s_ImageTagRegex = new Regex("<img([^>]*)>", RegexOptions.IgnoreCase);
 		protected Regex m_ExcludeRegex;
 		protected Regex m_IncludeRegex;
 		protected Hashtable m_CheckedUrlColl;

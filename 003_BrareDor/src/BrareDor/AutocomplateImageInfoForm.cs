@@ -37,7 +37,7 @@ namespace BrareDor {
         m_Working = true;
         // Lazy match from "<img" to the first ">" that follows, across line breaks; group 0 holds
         // the whole tag text.
-        m_ImageTagRegex = new Regex("<img((.*?)(\\n?.*?)+)>", RegexOptions.IgnoreCase);
+        m_ImageTagRegex = new Regex("<img([^>]*)>", RegexOptions.IgnoreCase);
         LangDic.ApplyLanguage(this, null);
         // Started once the dialog is shown, so ScrListView must be set before the dialog is shown.
         thread = new Thread(AutocomplateProcess);
