@@ -162,9 +162,8 @@ namespace BrareDor
 					{
 						continue;
 					}
-					if (!(includeEmpty && excludeEmpty)
-						&& !(!includeEmpty && CheckFilter(item.Url, textBoxImageInclude.Text, checkBoxUseIncludeRegEx.Checked, true))
-						&& !(!excludeEmpty && !CheckFilter(item.Url, textBoxImageExclude.Text, checkBoxUseExcludeRegex.Checked, false)))
+					if ((!includeEmpty && !CheckFilter(item.Url, textBoxImageInclude.Text, checkBoxUseIncludeRegEx.Checked, true))
+						|| (!excludeEmpty && CheckFilter(item.Url, textBoxImageExclude.Text, checkBoxUseExcludeRegex.Checked, false)))
 					{
 						continue;
 					}
@@ -399,9 +398,8 @@ namespace BrareDor
 				string[] filterColl = filter.Split(',');
 				for (int i = 0; i < filterColl.Length; i++)
 				{
-					// An empty entry, such as from a trailing comma, trims to "", and Contains("")
-					// is true for every url.
-					if (url.Contains(filterColl[i].Trim()))
+					// An empty entry, such as from a trailing comma, trims to "" and is skipped.
+					if (filterColl[i].Trim().Length > 0 && url.Contains(filterColl[i].Trim()))
 					{
 						return true;
 					}
