@@ -825,7 +825,7 @@ namespace BrareDor
                 }
                 if (!String.IsNullOrEmpty(videoUrl.VideoContentSegmentLoc))
                 {
-                    foreach (string segment in videoUrl.VideoContentSegmentLoc.Split(','))
+                    foreach (string segment in Regex.Split(videoUrl.VideoContentSegmentLoc, "(?<=\\)),+"))
                     {
                         int p = segment.LastIndexOf("(");
                         if (p > 0)
