@@ -46,11 +46,12 @@ namespace BrareDor.Tests
                     { "/", Page("Home", "<a href=\"a.html\">a</a> <a href='b.html'>b</a> <a href=\"c.html?sid=77\">c</a>"
                         + " <a href=\"/admin/secret.html\">x</a> <a href=\"missing.html\">m</a>"
                         + " <a href=\"http://localhost:" + port + "/off.html\">o</a>") },
-                    { "/a.html", Page("Page A", "<a href=\"b.html#top\">b</a> <a href=\"/\">home</a>") },
+                    { "/a.html", Page("Page A", "<a href=\"b.html#top\">b</a> <a href=\"/\">home</a> <a href=\"b.html?tabs=1\">t</a>") },
                     { "/b.html", Page("Page B", "<a href=\"deep.html\">d</a>") },
                     { "/c.html", Page("Page C", "<a href=\"./a.html\">a</a>") },
                     { "/deep.html", Page("Deep", "<a href=\"beyond.html\">b</a>") },
                     { "/beyond.html", Page("Beyond", "") },
+                    { "/b.html?tabs=1", Page("Tabs", "") },
                     { "/admin/secret.html", Page("Secret", "") },
                 };
                 new Thread(() =>
@@ -123,7 +124,7 @@ namespace BrareDor.Tests
         static void AssertSiteCrawled(Site site, SiteMap sitemap)
         {
             Dictionary<string, SiteMapItem> items = Enumerable.Range(0, sitemap.ItemCount).Select(sitemap.GetItem).ToDictionary(i => i.Url);
-            Assert.Equal(new[] { "", "a.html", "b.html", "c.html", "deep.html" }.Select(p => site.Root + p).OrderBy(u => u), items.Keys.OrderBy(u => u));
+            Assert.Equal(new[] { "", "a.html", "b.html", "c.html", "deep.html", "b.html?tabs=1" }.Select(p => site.Root + p).OrderBy(u => u), items.Keys.OrderBy(u => u));
             Assert.Equal(0, items[site.Root].Depth);
             Assert.Equal("Home", items[site.Root].Title);
             Assert.Equal(1, items[site.Root + "c.html"].Depth);
@@ -154,7 +155,7 @@ namespace BrareDor.Tests
                 PumpUntil(() => !crawler.IsWorking);
 
                 AssertSiteCrawled(site, sitemap);
-                Assert.Equal(5, SiteMap.ListView.VirtualListSize);
+                Assert.Equal(6, SiteMap.ListView.VirtualListSize);
                 host.Dispose();
             }
         }

@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
 using BELVOVEX.NET;
@@ -110,7 +111,10 @@ namespace BrareDor.Tests
             Dictionary<string, string> pages = new Dictionary<string, string>();
             pages["/site/a.html"] = "<html><body><img src=\"pic.png\" alt=\"A picture\"><IMG SRC='/img/b.jpg' title='Bee'>"
                 + "<img src=\"" + root + "c.gif\"><img src=\"skip.bmp\"><img src=\"page.html\"></body></html>";
-            pages["/site/b.html"] = "<html><body><img src=\"../e.jpeg\"><img src=../e.jpeg></body></html>";
+            // b.html is cut off inside an img tag, with text after it.
+            pages["/site/b.html"] = "<html><body><img src=\"../e.jpeg\"><img src=../e.jpeg><p><img src=\"cut.png\" alt=\"The rest of this page"
+                + " is missing because the server stopped sending it before the tag was closed";
+            pages["/site/d.html"] = "<html><body><img src=\"d.png\"></body></html>";
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add(root);
             listener.Start();
@@ -121,6 +125,7 @@ namespace BrareDor.Tests
             SiteMapItem a = sitemap.CreateItem(root + "site/a.html");
             SiteMapItem b = sitemap.CreateItem(root + "site/b.html");
             sitemap.CreateItem(root + "site/missing.html");
+            SiteMapItem d = sitemap.CreateItem(root + "site/d.html");
             // The main window gets the command as a toolbar button and a Tools item, with the
             // embedded placeholder images.
             ToolStrip toolStrip = new ToolStrip();
@@ -137,6 +142,10 @@ namespace BrareDor.Tests
 
             AddingImageToSitemapForm form = new AddingImageToSitemapForm();
             form.Show();
+            // A page is crawled only when it passes both filters; the exclude list's trailing
+            // comma leaves no term that matches every page.
+            form.Controls.Find("textBoxImageInclude", true)[0].Text = "/site/";
+            form.Controls.Find("textBoxImageExclude", true)[0].Text = "d.html,";
             typeof(AddingImageToSitemapForm).GetMethod("OnClickStartCrawling", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(form, new object[] { null, EventArgs.Empty });
             PropertyInfo working = typeof(AddingImageToSitemapForm).GetProperty("IsWorking", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -149,11 +158,17 @@ namespace BrareDor.Tests
             listener.Close();
 
             Assert.False((bool)working.GetValue(form));
-            Assert.Equal("Items count: 3", form.Controls.Find("labelItemsCount", true)[0].Text);
+            Assert.Equal("Items count: 4", form.Controls.Find("labelItemsCount", true)[0].Text);
             Assert.True(form.Controls.Find("buttonClose", true)[0].Enabled);
             Assert.Equal(new[] { root + "site/pic.png|A picture|||", root + "img/b.jpg|Default caption||Bee|", root + "c.gif|Default caption|||" },
                 Images(a));
             Assert.Equal(new[] { root + "e.jpeg|Default caption|||" }, Images(b));
+            Assert.Empty(Images(d));
+
+            // The crawler's own reading of the cut-off page ends too.
+            SiteMapItem crawled = null;
+            Assert.True(Task.Run(() => crawled = sitemap.CreateCheckedItem(root + "site/copy.html", pages["/site/b.html"], "")).Wait(10000));
+            Assert.NotNull(crawled);
         }
         static string Source(string tag, string html)
         {

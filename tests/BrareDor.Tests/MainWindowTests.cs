@@ -80,7 +80,7 @@ namespace BrareDor.Tests
         /// Runs action while a timer answers each modal form that comes up with answer(form), which
         /// sets its result (or closes it).
         /// </summary>
-        static void Answering(Func<Form, DialogResult> answer, Action action)
+        internal static void Answering(Func<Form, DialogResult> answer, Action action)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
@@ -239,6 +239,22 @@ namespace BrareDor.Tests
             menu.Items[10].PerformClick();
             Assert.Equal(0.8f, Field<SiteMap>("m_SiteMap").GetItem(0).Priority);
             Assert.True(Field<bool>("m_Modified"));
+
+            // With a decimal comma too, "none" clears the priority and the menu opens over it again.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                menu.Show(list, point);
+                menu.Items[0].PerformClick();
+                Assert.Equal(-1f, Field<SiteMap>("m_SiteMap").GetItem(0).Priority);
+                menu.Show(list, point);
+                Assert.True(((ToolStripMenuItem)menu.Items[0]).Checked);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -167,7 +167,7 @@ namespace BrareDor.Tests
             Thread server = new Thread(delegate ()
             {
                 HttpListenerContext context = host.GetContext();
-                byte[] body = Encoding.ASCII.GetBytes("User-agent: *\r\nDisallow: /tmp/\r\nDisallow: /private/\r\nDisallow:\r\nAllow: /\r\n");
+                byte[] body = Encoding.ASCII.GetBytes("User-agent: *\r\nDisallow: /tmp/\r\nDisallow: /private/\r\nDisallow:\r\nDisallow: \r\nAllow: /\r\n");
                 context.Response.OutputStream.Write(body, 0, body.Length);
                 context.Response.Close();
             });

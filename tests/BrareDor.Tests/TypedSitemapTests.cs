@@ -231,6 +231,17 @@ namespace BrareDor.Tests
                 }
                 sitemap.Sort(0, true);
                 Assert.Equal("http://www.example.com/a", sitemap.GetItem(0).Url);
+                if (sitemap is SitemapNews)
+                {
+                    // None leaves both rows' genres null; Set value then opens its dialog.
+                    list.ContextMenuStrip.Items.Clear();
+                    sitemap.BuildMenu(sitemap.Columns.IndexOf("Genres"));
+                    list.ContextMenuStrip.Items[0].PerformClick();
+                    bool shown = false;
+                    MainWindowTests.Answering(form => { shown = form is SetGoogleNewsGenres; return DialogResult.Cancel; },
+                        () => list.ContextMenuStrip.Items[2].PerformClick());
+                    Assert.True(shown);
+                }
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -72,6 +73,21 @@ namespace BrareDor.Tests
             first.VideoUploader = "Griller";
             first.VideoUploaderURL = "http://www.example.com/griller";
             first.VideoRequiresSubscription = 0;
+            // A content segment whose URL holds a comma, added in the segment editor, saved, and
+            // opened and saved again unchanged.
+            SetVideoContentSegmentDialog added = new SetVideoContentSegmentDialog();
+            added.Show();
+            added.Controls.Find("textBox", true)[0].Text = "http://www.example.com/s?p=1,2";
+            ((NumericUpDown)added.Controls.Find("numericUpDown", true)[0]).Value = 30;
+            ((Button)added.Controls.Find("buttonAdd", true)[0]).PerformClick();
+            ((Button)added.Controls.Find("buttonOK", true)[0]).PerformClick();
+            SetVideoContentSegmentDialog reopened = new SetVideoContentSegmentDialog();
+            reopened.InputValue = added.OutputValue;
+            reopened.Show();
+            Assert.Equal("http://www.example.com/s?p=1,2", ((ListView)reopened.Controls.Find("listView", true)[0]).Items[0].Text);
+            ((Button)reopened.Controls.Find("buttonOK", true)[0]).PerformClick();
+            Assert.Equal(added.OutputValue, reopened.OutputValue);
+            first.VideoContentSegmentLoc = reopened.OutputValue;
             AddVideo(a, "http://www.example.com/2.flv", 30);
             SiteMapItem b = sitemap.CreateItem("http://www.example.com/b.html");
             AddVideo(b, "http://www.example.com/3.flv", 45).VideoRequiresSubscription = 1;
@@ -87,6 +103,9 @@ namespace BrareDor.Tests
             Assert.Equal("yes", player.GetAttribute("allow_embed"));
             Assert.Equal(2, xmlDoc.SelectNodes("//s:url[1]/video:video[1]/video:tag", ns).Count);
             Assert.Equal("EUR", ((XmlElement)xmlDoc.SelectSingleNode("//video:price", ns)).GetAttribute("currency"));
+            XmlElement segment = (XmlElement)Assert.Single(xmlDoc.SelectNodes("//video:content_segment_loc", ns).Cast<XmlNode>());
+            Assert.Equal("http://www.example.com/s?p=1,2", segment.InnerText);
+            Assert.Equal("30", segment.GetAttribute("duration"));
             Assert.True(sitemap.Factory.DetectSitemapType(xmlDoc));
             XmlDocument standard = new XmlDocument();
             standard.LoadXml("<urlset xmlns=\"http://www.sitemaps.org/schemas/sitemap/0.9\"><url><loc>http://www.example.com/</loc></url></urlset>");
