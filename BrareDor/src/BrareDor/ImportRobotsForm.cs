@@ -54,9 +54,9 @@ namespace BrareDor
 
         private void DownloadRobotsFile()
         {
-            StreamReader oSW = null;
-            WebResponse oSR = null;
-            WebRequest webRequest = null; ;
+            StreamReader reader = null;
+            WebResponse response = null;
+            WebRequest webRequest = null;
             string robotsContents = null;
             MatchCollection mc = null;
             bool bExist;
@@ -67,16 +67,16 @@ namespace BrareDor
                 webRequest = WebRequest.Create(textBox.Text);
                 // Bypasses any cached copy so the current robots.txt is read.
                 webRequest.CachePolicy = new System.Net.Cache.RequestCachePolicy(System.Net.Cache.RequestCacheLevel.NoCacheNoStore);
-                oSR = webRequest.GetResponse();
-                oSW = new StreamReader(oSR.GetResponseStream());
+                response = webRequest.GetResponse();
+                reader = new StreamReader(response.GetResponseStream());
                 
-                robotsContents = oSW.ReadToEnd();
+                robotsContents = reader.ReadToEnd();
                 robotsContents = robotsContents.Replace("*", "");
 
-                if (oSW != null)
-                    oSW.Close();
-                if (oSR != null)
-                    oSR.Close();
+                if (reader != null)
+                    reader.Close();
+                if (response != null)
+                    response.Close();
 
                 if (m_RobotsRegex.IsMatch(robotsContents))
                 {
@@ -136,10 +136,10 @@ namespace BrareDor
                 MsgBox.Show(errorMessage, "SiteMapWritePro", MessageBoxButtons.OK, MessageBoxIcon.Error, this);
                 });
 
-                if (oSW != null)
-                    oSW.Close();
-                if (oSR != null)
-                    oSR.Close();
+                if (reader != null)
+                    reader.Close();
+                if (response != null)
+                    response.Close();
                 this.Invoke((MethodInvoker)delegate
                 {
                 m_Working = false;
