@@ -26,7 +26,7 @@ namespace BrareDor
 		/// </summary>
 		public SitemapGeo(SiteMapFactory factory) : base( factory, 5)
 		{
-			m_Format = 2;
+			m_Format = SitemapGeoFormat.GeoRss;
 
 			// Caps this sitemap at 50000 addresses.
 			m_UrlsCount = 50000;

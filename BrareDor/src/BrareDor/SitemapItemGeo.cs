@@ -46,13 +46,13 @@ namespace BrareDor
 
 		public SitemapItemGeo(string url) : base(url)
 		{
-			// The default format is key 2, the georss entry.
-			m_Format = 2;
+			// The default format is the georss entry.
+			m_Format = SitemapGeoFormat.GeoRss;
 		}
 
 		public SitemapItemGeo() : base()
 		{
-			m_Format = 2;
+			m_Format = SitemapGeoFormat.GeoRss;
 		}
 	}
 
