@@ -83,8 +83,7 @@ namespace BrareDor
 			FTPDirectoryInfo dirInfo = null;
 
 
-			FTPFileInfo file1 = null;
-			String suppDir = null;
+			String url = null;
 
 			String sDir = dir as string;
 
@@ -94,8 +93,8 @@ namespace BrareDor
 			bool usePassive = false;
 			bool keepAlive = false;
 
-			SiteMapItem myItem1 = null;
-			SiteMapItem myItem2 = null;
+			SiteMapItem directoryItem = null;
+			SiteMapItem fileItem = null;
 
 			try
 			{
@@ -137,63 +136,62 @@ namespace BrareDor
 			
 				foreach (FTPFileInfo file in dirInfo.GetFile())
 				{
-					suppDir = "http://" + sDir + "/" + file.Name;
-					suppDir = (string.IsNullOrEmpty(directory)?suppDir:suppDir.Replace("/" + CorrectDirectoryEntry(directory), ""));
-					file1 = file;
+					url = "http://" + sDir + "/" + file.Name;
+					url = (string.IsNullOrEmpty(directory)?url:url.Replace("/" + CorrectDirectoryEntry(directory), ""));
 
 					// Only files go through the extension check; directories are filtered by the
 					// exclude and include patterns alone.
-					if (!CheckExtensionsPart(file1.Name))
+					if (!CheckExtensionsPart(file.Name))
 					{
 						continue;
 					}
-					if (!CheckExcludeParts(suppDir))
+					if (!CheckExcludeParts(url))
 					{
 						continue;
 					}
-					if (!CheckIncludeParts(suppDir))
+					if (!CheckIncludeParts(url))
 					{
 						continue;
 					}
-					myItem2 = SiteMap.This.CreateCheckedItem(suppDir, null, null);
+					fileItem = SiteMap.This.CreateCheckedItem(url, null, null);
 					
 					// A null result is skipped and gets no properties.
-					if (myItem2 != null)
+					if (fileItem != null)
 					{
-						myItem2.Priority = SiteMap.This.GetPriorityByDepth(suppDir);
-						myItem2.LastModified = SiteMap.This.LastModified;
-						myItem2.ChangeFrequency = SiteMap.This.Frequency;
-						SiteMap.This.SetSitemapItemPropertiesFromSettings(myItem2);
+						fileItem.Priority = SiteMap.This.GetPriorityByDepth(url);
+						fileItem.LastModified = SiteMap.This.LastModified;
+						fileItem.ChangeFrequency = SiteMap.This.Frequency;
+						SiteMap.This.SetSitemapItemPropertiesFromSettings(fileItem);
 					}
 				}
 
-				foreach (FTPFileInfo dir1 in dirInfo.GetDirectory())
+				foreach (FTPFileInfo subDirectory in dirInfo.GetDirectory())
 				{
-					suppDir = "http://" + sDir + "/" + dir1.Name;
-					suppDir = (string.IsNullOrEmpty(directory)?suppDir:suppDir.Replace("/" + CorrectDirectoryEntry(directory), ""));
+					url = "http://" + sDir + "/" + subDirectory.Name;
+					url = (string.IsNullOrEmpty(directory)?url:url.Replace("/" + CorrectDirectoryEntry(directory), ""));
 
 					// A directory rejected here is also not descended into, so nothing below it is
 					// added.
-					if (!CheckExcludeParts(suppDir))
+					if (!CheckExcludeParts(url))
 					{
 						continue;
 					}
-					if (!CheckIncludeParts(suppDir))
+					if (!CheckIncludeParts(url))
 					{
 						continue;
 					}
 
-					myItem1 = SiteMap.This.CreateCheckedItem(suppDir,null,null);
+					directoryItem = SiteMap.This.CreateCheckedItem(url,null,null);
 
-					if (myItem1 != null)
+					if (directoryItem != null)
 					{
-						myItem1.Priority = SiteMap.This.GetPriorityByDepth(suppDir);
-						myItem1.LastModified = SiteMap.This.LastModified;
-						myItem1.ChangeFrequency = SiteMap.This.Frequency;
-						SiteMap.This.SetSitemapItemPropertiesFromSettings(myItem1);
+						directoryItem.Priority = SiteMap.This.GetPriorityByDepth(url);
+						directoryItem.LastModified = SiteMap.This.LastModified;
+						directoryItem.ChangeFrequency = SiteMap.This.Frequency;
+						SiteMap.This.SetSitemapItemPropertiesFromSettings(directoryItem);
 					}
 
-					Explore(sDir + "/" + dir1.Name);
+					Explore(sDir + "/" + subDirectory.Name);
 				}
 			}
 			catch(Exception ex)
@@ -685,13 +683,13 @@ namespace BrareDor
 	
 		private void OnClickAddFiles(object sender, EventArgs e)
 		{
-			Thread myTread = null;
+			Thread thread = null;
 
 
 			if (m_Working == false)
 			{
 				
-				myTread = new Thread( StartExplore );
+				thread = new Thread( StartExplore );
 			
 				labelInfo.Visible = true;
 				progressBar.Visible = true;
@@ -703,7 +701,7 @@ namespace BrareDor
 				// the stop branch at once.
 				m_Working = true;
 				
-				myTread.Start();
+				thread.Start();
 			}
 			else
 			{
