@@ -35,8 +35,7 @@ namespace BrareDor
 		}
 		public TabControl SitemapItemTabControl {
 			get {
-				TabControl result = this.tabControl;
-				return result;
+				return this.tabControl;
 			}
 			set {
 				this.tabControl = value;

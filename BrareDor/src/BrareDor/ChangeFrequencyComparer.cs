@@ -13,8 +13,7 @@ namespace BrareDor
 		}
 		protected virtual int Compare(object x, object y)
 		{
-			int result = ((SiteMapItem)x).ChangeFrequency.CompareTo(((SiteMapItem)y).ChangeFrequency);
-			return result;
+			return ((SiteMapItem)x).ChangeFrequency.CompareTo(((SiteMapItem)y).ChangeFrequency);
 		}
 	}
 }

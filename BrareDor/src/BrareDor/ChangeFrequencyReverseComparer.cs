@@ -12,8 +12,7 @@ namespace BrareDor
 		}
 		protected virtual int Compare(object x, object y)
 		{
-			int result = ((SiteMapItem)y).ChangeFrequency.CompareTo(((SiteMapItem)x).ChangeFrequency);
-			return result;
+			return ((SiteMapItem)y).ChangeFrequency.CompareTo(((SiteMapItem)x).ChangeFrequency);
 		}
 	}
 }

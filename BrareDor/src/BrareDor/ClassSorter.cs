@@ -42,9 +42,7 @@ namespace BrareDor
             // codes. xLoc must not be null here because the call is made on it, while a null yLoc
             // sorts before any non-null string. Equal locations return 0, and the order of tied
             // entries depends on the sort that uses this comparer.
-            int result = xLoc.CompareTo(yLoc);
-
-            return result;
+            return xLoc.CompareTo(yLoc);
         }
 
         /// <summary>
@@ -87,9 +85,7 @@ namespace BrareDor
             // Swapping the operands reverses the order instead of negating the result, so the
             // result never has to be negated from int.MinValue, which overflows back to itself.
             // Entries without videos hold string.Empty and end up last.
-            int result = yLoc.CompareTo(xLoc);
-
-            return result;
+            return yLoc.CompareTo(xLoc);
         }
 
         int IComparer.Compare(object x, object y)
@@ -124,9 +120,7 @@ namespace BrareDor
             yLoc = string.Empty;
             if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yLoc = ((SitemapItemVideo)y).VideoItemsList[0].VideoContentLoc;
 
-            int result = xLoc.CompareTo(yLoc);
-
-            return result;
+            return xLoc.CompareTo(yLoc);
         }
 
         int IComparer.Compare(object x, object y)
@@ -159,9 +153,7 @@ namespace BrareDor
             if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yLoc = ((SitemapItemVideo)y).VideoItemsList[0].VideoContentLoc;
 
             // The operands are swapped for descending order, so entries without videos sort last.
-            int result = yLoc.CompareTo(xLoc);
-
-            return result;
+            return yLoc.CompareTo(xLoc);
         }
 
         int IComparer.Compare(object x, object y)
@@ -194,9 +186,7 @@ namespace BrareDor
             yLoc = string.Empty;
             if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yLoc = ((SitemapItemVideo)y).VideoItemsList[0].VideoThumbnailLoc;
 
-            int result = xLoc.CompareTo(yLoc);
-
-            return result;
+            return xLoc.CompareTo(yLoc);
         }
 
         int IComparer.Compare(object x, object y)
@@ -229,9 +219,7 @@ namespace BrareDor
             yLoc = string.Empty;
             if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yLoc = ((SitemapItemVideo)y).VideoItemsList[0].VideoThumbnailLoc;
 
-            int result = yLoc.CompareTo(xLoc);
-
-            return result;
+            return yLoc.CompareTo(xLoc);
         }
 
         int IComparer.Compare(object x, object y)
@@ -268,9 +256,7 @@ namespace BrareDor
 
             // Under a culture comparison, "apple" sorts before "Banana" because case only breaks
             // ties. An ordinal comparison would put "Banana" first, since 'B' is 66 and 'a' is 97.
-            int result = xTitle.CompareTo(yTitle);
-
-            return result;
+            return xTitle.CompareTo(yTitle);
         }
 
         int IComparer.Compare(object x, object y)
@@ -302,9 +288,7 @@ namespace BrareDor
             yTitle = string.Empty;
             if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yTitle = ((SitemapItemVideo)y).VideoItemsList[0].VideoTitle;
 
-            int result = yTitle.CompareTo(xTitle);
-
-            return result;
+            return yTitle.CompareTo(xTitle);
         }
 
         int IComparer.Compare(object x, object y)
@@ -337,9 +321,7 @@ namespace BrareDor
             yDescription = string.Empty;
             if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yDescription = ((SitemapItemVideo)y).VideoItemsList[0].VideoDescription;
 
-            int result = xDescription.CompareTo(yDescription);
-
-            return result;
+            return xDescription.CompareTo(yDescription);
         }
 
         int IComparer.Compare(object x, object y)
@@ -371,9 +353,7 @@ namespace BrareDor
             yDescription = string.Empty;
             if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yDescription = ((SitemapItemVideo)y).VideoItemsList[0].VideoDescription;
 
-            int result = yDescription.CompareTo(xDescription);
-
-            return result;
+            return yDescription.CompareTo(xDescription);
         }
 
         int IComparer.Compare(object x, object y)
@@ -410,9 +390,7 @@ namespace BrareDor
             // float.CompareTo treats NaN as equal to NaN and as less than every other value,
             // including -1. A NaN rating therefore sorts first in ascending order and still gives
             // a consistent ordering.
-            int result = xRating.CompareTo(yRating);
-
-            return result;
+            return xRating.CompareTo(yRating);
         }
 
         int IComparer.Compare(object x, object y)
@@ -444,9 +422,7 @@ namespace BrareDor
             yRating = -1;
             if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yRating = ((SitemapItemVideo)y).VideoItemsList[0].VideoRating;
 
-            int result = yRating.CompareTo(xRating);
-
-            return result;
+            return yRating.CompareTo(xRating);
         }
 
         int IComparer.Compare(object x, object y)
@@ -482,9 +458,7 @@ namespace BrareDor
 
             // int.CompareTo returns only the sign of the difference without subtracting, so
             // extreme counts such as int.MinValue against int.MaxValue cannot overflow.
-            int result = xViewCount.CompareTo(yViewCount);
-
-            return result;
+            return xViewCount.CompareTo(yViewCount);
         }
 
         int IComparer.Compare(object x, object y)
@@ -515,9 +489,7 @@ namespace BrareDor
             yViewCount = -1;
             if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yViewCount = ((SitemapItemVideo)y).VideoItemsList[0].VideoViewCount;
 
-            int result = yViewCount.CompareTo(xViewCount);
-
-            return result;
+            return yViewCount.CompareTo(xViewCount);
         }
 
         int IComparer.Compare(object x, object y)
@@ -611,9 +583,7 @@ namespace BrareDor
             yTag = string.Empty;
             if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yTag = ((SitemapItemVideo)y).VideoItemsList[0].VideoTag;
 
-            int result = xTag.CompareTo(yTag);
-
-            return result;
+            return xTag.CompareTo(yTag);
         }
 
         int IComparer.Compare(object x, object y)
@@ -646,9 +616,7 @@ namespace BrareDor
             if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yCategory = ((SitemapItemVideo)y).VideoItemsList[0].VideoTag;
 
             // The operands are swapped, so entries with an empty or missing tag sort last.
-            int result = yCategory.CompareTo(xCategory);
-
-            return result;
+            return yCategory.CompareTo(xCategory);
         }
 
         int IComparer.Compare(object x, object y)
@@ -681,9 +649,7 @@ namespace BrareDor
             yCategory = string.Empty;
             if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yCategory = ((SitemapItemVideo)y).VideoItemsList[0].VideoCategory;
 
-            int result = xCategory.CompareTo(yCategory);
-
-            return result;
+            return xCategory.CompareTo(yCategory);
         }
 
         int IComparer.Compare(object x, object y)
@@ -715,9 +681,7 @@ namespace BrareDor
             yCategory = string.Empty;
             if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yCategory = ((SitemapItemVideo)y).VideoItemsList[0].VideoCategory;
 
-            int result = yCategory.CompareTo(xCategory);
-
-            return result;
+            return yCategory.CompareTo(xCategory);
         }
 
         int IComparer.Compare(object x, object y)
@@ -751,9 +715,7 @@ namespace BrareDor
             yFamilyFriendly = -1;
             if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yFamilyFriendly = ((SitemapItemVideo)y).VideoItemsList[0].VideoFamilyFriendly;
 
-            int result = xFamilyFriendly.CompareTo(yFamilyFriendly);
-
-            return result;
+            return xFamilyFriendly.CompareTo(yFamilyFriendly);
         }
 
         int IComparer.Compare(object x, object y)
@@ -785,9 +747,7 @@ namespace BrareDor
             yFamilyFriendly = -1;
             if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yFamilyFriendly = ((SitemapItemVideo)y).VideoItemsList[0].VideoFamilyFriendly;
 
-            int result = yFamilyFriendly.CompareTo(xFamilyFriendly);
-
-            return result;
+            return yFamilyFriendly.CompareTo(xFamilyFriendly);
         }
 
         int IComparer.Compare(object x, object y)
@@ -820,9 +780,7 @@ namespace BrareDor
             yVideoDuration = -1;
             if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yVideoDuration = ((SitemapItemVideo)y).VideoItemsList[0].VideoDuration;
 
-            int result = xVideoDuration.CompareTo(yVideoDuration);
-
-            return result;
+            return xVideoDuration.CompareTo(yVideoDuration);
         }
 
         int IComparer.Compare(object x, object y)
@@ -854,9 +812,7 @@ namespace BrareDor
             yVideoDuration = -1;
             if (((SitemapItemVideo)y).VideoItemsList.Count != 0) yVideoDuration = ((SitemapItemVideo)y).VideoItemsList[0].VideoDuration;
 
-            int result = yVideoDuration.CompareTo(xVideoDuration);
-
-            return result;
+            return yVideoDuration.CompareTo(xVideoDuration);
         }
 
         int IComparer.Compare(object x, object y)

@@ -84,8 +84,7 @@ public partial class Globals
     public static string GetURLParams()
     {
         // The language extension comes first as a path segment, so the query always follows "/".
-        string strTemp = string.Format("{0}/?app=swp&utm_nooverride=1", BELVOVEX.NET.LangDic.LanguageExt);
-        return strTemp;
+        return string.Format("{0}/?app=swp&utm_nooverride=1", BELVOVEX.NET.LangDic.LanguageExt);
     }
 
 	public static string GetAppPath()
@@ -117,9 +116,7 @@ public partial class Globals
         string strAppPath = Globals.GetAppPath();
         // Joins with a backslash and no check, so a leading separator in strPath gives a doubled
         // backslash.
-        string strRtn = strAppPath + @"\" + strPath;
-
-        return strRtn;
+        return strAppPath + @"\" + strPath;
     }
 
     // Регестровый ключ старой версии программы

@@ -144,8 +144,7 @@ namespace BrareDor
 		{
 			get
 			{
-				string text = this.textBoxImageCaption.Text;
-				return text;
+				return this.textBoxImageCaption.Text;
 			}
 			set
 			{
@@ -156,8 +155,7 @@ namespace BrareDor
 		{
 			get
 			{
-				string text = this.textBoxImageGeoLocation.Text;
-				return text;
+				return this.textBoxImageGeoLocation.Text;
 			}
 			set
 			{
@@ -168,8 +166,7 @@ namespace BrareDor
 		{
 			get
 			{
-				string text = this.textBoxImageTitle.Text;
-				return text;
+				return this.textBoxImageTitle.Text;
 			}
 			set
 			{
@@ -180,8 +177,7 @@ namespace BrareDor
 		{
 			get
 			{
-				string text = this.textBoxImageLicense.Text;
-				return text;
+				return this.textBoxImageLicense.Text;
 			}
 			set
 			{
@@ -204,8 +200,7 @@ namespace BrareDor
 		{
 			get
 			{
-				string text = this.textBoxImageStyle.Text;
-				return text;
+				return this.textBoxImageStyle.Text;
 			}
 			set
 			{
@@ -228,8 +223,7 @@ namespace BrareDor
 		{
 			get
 			{
-				string text = this.textBoxImageUseID.Text;
-				return text;
+				return this.textBoxImageUseID.Text;
 			}
 			set
 			{
@@ -252,8 +246,7 @@ namespace BrareDor
 		{
 			get
 			{
-				string text = this.textBoxImageClass.Text;
-				return text;
+				return this.textBoxImageClass.Text;
 			}
 			set
 			{
@@ -343,8 +336,7 @@ namespace BrareDor
 			{
 				// The spinners have no decimal places set, so the cast to int drops nothing in
 				// normal use.
-				int num = (int)this.numericUpDownSizeMin.Value;
-				return num;
+				return (int)this.numericUpDownSizeMin.Value;
 			}
 			set
 			{
@@ -360,8 +352,7 @@ namespace BrareDor
 		{
 			get
 			{
-				int num = (int)this.numericUpDownSizeMax.Value;
-				return num;
+				return (int)this.numericUpDownSizeMax.Value;
 			}
 			set
 			{
@@ -389,8 +380,7 @@ namespace BrareDor
 		{
 			get
 			{
-				int num = (int)this.numericUpDownWidthMin.Value;
-				return num;
+				return (int)this.numericUpDownWidthMin.Value;
 			}
 			set
 			{
@@ -402,8 +392,7 @@ namespace BrareDor
 		{
 			get
 			{
-				int num = (int)this.numericUpDownWidthMax.Value;
-				return num;
+				return (int)this.numericUpDownWidthMax.Value;
 			}
 			set
 			{
@@ -418,8 +407,7 @@ namespace BrareDor
 		{
 			get
 			{
-				int num = (int)this.numericUpDownHeightMin.Value;
-				return num;
+				return (int)this.numericUpDownHeightMin.Value;
 			}
 			set
 			{
@@ -431,8 +419,7 @@ namespace BrareDor
 		{
 			get
 			{
-				int num = (int)this.numericUpDownHeightMax.Value;
-				return num;
+				return (int)this.numericUpDownHeightMax.Value;
 			}
 			set
 			{
@@ -540,8 +527,7 @@ namespace BrareDor
 		{
 			get
 			{
-				string text = this.textBoxImageInclude.Text;
-				return text;
+				return this.textBoxImageInclude.Text;
 			}
 			set
 			{
@@ -564,8 +550,7 @@ namespace BrareDor
 		{
 			get
 			{
-				string text = this.textBoxImageExclude.Text;
-				return text;
+				return this.textBoxImageExclude.Text;
 			}
 			set
 			{
@@ -592,16 +577,14 @@ namespace BrareDor
 		{
 			get
 			{
-				CustomTextBox result = this.textBoxImageInclude;
-				return result;
+				return this.textBoxImageInclude;
 			}
 		}
 		public CustomTextBox ImageExcludeControl
 		{
 			get
 			{
-				CustomTextBox result = this.textBoxImageExclude;
-				return result;
+				return this.textBoxImageExclude;
 			}
 		}
 		/// <summary>
@@ -611,8 +594,7 @@ namespace BrareDor
 		{
 			get
 			{
-				TabControl result = this.tabControl;
-				return result;
+				return this.tabControl;
 			}
 		}
 		public void InitializeComponent()

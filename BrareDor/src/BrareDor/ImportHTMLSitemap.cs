@@ -201,8 +201,7 @@ namespace BrareDor
 		{
 			if(SiteMap.This.LastModifiedType == 1) 
 			{
-				System.DateTime t = DateTime.Now;
-				return t;
+				return DateTime.Now;
 			}
 			return SiteMap.This.LastModified; 
 		}

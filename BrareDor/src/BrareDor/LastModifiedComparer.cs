@@ -12,8 +12,7 @@ namespace BrareDor
 		}
 		protected virtual int Compare(object x, object y)
 		{
-			int result = Comparer.Default.Compare(((SiteMapItem)x).LastModified, ((SiteMapItem)y).LastModified);
-			return result;
+			return Comparer.Default.Compare(((SiteMapItem)x).LastModified, ((SiteMapItem)y).LastModified);
 		}
 	}
 }

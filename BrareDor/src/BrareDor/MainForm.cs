@@ -993,8 +993,7 @@ namespace BrareDor {
                  tmpStr = Path.GetFileName(m_FileName);
             }
             buf = LangDic.GetText("str_TheFile") + tmpStr + LangDic.GetText("str_HasChanged");
-            DialogResult result = MsgBox.Show(buf, "BrareDor", 1, 1);
-            return result;
+            return MsgBox.Show(buf, "BrareDor", 1, 1);
         }
 
         /// <summary>

@@ -12,8 +12,7 @@ namespace BrareDor
 		}
 		protected virtual int Compare(object x, object y)
 		{
-			int result = ((SiteMapItem)x).Priority.CompareTo(((SiteMapItem)y).Priority);
-			return result;
+			return ((SiteMapItem)x).Priority.CompareTo(((SiteMapItem)y).Priority);
 		}
 	}
 }

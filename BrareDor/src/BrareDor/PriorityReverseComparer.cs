@@ -12,8 +12,7 @@ namespace BrareDor
 		}
 		protected virtual int Compare(object x, object y)
 		{
-			int result = ((SiteMapItem)y).Priority.CompareTo(((SiteMapItem)x).Priority);
-			return result;
+			return ((SiteMapItem)y).Priority.CompareTo(((SiteMapItem)x).Priority);
 		}
 	}
 }

@@ -204,8 +204,7 @@ namespace BrareDor
 		{
 			get
 			{
-				string str = Globals.GetPath("settings.esdn");
-				return str;
+				return Globals.GetPath("settings.esdn");
 			}
 		}
 		public static DataKey LoadKey

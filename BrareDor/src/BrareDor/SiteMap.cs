@@ -256,14 +256,12 @@ namespace BrareDor
 
         public int GetRealColumnIndex(int index)
         {
-            int colIndex = m_RealColumns[index];
-            return colIndex;
+            return m_RealColumns[index];
         }
 
         public SiteMapItem GetItem(int index)
         {
-            SiteMapItem item = (SiteMapItem)m_Index[index];
-            return item;
+            return (SiteMapItem)m_Index[index];
         }
 
         public string GetColumnName(int index)
@@ -278,8 +276,7 @@ namespace BrareDor
         {
             // The same case rule as CreateItem, which keys the items in lower case unless URLs
             // are case-sensitive.
-            bool conteins = m_Items.Contains(m_UrlCaseSensitive ? url : url.ToLower());
-            return conteins;
+            return m_Items.Contains(m_UrlCaseSensitive ? url : url.ToLower());
         }
 
         /// <summary>
@@ -293,9 +290,7 @@ namespace BrareDor
 
             frequency = new string[] { "always", "hourly", "daily", "weekly", "monthly", "yearly", "never" };
 
-            string fr = frequency[index];
-
-            return fr;
+            return frequency[index];
         }
 
         /// <summary>
@@ -320,8 +315,7 @@ namespace BrareDor
 
         public string GetItemRealInfo(SiteMapItem item, int index)
         {
-            string info = item.GetInfo(m_RealColumns[index]);
-            return info;
+            return item.GetInfo(m_RealColumns[index]);
         }
 
         /// <summary>
@@ -338,9 +332,7 @@ namespace BrareDor
                     return null;
                 }
 
-                SiteMapItem item = CreateItem(url);
-
-                return item;
+                return CreateItem(url);
             }
         }
 

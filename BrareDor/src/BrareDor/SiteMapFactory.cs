@@ -33,8 +33,7 @@ namespace BrareDor
         public virtual SiteMap InitSiteMap()
         {
             // Each call builds a new SiteMap bound to this factory.
-            SiteMap sitemap = new SiteMap(this, 4);
-            return sitemap;
+            return new SiteMap(this, 4);
         }
         public virtual bool ValidateControl(TabControl tabControl, ToolTip toolTip, bool settings)
         {

@@ -294,9 +294,7 @@ namespace BrareDor
 		/// </summary>
 		override public SiteMap InitSiteMap()
 		{
-			SiteMap sitemap = new SitemapCodeSearch(this);
-
-			return sitemap;
+			return new SitemapCodeSearch(this);
 		}
 
 		/// <summary>
@@ -313,8 +311,7 @@ namespace BrareDor
 		override public bool ValidateControl(System.Windows.Forms.TabControl tabControl, System.Windows.Forms.ToolTip toolTip, bool settings)
 		{
 			// No checks are made here, so every control state is accepted.
-			bool isValid = true;
-			return isValid;
+			return true;
 		}
 
 		#endregion Override from SiteMapFactory

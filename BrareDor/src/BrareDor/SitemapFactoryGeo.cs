@@ -24,8 +24,7 @@ namespace BrareDor
 
 		public override SiteMap InitSiteMap()
 		{
-			SiteMap map = new SitemapGeo( this );
-			return map;
+			return new SitemapGeo( this );
 		}
 		
 		/// <summary>
@@ -38,9 +37,7 @@ namespace BrareDor
 
 		public override bool ValidateControl(TabControl tc, ToolTip toolTip, bool settings)
 		{
-			bool returnValue = true;
-		
-			return returnValue;
+			return true;
 		
 		}
 	}

@@ -19,8 +19,7 @@ namespace BrareDor
 
 		public override SiteMap InitSiteMap()
 		{
-			SiteMap map = new SitemapMobile( this );
-			return map;
+			return new SitemapMobile( this );
 		}
 		/// <summary>
 		/// A urlset with mobile:mobile elements is a mobile sitemap.
@@ -35,9 +34,7 @@ namespace BrareDor
 		/// </summary>
 		public override bool ValidateControl(TabControl tc, ToolTip toolTip, bool settings)
 		{
-			bool returnValue = true;
-
-			return returnValue;
+			return true;
 		}
 	}
 }

@@ -22,9 +22,7 @@ namespace BrareDor
 		public override SiteMap InitSiteMap()
 		{
 			// Each call returns a new SitemapVideo tied to this factory.
-			SiteMap map = new SitemapVideo(this);
-
-			return map;
+			return new SitemapVideo(this);
 		}
 
 		/// <summary>

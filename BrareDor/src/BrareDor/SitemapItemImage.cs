@@ -111,8 +111,7 @@ namespace BrareDor {
 
 		#region Initialize
 		public override SiteMap InitSiteMap() {
-			SiteMap siteMap = new SitemapImage(this);
-			return siteMap;
+			return new SitemapImage(this);
 		}
 		/// <summary>
 		/// Returns false at the first pattern that fails to compile. It then switches to settings

@@ -21,9 +21,7 @@ namespace BrareDor
 		/// </summary>
 		public override string GetInfo(int index)
 		{
-			string info = base.GetInfo(index);
-
-			return info;
+			return base.GetInfo(index);
 		}
 
 	}

@@ -12,8 +12,7 @@ namespace BrareDor
 		}
 		protected virtual int Compare(object x, object y)
 		{
-			int result = ((SiteMapItem)x).Url.CompareTo(((SiteMapItem)y).Url);
-			return result;
+			return ((SiteMapItem)x).Url.CompareTo(((SiteMapItem)y).Url);
 		}
 	}
 }

@@ -12,8 +12,7 @@ namespace BrareDor
 		}
 		protected virtual int Compare(object x, object y)
 		{
-			int result = ((SiteMapItem)y).Url.CompareTo(((SiteMapItem)x).Url);
-			return result;
+			return ((SiteMapItem)y).Url.CompareTo(((SiteMapItem)x).Url);
 		}
 	}
 }

@@ -15,8 +15,7 @@ namespace BrareDor
         /// </summary>
         public override bool SetValue(SiteMapItem item, string value)
         {
-            bool ret = true;
-            return ret;
+            return true;
         }
 
     }
