@@ -48,13 +48,13 @@ namespace BrareDor
             // must be selected.
             TempSelectedIndices = this.CreateSelectedIndicesArray();
             string CountValue;
-            int NewCount;
+            int index;
 
             //check union
-            CountValue = (SiteMap.This.GetItem(NewCount=TempSelectedIndices[0]) as SitemapItemVideo).PlayerLoc;
-            for (NewCount = 1; NewCount < TempSelectedIndices.Length; NewCount++)
+            CountValue = (SiteMap.This.GetItem(index=TempSelectedIndices[0]) as SitemapItemVideo).PlayerLoc;
+            for (index = 1; index < TempSelectedIndices.Length; index++)
             {
-                if (CountValue.Equals((SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).PlayerLoc))
+                if (CountValue.Equals((SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).PlayerLoc))
                     continue;
                 CountValue = "http://www.";
                 break;
@@ -85,7 +85,7 @@ namespace BrareDor
             if (EditPlayerLocForm.ShowDialog() != DialogResult.OK) return;
 
             EditPlayerLocForm.TextBoxInputControl.Focus();
-            for (NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
+            for (index = 0; index < TempSelectedIndices.Length; index++)
             {
                 // Index 0 means the user kept the mixed state. Each item's own AllowEmbed is then
                 // left untouched and only PlayerLoc changes.
@@ -96,9 +96,9 @@ namespace BrareDor
                         countInteger = true;
                     else
                         countInteger = false;
-                    (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).AllowEmbed = countInteger;
+                    (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).AllowEmbed = countInteger;
                 }
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).PlayerLoc = EditPlayerLocForm.TextBoxInputControl.Text;
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).PlayerLoc = EditPlayerLocForm.TextBoxInputControl.Text;
             }
             // Repaints the list so the new values show without reselecting.
             SiteMap.ListView.Invalidate();
@@ -110,8 +110,8 @@ namespace BrareDor
         private void OnClickDefault(object sender, EventArgs e)
         {
             int[] TempSelectedIndices = this.CreateSelectedIndicesArray();
-            for (int NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).PlayerLoc = (SiteMap.This as SitemapVideo).PlayerLoc;
+            for (int index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).PlayerLoc = (SiteMap.This as SitemapVideo).PlayerLoc;
         }//EndOnClickDefault
 
 
@@ -161,13 +161,13 @@ namespace BrareDor
             EditContentLocForm.IsUrl = true;
             TempSelectedIndices = this.CreateSelectedIndicesArray();
             string CountValue;
-            int NewCount;
+            int index;
 
             //check union
-            CountValue = (SiteMap.This.GetItem(NewCount=TempSelectedIndices[0]) as SitemapItemVideo).ContentLoc;
-            for (NewCount = 1; NewCount < TempSelectedIndices.Length; NewCount++)
+            CountValue = (SiteMap.This.GetItem(index=TempSelectedIndices[0]) as SitemapItemVideo).ContentLoc;
+            for (index = 1; index < TempSelectedIndices.Length; index++)
             {
-                if (CountValue.Equals((SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).ContentLoc))
+                if (CountValue.Equals((SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).ContentLoc))
                     continue;
                 CountValue = "http://www.";
                 break;
@@ -176,8 +176,8 @@ namespace BrareDor
             if (EditContentLocForm.ShowDialog() != DialogResult.OK) return;
 
             EditContentLocForm.TextBoxInputControl.Focus();
-            for (NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).ContentLoc = EditContentLocForm.TextBoxInputControl.Text;
+            for (index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).ContentLoc = EditContentLocForm.TextBoxInputControl.Text;
             SiteMap.ListView.Invalidate();
         }//EndOnClickSetValue
         
@@ -225,13 +225,13 @@ namespace BrareDor
             EditThumbnailLocForm.IsUrl = true;
             TempSelectedIndices = this.CreateSelectedIndicesArray();
             string CountValue;
-            int NewCount;
+            int index;
 
             //check union
-            CountValue = (SiteMap.This.GetItem(NewCount=TempSelectedIndices[0]) as SitemapItemVideo).ThumbnailLoc;
-            for (NewCount = 1; NewCount < TempSelectedIndices.Length; NewCount++)
+            CountValue = (SiteMap.This.GetItem(index=TempSelectedIndices[0]) as SitemapItemVideo).ThumbnailLoc;
+            for (index = 1; index < TempSelectedIndices.Length; index++)
             {
-                if (CountValue.Equals((SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).ThumbnailLoc))
+                if (CountValue.Equals((SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).ThumbnailLoc))
                     continue;
                 CountValue = "http://www.";
                 break;
@@ -240,8 +240,8 @@ namespace BrareDor
             if (EditThumbnailLocForm.ShowDialog() != DialogResult.OK) return;
 
             EditThumbnailLocForm.TextBoxInputControl.Focus();
-            for (NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).ThumbnailLoc = EditThumbnailLocForm.TextBoxInputControl.Text;
+            for (index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).ThumbnailLoc = EditThumbnailLocForm.TextBoxInputControl.Text;
             SiteMap.ListView.Invalidate();
         }//EndOnClickSetValue
        
@@ -249,8 +249,8 @@ namespace BrareDor
         private void OnClickDefault(object sender, EventArgs e)
         {
             int[] TempSelectedIndices = this.CreateSelectedIndicesArray();
-            for (int NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).ThumbnailLoc = (SiteMap.This as SitemapVideo).ThumbnailLoc;
+            for (int index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).ThumbnailLoc = (SiteMap.This as SitemapVideo).ThumbnailLoc;
         }//EndOnClickDefault
 
 
@@ -293,13 +293,13 @@ namespace BrareDor
             EditTitleForm.CantBeEmpty = true;//text box can't be empty!
             TempSelectedIndices = this.CreateSelectedIndicesArray();
             string CountValue;
-            int NewCount;
+            int index;
 
             //check union
-            CountValue = (SiteMap.This.GetItem(NewCount=TempSelectedIndices[0]) as SitemapItemVideo).Title;
-            for (NewCount = 1; NewCount < TempSelectedIndices.Length; NewCount++)
+            CountValue = (SiteMap.This.GetItem(index=TempSelectedIndices[0]) as SitemapItemVideo).Title;
+            for (index = 1; index < TempSelectedIndices.Length; index++)
             {
-                if (CountValue.Equals((SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).Title))
+                if (CountValue.Equals((SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).Title))
                     continue;
                 CountValue = "";
                 break;
@@ -312,8 +312,8 @@ namespace BrareDor
             if (EditTitleForm.ShowDialog() != DialogResult.OK) return;
 
             EditTitleForm.TextBoxInputControl.Focus();
-            for (NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(SiteMap.ListView.SelectedIndices[NewCount]) as SitemapItemVideo).Title = EditTitleForm.TextBoxInputControl.Text;
+            for (index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(SiteMap.ListView.SelectedIndices[index]) as SitemapItemVideo).Title = EditTitleForm.TextBoxInputControl.Text;
             SiteMap.ListView.Invalidate();
         }//EndOnClickSetValue
 
@@ -321,8 +321,8 @@ namespace BrareDor
         private void OnClickDefault(object sender, EventArgs e)
         {
             int[] TempSelectedIndices = this.CreateSelectedIndicesArray();
-            for (int NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).Title = (SiteMap.This as SitemapVideo).Title;
+            for (int index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).Title = (SiteMap.This as SitemapVideo).Title;
         }//EndOnClickDefault
 
 
@@ -363,12 +363,12 @@ namespace BrareDor
             EditDescriptionForm.CantBeEmpty = true;//text box can't be empty!
             TempSelectedIndices = this.CreateSelectedIndicesArray();
             string CountValue;
-            int NewCount;
+            int index;
             //проверка
-            CountValue = (SiteMap.This.GetItem(NewCount=TempSelectedIndices[0]) as SitemapItemVideo).Description;
-            for (NewCount = 1; NewCount < TempSelectedIndices.Length; NewCount++)
+            CountValue = (SiteMap.This.GetItem(index=TempSelectedIndices[0]) as SitemapItemVideo).Description;
+            for (index = 1; index < TempSelectedIndices.Length; index++)
             {
-                if (CountValue.Equals((SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).Description))
+                if (CountValue.Equals((SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).Description))
                     continue;
                 CountValue = "";
                 break;
@@ -381,16 +381,16 @@ namespace BrareDor
             if (EditDescriptionForm.ShowDialog() != DialogResult.OK) return;
 
             EditDescriptionForm.TextBoxInputControl.Focus();
-            for (NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).Description = EditDescriptionForm.TextBoxInputControl.Text;
+            for (index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).Description = EditDescriptionForm.TextBoxInputControl.Text;
             SiteMap.ListView.Invalidate();
         }//EndOnClickSetValue
 
         private void OnClickDefault(object sender, EventArgs e)
         {
             int[] TempSelectedIndices = this.CreateSelectedIndicesArray();
-            for (int NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).Description = (SiteMap.This as SitemapVideo).Description;
+            for (int index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).Description = (SiteMap.This as SitemapVideo).Description;
         }//EndOnClickDefault
 
 
@@ -446,9 +446,9 @@ namespace BrareDor
             // 9.
             CheckedvAlue = (SiteMap.This.GetItem(TempSelectedIndices[0]) as SitemapItemVideo).Rating;
             // Any difference among the selected ratings returns early, leaving no item checked.
-            for (int NewCount = 1; NewCount < TempSelectedIndices.Length; NewCount++)
+            for (int index = 1; index < TempSelectedIndices.Length; index++)
             {
-                float CountValue = (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).Rating;
+                float CountValue = (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).Rating;
                 if (CheckedvAlue != CountValue)
                     return;
             }
@@ -467,8 +467,8 @@ namespace BrareDor
         public void OnClickNone(object sender, EventArgs e)
         {
             int[] TempSelectedIndices = this.CreateSelectedIndicesArray();
-            for (int NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).Rating= -1;
+            for (int index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).Rating= -1;
         }//EndOnClickNone
 
 
@@ -478,8 +478,8 @@ namespace BrareDor
         public void OnClickDefault(object sender, EventArgs e)
         {
             int[] TempSelectedIndices = this.CreateSelectedIndicesArray();
-            for (int NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).Rating = (SiteMap.This as SitemapVideo).Rating;
+            for (int index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).Rating = (SiteMap.This as SitemapVideo).Rating;
         }//EndOnClickDefault
 
         public void OnClickValue(object sender, EventArgs e)
@@ -488,8 +488,8 @@ namespace BrareDor
             // sender is the clicked step, and ToolStripItem.ToString returns its Text. That text
             // came from float.ToString in the current culture, and Convert.ToSingle reads it back
             // with the same culture, e.g. "2,5" under a comma-decimal culture.
-            for (int NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).Rating = System.Convert.ToSingle(sender.ToString());
+            for (int index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).Rating = System.Convert.ToSingle(sender.ToString());
         }//EndOnClickSetValue
 
     }//EndClass
@@ -515,19 +515,18 @@ namespace BrareDor
             //SEPARATOR
             contextMenuStrip.Items.Add(new ToolStripSeparator());
 
-            string DefaultRating = null;
+            string DefaultViewCount = null;
             // -1 means unset, so the label shows the localized empty text.
             if ((SiteMap.This as SitemapVideo).ViewCount != -1)
             {
-                int czsd = (SiteMap.This as SitemapVideo).ViewCount;
-                DefaultRating = czsd.ToString();
+                DefaultViewCount = (SiteMap.This as SitemapVideo).ViewCount.ToString();
             }
             else
             {
-                DefaultRating = LangDic.GetText("cms_empty");
+                DefaultViewCount = LangDic.GetText("cms_empty");
             }
 
-            string MenuItemText = string.Format(LangDic.GetText("cms_default"), DefaultRating);
+            string MenuItemText = string.Format(LangDic.GetText("cms_default"), DefaultViewCount);
             contextMenuStrip.Items.Add(MenuItemText, null, new System.EventHandler(this.OnClickDefault));
         }//EndMethod
 
@@ -541,13 +540,13 @@ namespace BrareDor
             EditViewCountForm.LabelInfoControl.Text = LangDic.GetText("str_FileNameInfoLabel");
             // Element 0 is read unguarded, so at least one item must be selected.
             TempSelectedIndices = this.CreateSelectedIndicesArray();
-            int NewCount, CountValue;
+            int index, CountValue;
 
             //check union
             CountValue = (SiteMap.This.GetItem(TempSelectedIndices[0]) as SitemapItemVideo).ViewCount;
-            for (NewCount = 1; NewCount < TempSelectedIndices.Length; NewCount++)
+            for (index = 1; index < TempSelectedIndices.Length; index++)
             {
-                if (CountValue.Equals((SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).ViewCount))
+                if (CountValue.Equals((SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).ViewCount))
                     continue;
                 // Differing counts prefill 0 rather than one item's count.
                 CountValue = 0;
@@ -555,16 +554,15 @@ namespace BrareDor
             }
             // NumericUpDown.Value must lie between the control's Minimum and Maximum; setting it
             // outside that range throws.
-            decimal aSD = (Decimal)CountValue;
-            EditViewCountForm.NumericInputControl.Value = aSD;
+            EditViewCountForm.NumericInputControl.Value = CountValue;
             if (EditViewCountForm.ShowDialog() != DialogResult.OK) return;
 
             EditViewCountForm.NumericInputControl.Focus();
-            for (NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
+            for (index = 0; index < TempSelectedIndices.Length; index++)
             {
                 // The cast drops any fraction the control allows, so 12.7 becomes 12.
                 decimal  value =  EditViewCountForm.NumericInputControl.Value;
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).ViewCount = (int)value;
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).ViewCount = (int)value;
             }
             SiteMap.ListView.Invalidate();
         }//EndOnClickSetValue
@@ -572,15 +570,15 @@ namespace BrareDor
         private void OnClickDefault(object sender, EventArgs e)
         {
             int[] TempSelectedIndices = this.CreateSelectedIndicesArray();
-            for (int NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).ViewCount = (SiteMap.This as SitemapVideo).ViewCount;
+            for (int index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).ViewCount = (SiteMap.This as SitemapVideo).ViewCount;
         }//EndOnClickDefault
 
         private void OnClickNone(object sender, EventArgs e)
         {
             int[] TempSelectedIndices = this.CreateSelectedIndicesArray();
-            for (int NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).ViewCount = -1;
+            for (int index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).ViewCount = -1;
         }//EndOnClickNone
 
 
@@ -618,8 +616,8 @@ namespace BrareDor
         private void OnClickNone(object sender, EventArgs e)
         {
             int[] TempSelectedIndices = this.CreateSelectedIndicesArray();
-            for (int NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).PublicationDate = null ;
+            for (int index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).PublicationDate = null ;
         }//EndOnClickNone
 
         /// <summary>
@@ -629,8 +627,8 @@ namespace BrareDor
         private void OnClickNow(object sender, EventArgs e)
         {
             int[] TempSelectedIndices = this.CreateSelectedIndicesArray();
-            for (int NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).PublicationDate = DateTime.Now;
+            for (int index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).PublicationDate = DateTime.Now;
         }//EndOnClickNow
 
 
@@ -640,8 +638,8 @@ namespace BrareDor
         private void OnClickDefault(object sender, EventArgs e)
         {
             int[] TempSelectedIndices = this.CreateSelectedIndicesArray();
-            for (int NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).PublicationDate = (SiteMap.This as SitemapVideo).PublicationDate;
+            for (int index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).PublicationDate = (SiteMap.This as SitemapVideo).PublicationDate;
         }//EndOnClickDefault
 
     }//EndClass
@@ -678,8 +676,8 @@ namespace BrareDor
         private void OnClickNone(object sender, EventArgs e)
         {
             int[] TempSelectedIndices = this.CreateSelectedIndicesArray();
-            for (int NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).Tag = "";
+            for (int index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).Tag = "";
         }//EndOnClickNone
 
         private void OnClickSetValue(object sender, EventArgs e)
@@ -692,13 +690,13 @@ namespace BrareDor
             EditTagForm.LabelInfoControl.Text = LangDic.GetText("str_FileNameInfoLabel");
             TempSelectedIndices = this.CreateSelectedIndicesArray();
             string CountValue;
-            int NewCount;
+            int index;
 
             //check union
-            CountValue = (SiteMap.This.GetItem(NewCount=TempSelectedIndices[0]) as SitemapItemVideo).Tag;
-            for (NewCount = 1; NewCount < TempSelectedIndices.Length; NewCount++)
+            CountValue = (SiteMap.This.GetItem(index=TempSelectedIndices[0]) as SitemapItemVideo).Tag;
+            for (index = 1; index < TempSelectedIndices.Length; index++)
             {
-                if (CountValue.Equals((SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).Tag))
+                if (CountValue.Equals((SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).Tag))
                     continue;
                 // Differing tags prefill an empty box; CantBeEmpty is not set for this dialog.
                 CountValue = "";
@@ -707,8 +705,8 @@ namespace BrareDor
             EditTagForm.TextBoxInputControl.Text = CountValue;
             if (EditTagForm.ShowDialog() != DialogResult.OK) return;
             EditTagForm.TextBoxInputControl.Focus();
-            for (NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).Tag = EditTagForm.TextBoxInputControl.Text;
+            for (index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).Tag = EditTagForm.TextBoxInputControl.Text;
             SiteMap.ListView.Invalidate();
         }//EndOnClickSetValue
 
@@ -723,8 +721,8 @@ namespace BrareDor
         private void OnClickDefault(object sender, EventArgs e)
         {
             int[] TempSelectedIndices = this.CreateSelectedIndicesArray();
-            for (int NewCount = 0; NewCount < TempSelectedIndices.Length; NewCount++)
-                (SiteMap.This.GetItem(TempSelectedIndices[NewCount]) as SitemapItemVideo).Tag = (SiteMap.This as SitemapVideo).Tag;
+            for (int index = 0; index < TempSelectedIndices.Length; index++)
+                (SiteMap.This.GetItem(TempSelectedIndices[index]) as SitemapItemVideo).Tag = (SiteMap.This as SitemapVideo).Tag;
         }//EndOnClickDefault
 
 
