@@ -240,8 +240,7 @@ namespace BELVOVEX.Methods
             // therefore go through GetISO4217Value to get the code back.
             foreach (string isoKey in m_ISO4217.Keys)
             {
-                // The keys are already strings, so this cast never yields null here.
-                item = isoKey as string;
+                item = isoKey;
                 comboBox.Items.Add(item);
             }
         }
@@ -544,7 +543,7 @@ namespace BELVOVEX.Methods
             // recovered with GetISO3166Value.
             foreach (string isoKey in m_ISO3166.Keys)
             {
-                item = isoKey as string;
+                item = isoKey;
                 listView.Items.Add(item);
             }
         }
@@ -1191,7 +1190,7 @@ namespace BELVOVEX.Methods
             // user can pick any one of them.
             foreach (string isoKey in m_ISO6392.Keys)
             {
-                item = isoKey as string;
+                item = isoKey;
                 comboBox.Items.Add(item);
             }
         }

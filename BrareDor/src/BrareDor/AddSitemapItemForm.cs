@@ -18,7 +18,7 @@ namespace BrareDor
 			bool initialized = false;
 			try {
 				this.InitializeComponent();
-				((ToolTip)(this.toolTip)).ToolTipTitle = BELVOVEX.NET.LangDic.GetText("str_Error");
+				this.toolTip.ToolTipTitle = BELVOVEX.NET.LangDic.GetText("str_Error");
 				BELVOVEX.NET.LangDic.ApplyLanguage(this, this.toolTip);
 				initialized = true;
 			}
@@ -183,7 +183,7 @@ namespace BrareDor
 				this.tabControl.SelectedIndex = 0;
 				// Each failure switches to the first tab so the three-second tooltip appears next
 				// to the visible address box, then focuses that box.
-				this.toolTip.Show(BELVOVEX.NET.LangDic.GetText("str_EmptyUrl"), (Control)standardControl.URLControl, 3000);
+				this.toolTip.Show(BELVOVEX.NET.LangDic.GetText("str_EmptyUrl"), standardControl.URLControl, 3000);
 				Control urlControl = standardControl.URLControl;
 				urlControl.Focus();
 				return;
@@ -195,7 +195,7 @@ namespace BrareDor
 					// passes.
 					if (SiteMap.This.ContainsItem(standardControl.URL) && !standardControl.URL.Equals(standardControl.EditURL)) {
 						this.tabControl.SelectedIndex = 0;
-						this.toolTip.Show(BELVOVEX.NET.LangDic.GetText("str_UrlExist"), (Control)standardControl.URLControl, 3000);
+						this.toolTip.Show(BELVOVEX.NET.LangDic.GetText("str_UrlExist"), standardControl.URLControl, 3000);
 						Control urlControl = standardControl.URLControl;
 						urlControl.Focus();
 					} else {
@@ -209,7 +209,7 @@ namespace BrareDor
 				} else {
 					if (SiteMap.This.ContainsItem(standardControl.URL)) {
 						this.tabControl.SelectedIndex = 0;
-						this.toolTip.Show(BELVOVEX.NET.LangDic.GetText("str_UrlExist"), (Control)standardControl.URLControl, 3000);
+						this.toolTip.Show(BELVOVEX.NET.LangDic.GetText("str_UrlExist"), standardControl.URLControl, 3000);
 						Control urlControl = standardControl.URLControl;
 						urlControl.Focus();
 					}
@@ -221,7 +221,7 @@ namespace BrareDor
 				}
 			} else {
 				this.tabControl.SelectedIndex = 0;
-				this.toolTip.Show(BELVOVEX.NET.LangDic.GetText("str_MainUrlInvalid"), (Control)standardControl.URLControl, 3000);
+				this.toolTip.Show(BELVOVEX.NET.LangDic.GetText("str_MainUrlInvalid"), standardControl.URLControl, 3000);
 				Control urlControl = standardControl.URLControl;
 				urlControl.Focus();
 			}

@@ -69,19 +69,17 @@ namespace BrareDor
                         else
                             iQuantity = (this.m_Items.Count / iUrlQuantity) + 1;
 
-                        decimal iPageQuantity = (decimal)iQuantity;
                         // If the new Maximum is below the current Value, NumericUpDown clamps
                         // Value and raises ValueChanged. That regenerates the preview once before
                         // the explicit call below.
-                        this.numericUpDownGoToPage.Maximum = iPageQuantity;
+                        this.numericUpDownGoToPage.Maximum = iQuantity;
                     }
                 }
                 else
                 {
                     // In category mode each directory range is one page, whatever the per-page
                     // quantity.
-                    decimal iPageQuantity = (decimal)this.m_UrlRange.Count;
-                    this.numericUpDownGoToPage.Maximum = iPageQuantity;
+                    this.numericUpDownGoToPage.Maximum = this.m_UrlRange.Count;
                 }
 
                 this.m_Navigate = true;
@@ -2143,23 +2141,18 @@ namespace BrareDor
                     {
                         if (this.m_Items.Count % (int)this.numericUpDownURLQuantity.Value == 0)
                         {
-                            decimal iPageQuantity = (decimal)(this.m_Items.Count / (int)this.numericUpDownURLQuantity.Value);
-
-                            this.numericUpDownGoToPage.Maximum = iPageQuantity;
+                            this.numericUpDownGoToPage.Maximum = this.m_Items.Count / (int)this.numericUpDownURLQuantity.Value;
                         }
                         else
                         {
                             // Integer division binds first: 25 / 10 + 1 = 3.
-                            decimal iPageQuantity = (decimal)(this.m_Items.Count / (int)this.numericUpDownURLQuantity.Value + 1);
-
-                            this.numericUpDownGoToPage.Maximum = iPageQuantity;
+                            this.numericUpDownGoToPage.Maximum = this.m_Items.Count / (int)this.numericUpDownURLQuantity.Value + 1;
                         }
                     }
                 }
                 else
                 {
-                    decimal iPageQuantity = (decimal)this.m_UrlRange.Count;
-                    this.numericUpDownGoToPage.Maximum = iPageQuantity;
+                    this.numericUpDownGoToPage.Maximum = this.m_UrlRange.Count;
                 }
             }
             UpdateGeneratedPage();
@@ -2201,22 +2194,17 @@ namespace BrareDor
                     {
                         if (this.m_Items.Count % (int)this.numericUpDownURLQuantity.Value == 0)
                         {
-                            decimal iPageQuantity = (decimal)(this.m_Items.Count / (int)this.numericUpDownURLQuantity.Value);
-
-                            this.numericUpDownGoToPage.Maximum = iPageQuantity;
+                            this.numericUpDownGoToPage.Maximum = this.m_Items.Count / (int)this.numericUpDownURLQuantity.Value;
                         }
                         else
                         {
-                            decimal iPageQuantity = (decimal)(this.m_Items.Count / (int)this.numericUpDownURLQuantity.Value + 1);
-
-                            this.numericUpDownGoToPage.Maximum = iPageQuantity;
+                            this.numericUpDownGoToPage.Maximum = this.m_Items.Count / (int)this.numericUpDownURLQuantity.Value + 1;
                         }
                     }
                 }
                 else
                 {
-                    decimal iPageQuantity = (decimal)this.m_UrlRange.Count;
-                    this.numericUpDownGoToPage.Maximum = iPageQuantity;
+                    this.numericUpDownGoToPage.Maximum = this.m_UrlRange.Count;
                 }
 
                 this.m_Navigate = true;

@@ -451,15 +451,14 @@ namespace BrareDor
 		void OnValueChangedNumerics(object sender, EventArgs e)
 		{
 			// Updating minimums
-			int startMin = 0;
-			this.numericUpDownStart.Minimum = (decimal) startMin;
+			this.numericUpDownStart.Minimum = 0;
 			// Start and End are kept at least one apart: End may not go below Start + 1, and Start
 			// may not go above End - 1. Raising a Minimum above the current Value moves the Value
 			// up and fires this handler again.
-			this.numericUpDownEnd.Minimum = (decimal) ((int) this.numericUpDownStart.Value + 1);
+			this.numericUpDownEnd.Minimum = (int) this.numericUpDownStart.Value + 1;
 
 			// Updating maximums
-			this.numericUpDownStart.Maximum = (decimal)((int)this.numericUpDownEnd.Value - 1);
+			this.numericUpDownStart.Maximum = (int)this.numericUpDownEnd.Value - 1;
 		}
 		
 		/// <summary>
@@ -544,16 +543,14 @@ namespace BrareDor
 			// End 20 it shows 5, 6, 7, ..., 20. For Start 5 and End 7 it shows only 5, 6, 7.
 			if (((int)minResult + 1) <= (int)maxResult)
 			{
-				decimal xOperationResult = (decimal) xOperationIndex;
-				decimal singleResultTwo = this.numericUpDownStart.Value + xOperationResult;
+				decimal singleResultTwo = this.numericUpDownStart.Value + xOperationIndex;
 				result += "\r\n" +String.Format(this.textBoxParamRangeUrl.Text, singleResultTwo.ToString());
 			}
 			minResult = this.numericUpDownStart.Value;
 			maxResult = this.numericUpDownEnd.Value;
 			if (((int)minResult + 2) <= (int)maxResult)
 			{
-				decimal yOperationResult = (decimal) yOperationIndex;
-				decimal singleResultThree = this.numericUpDownStart.Value + yOperationResult;
+				decimal singleResultThree = this.numericUpDownStart.Value + yOperationIndex;
 				result += "\r\n" + String.Format(this.textBoxParamRangeUrl.Text, singleResultThree.ToString());
 			}
 			maxResult = this.numericUpDownEnd.Value;

@@ -1256,9 +1256,9 @@ namespace BrareDor
 		private void OnValueChangedSizeMin(object sender, EventArgs e)
 		{
 			int num = 1;
-			decimal num2 = this.numericUpDownSizeMax.Value - (decimal)num;
+			decimal num2 = this.numericUpDownSizeMax.Value - num;
 			this.numericUpDownSizeMin.Maximum = num2;
-			num2 = this.numericUpDownSizeMin.Value + (decimal)num;
+			num2 = this.numericUpDownSizeMin.Value + num;
 			this.numericUpDownSizeMax.Minimum = num2;
 		}
 		/// <summary>
@@ -1268,9 +1268,9 @@ namespace BrareDor
 		private void OnValueChangedSizeMax(object sender, EventArgs e)
 		{
 			int num = 1;
-			decimal num2 = this.numericUpDownSizeMin.Value + (decimal)num;
+			decimal num2 = this.numericUpDownSizeMin.Value + num;
 			this.numericUpDownSizeMax.Minimum = num2;
-			num2 = this.numericUpDownSizeMax.Value - (decimal)num;
+			num2 = this.numericUpDownSizeMax.Value - num;
 			this.numericUpDownSizeMin.Maximum = num2;
 		}
 		/// <summary>
@@ -1293,17 +1293,17 @@ namespace BrareDor
 		private void OnValueChangedWidthMin(object sender, EventArgs e)
 		{
 			int num = 1;
-			decimal num2 = this.numericUpDownWidthMax.Value - (decimal)num;
+			decimal num2 = this.numericUpDownWidthMax.Value - num;
 			this.numericUpDownWidthMin.Maximum = num2;
-			num2 = this.numericUpDownWidthMin.Value + (decimal)num;
+			num2 = this.numericUpDownWidthMin.Value + num;
 			this.numericUpDownWidthMax.Minimum = num2;
 		}
 		private void OnValueChangedWidthMax(object sender, EventArgs e)
 		{
 			int num = 1;
-			decimal num2 = this.numericUpDownWidthMin.Value + (decimal)num;
+			decimal num2 = this.numericUpDownWidthMin.Value + num;
 			this.numericUpDownWidthMax.Minimum = num2;
-			num2 = this.numericUpDownWidthMax.Value - (decimal)num;
+			num2 = this.numericUpDownWidthMax.Value - num;
 			this.numericUpDownWidthMin.Maximum = num2;
 		}
 		/// <summary>
@@ -1313,17 +1313,17 @@ namespace BrareDor
 		private void OnValueChangedHeightMin(object sender, EventArgs e)
 		{
 			int num = 1;
-			decimal num2 = this.numericUpDownHeightMax.Value - (decimal)num;
+			decimal num2 = this.numericUpDownHeightMax.Value - num;
 			this.numericUpDownHeightMin.Maximum = num2;
-			num2 = this.numericUpDownHeightMin.Value + (decimal)num;
+			num2 = this.numericUpDownHeightMin.Value + num;
 			this.numericUpDownHeightMax.Minimum = num2;
 		}
 		private void OnValueChangedHeightMax(object sender, EventArgs e)
 		{
 			int num = 1;
-			decimal num2 = this.numericUpDownHeightMin.Value + (decimal)num;
+			decimal num2 = this.numericUpDownHeightMin.Value + num;
 			this.numericUpDownHeightMax.Minimum = num2;
-			num2 = this.numericUpDownHeightMax.Value - (decimal)num;
+			num2 = this.numericUpDownHeightMax.Value - num;
 			this.numericUpDownHeightMin.Maximum = num2;
 		}
 	}

@@ -50,7 +50,7 @@ namespace BrareDor
             InitializeComponent();
 
             // Lang support
-            BELVOVEX.NET.LangDic.ApplyLanguage((Control)this, toolTipInfo);
+            BELVOVEX.NET.LangDic.ApplyLanguage(this, toolTipInfo);
 
             Text = BELVOVEX.NET.LangDic.GetText("str_GoogleImage");
             // Column order fixes the sub-item indices used below: 0 address, 1 caption, 2 geo

@@ -31,7 +31,7 @@ namespace BrareDor
         public GoogleVideoSitemapControl()
         {
             InitializeComponent();
-            LangDic.ApplyLanguage((Control)this, null);
+            LangDic.ApplyLanguage(this, null);
 
             Text = LangDic.GetText("str_GoogleVideo");
             // The column order fixes the sub-item indices (see the class summary).

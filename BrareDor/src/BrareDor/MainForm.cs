@@ -1023,8 +1023,7 @@ namespace BrareDor {
 
             // The control's maximum is set before UrlsCount is assigned, so a count up to
             // UrlsMaximum is within range when it arrives.
-            decimal val = (decimal)m_SiteMap.UrlsMaximum;
-            m_ProjectSettingsForm.UrlsCountControl.Maximum = val;
+            m_ProjectSettingsForm.UrlsCountControl.Maximum = m_SiteMap.UrlsMaximum;
 
             m_ProjectSettingsForm.SitemapDestination = m_SiteMap.SitemapDestination;
             m_ProjectSettingsForm.DateTimeFormat = m_SiteMap.DateTimeFormat;

@@ -740,7 +740,7 @@ namespace BrareDor
 		void OnMove(object sender, EventArgs e)
 		{
 			// The tip is placed relative to the text box, so it is hidden when the form moves.
-			errorlTip.Hide((IWin32Window)this);
+			errorlTip.Hide(this);
 		}
 		
 		void OnClickGoToLink(object sender, EventArgs e)

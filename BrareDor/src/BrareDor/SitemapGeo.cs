@@ -76,7 +76,7 @@ namespace BrareDor
 			// m_ColumnInfos, and m_ColumnsWidth must not be longer than m_Columns.
 			for(int i = 0; i < m_ColumnsWidth.Length; ++i)
 			{
-				m_ColumnsWidth[i] = (int)SiteMap.m_ColumnInfos[m_Columns[i]];
+				m_ColumnsWidth[i] = SiteMap.m_ColumnInfos[m_Columns[i]];
 			}
 		}
 

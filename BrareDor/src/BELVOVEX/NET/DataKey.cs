@@ -417,7 +417,7 @@ namespace BELVOVEX.NET
         /// Load compares the first uint32 with this only when bHeader is true. Nested subkeys and
         /// Clone read without it.
         /// </summary>
-        public static uint ms_Header = unchecked((uint)(0x4E445345));
+        public static uint ms_Header = 0x4E445345;
         /// <summary>
         /// Appends into the current dictionaries. A name that already exists, or that repeats in
         /// the stream, makes Add throw. Layout: the value count, then a type tag, name and payload

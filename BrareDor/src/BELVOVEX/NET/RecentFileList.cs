@@ -201,7 +201,7 @@ namespace BELVOVEX.NET
 		public string GetFile(int index)
 		{
 			// An index outside 0 to Count-1 throws ArgumentOutOfRangeException.
-			return (string)fileNames[index];
+			return fileNames[index];
 		}
 
 		/// <summary>
