@@ -428,8 +428,7 @@ namespace BrareDor
             // "-1".
             if ((SiteMap.This as SitemapVideo).Rating != -1)
             {
-                float czsd = (SiteMap.This as SitemapVideo).Rating;
-                DefaultRating = czsd.ToString();
+                DefaultRating = (SiteMap.This as SitemapVideo).Rating.ToString();
             }
             else
             {
