@@ -183,13 +183,25 @@ namespace BrareDor.Tests
                     Get<TextBox>(form, "textBoxSiteUrl").Text = "http://www.example.com/";
                     ClickAndWait(form, "buttonCreateSitemap");
                 }
+                AssertSite(sitemap, "http://www.example.com");
+                Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5), (DateTime)((SiteMapItem)sitemap.ItemsColl["http://www.example.com/index.html"]).LastModified);
+
+                // An include part that only file names hold: the folders are left out but still walked.
+                sitemap = NewSitemap();
+                sitemap.Includes.Add(".htm");
+                using (CreateLocalSitemapDialog form = new CreateLocalSitemapDialog())
+                {
+                    form.Show();
+                    Get<TextBox>(form, "textBoxFolder").Text = folder;
+                    Get<TextBox>(form, "textBoxSiteUrl").Text = "http://www.example.com/";
+                    ClickAndWait(form, "buttonCreateSitemap");
+                }
+                Assert.Equal(new[] { "http://www.example.com/index.html", "http://www.example.com/sub/deep/c.htm" }, Urls(sitemap));
             }
             finally
             {
                 Directory.Delete(folder, true);
             }
-            AssertSite(sitemap, "http://www.example.com");
-            Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5), (DateTime)((SiteMapItem)sitemap.ItemsColl["http://www.example.com/index.html"]).LastModified);
         }
 
         [Fact]
@@ -240,6 +252,21 @@ namespace BrareDor.Tests
                     Get<TextBox>(form, "textBoxDirectory").Text = "/public_html/";
                     ClickAndWait(form, "buttonCreateSitemap");
                 }
+                AssertSite(sitemap, "http://127.0.0.1:" + port);
+
+                // An include part that only file names hold: the folders are left out but still listed.
+                sitemap = NewSitemap();
+                sitemap.Includes.Add(".htm");
+                using (CreateFtpSitemapDialog form = new CreateFtpSitemapDialog())
+                {
+                    form.Show();
+                    Get<TextBox>(form, "textBoxFTPServer").Text = "127.0.0.1:" + port;
+                    Get<TextBox>(form, "textBoxLogin").Text = "user";
+                    Get<TextBox>(form, "textBoxPassword").Text = "secret";
+                    Get<TextBox>(form, "textBoxDirectory").Text = "/public_html/";
+                    ClickAndWait(form, "buttonCreateSitemap");
+                }
+                Assert.Equal(new[] { "http://127.0.0.1:" + port + "/index.html", "http://127.0.0.1:" + port + "/sub/deep/c.htm" }, Urls(sitemap));
             }
             finally
             {
@@ -247,7 +274,6 @@ namespace BrareDor.Tests
                 process.WaitForExit();
                 Directory.Delete(root, true);
             }
-            AssertSite(sitemap, "http://127.0.0.1:" + port);
         }
     }
 }

@@ -170,18 +170,15 @@ namespace BrareDor
 					url = "http://" + sDir + "/" + subDirectory.Name;
 					url = (string.IsNullOrEmpty(directory)?url:url.Replace("/" + CorrectDirectoryEntry(directory), ""));
 
-					// A directory rejected here is also not descended into, so nothing below it is
-					// added.
+					// A directory rejected by the exclude parts is also not descended into, so nothing
+					// below it is added. One that fails the include parts is not added, but its files
+					// are still listed.
 					if (!CheckExcludeParts(url))
 					{
 						continue;
 					}
-					if (!CheckIncludeParts(url))
-					{
-						continue;
-					}
 
-					directoryItem = SiteMap.This.CreateCheckedItem(url,null,null);
+					directoryItem = CheckIncludeParts(url) ? SiteMap.This.CreateCheckedItem(url,null,null) : null;
 
 					if (directoryItem != null)
 					{

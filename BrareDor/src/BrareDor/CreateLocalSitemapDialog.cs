@@ -116,12 +116,13 @@ namespace BrareDor
 				{
 					url = m_SiteUrl + "/" + (relativePath.Length > 0 ? relativePath + "/" : "") + dir.Name;
 
-					// A directory rejected here is also not descended into.
-					if (!CheckExcludeParts(url) || !CheckIncludeParts(url))
+					// A directory rejected by the exclude parts is also not descended into. One that
+					// fails the include parts is not added, but its files are still walked.
+					if (!CheckExcludeParts(url))
 					{
 						continue;
 					}
-					myItem = SiteMap.This.CreateCheckedItem(url, null, null);
+					myItem = CheckIncludeParts(url) ? SiteMap.This.CreateCheckedItem(url, null, null) : null;
 					if (myItem != null)
 					{
 						myItem.Priority = SiteMap.This.GetPriorityByDepth(url);
