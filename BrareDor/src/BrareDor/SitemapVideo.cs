@@ -1031,13 +1031,17 @@ namespace BrareDor
                 }
 
                 // A content location is listed only once across the whole sitemap. The first page
-                // that embeds it keeps it, and later pages skip it.
-                if (m_VideoUrlsCollection.Contains(videoInfo.ContentLoc))
+                // that embeds it keeps it, and later pages skip it. Crawler threads share the set,
+                // so it is read and written under the shared lock.
+                lock (SiteMap.m_Lock)
                 {
-                    continue;
+                    if (m_VideoUrlsCollection.Contains(videoInfo.ContentLoc))
+                    {
+                        continue;
+                    }
+                    // The Hashtable serves as a set, so only the keys matter.
+                    m_VideoUrlsCollection.Add(videoInfo.ContentLoc, null);
                 }
-                // The Hashtable serves as a set, so only the keys matter.
-                m_VideoUrlsCollection.Add(videoInfo.ContentLoc, null);
                 videoInfoList.Add(videoInfo);
             }
 
@@ -1045,7 +1049,12 @@ namespace BrareDor
 
             try
             {
-                // CreateItem adds to m_Items and m_Index, so it runs under the shared lock.
+                // CreateItem adds to m_Items and m_Index, so it runs under the shared lock. Another
+                // thread may have added the url while the page was scanned.
+                if (ContainsItem(url))
+                {
+                    return null;
+                }
                 video = CreateItem(url) as SitemapItemVideo;
                 //屬性在這裡設置
                 for (int i = 0; i < videoInfoList.Count; i++)
