@@ -55,7 +55,8 @@ namespace BrareDor.Tests
             SiteMapItem a = sitemap.CreateItem("http://www.example.com/a.html");
             AddImage(a, "http://www.example.com/1.jpg", "Red car", "Paris, France", "Car", "http://www.example.com/licence");
             AddImage(a, "http://www.example.com/2.png", "Blue car", "Lyon", "Other car", "http://www.example.com/licence");
-            SiteMapItem b = sitemap.CreateItem("http://www.example.com/b.html");
+            sitemap.UrlCaseSensitive = true;
+            SiteMapItem b = sitemap.CreateItem("http://www.example.com/B.html");
             AddImage(b, "http://www.example.com/3.gif", "", "", "", "");
             AddImage(b, "http://www.example.com/4.gif", "Bike", "Nice", "A bike", "http://www.example.com/free");
 
@@ -63,6 +64,7 @@ namespace BrareDor.Tests
             xmlDoc.Load((string)Assert.Single(sitemap.GenerateSitemapXml()));
             Directory.Delete(folder, true);
             Assert.Equal(4, xmlDoc.GetElementsByTagName("image", "http://www.google.com/schemas/sitemap-image/1.1").Count);
+            Assert.Equal("http://www.example.com/B.html", xmlDoc.GetElementsByTagName("loc", SiteMap.SitemapNamespace)[1].InnerText);
             Assert.True(sitemap.Factory.DetectSitemapType(xmlDoc));
             XmlDocument standard = new XmlDocument();
             standard.LoadXml("<urlset xmlns=\"http://www.sitemaps.org/schemas/sitemap/0.9\"><url><loc>http://www.example.com/</loc></url></urlset>");

@@ -162,7 +162,8 @@ namespace BrareDor.Tests
             string folder = NewFolder();
             SitemapFactoryGeo factory = new SitemapFactoryGeo("googleGeo", 4);
             SiteMap sitemap = NewSitemap(factory, folder);
-            SiteMapItem first = sitemap.CreateItem("http://www.example.com/a.kml");
+            sitemap.UrlCaseSensitive = true;
+            SiteMapItem first = sitemap.CreateItem("http://www.example.com/A.kml");
             ((GoogleGeoSitemapControl)factory.SitemapItemControl).Format = 0;
             sitemap.SetSitemapItemPropertiesFromContorl(first);
             SiteMapItem second = sitemap.CreateItem("http://www.example.com/b.kmz");
@@ -170,6 +171,7 @@ namespace BrareDor.Tests
 
             XmlDocument xmlDoc = Write(sitemap);
 
+            Assert.Equal("http://www.example.com/A.kml", Text(xmlDoc, SiteMap.SitemapNamespace, "loc", 0));
             Assert.Equal("kml", Text(xmlDoc, GeoNs, "format", 0));
             Assert.Equal("kmz", Text(xmlDoc, GeoNs, "format", 1));
             SiteMap read = NewSitemap(factory, folder);
