@@ -977,8 +977,8 @@ namespace BrareDor
         #region For check url
         /// <summary>
         /// Makes the item for a scanned page and collects its embedded videos. Returns null when
-        /// the url is already an item. The shared lock is held for the membership check and again
-        /// for CreateItem, but not while the page content is scanned.
+        /// the url is already an item. The shared lock is held for the membership check, for each
+        /// video location's check and again for CreateItem, but not while the page is matched.
         /// </summary>
         public override SiteMapItem CreateCheckedItem(string url, string content, string baseURL)
         {
