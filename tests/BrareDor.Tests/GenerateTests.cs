@@ -174,7 +174,7 @@ namespace BrareDor.Tests
         {
             SiteMap sitemap = NewSitemap();
             string folder = MakeSite(Path.Combine(Path.GetTempPath(), "bd-local-" + Guid.NewGuid().ToString("N")));
-            try
+            void Walk()
             {
                 using (CreateLocalSitemapDialog form = new CreateLocalSitemapDialog())
                 {
@@ -183,19 +183,17 @@ namespace BrareDor.Tests
                     Get<TextBox>(form, "textBoxSiteUrl").Text = "http://www.example.com/";
                     ClickAndWait(form, "buttonCreateSitemap");
                 }
+            }
+            try
+            {
+                Walk();
                 AssertSite(sitemap, "http://www.example.com");
                 Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5), (DateTime)((SiteMapItem)sitemap.ItemsColl["http://www.example.com/index.html"]).LastModified);
 
                 // An include part that only file names hold: the folders are left out but still walked.
                 sitemap = NewSitemap();
                 sitemap.Includes.Add(".htm");
-                using (CreateLocalSitemapDialog form = new CreateLocalSitemapDialog())
-                {
-                    form.Show();
-                    Get<TextBox>(form, "textBoxFolder").Text = folder;
-                    Get<TextBox>(form, "textBoxSiteUrl").Text = "http://www.example.com/";
-                    ClickAndWait(form, "buttonCreateSitemap");
-                }
+                Walk();
                 Assert.Equal(new[] { "http://www.example.com/index.html", "http://www.example.com/sub/deep/c.htm" }, Urls(sitemap));
             }
             finally
@@ -224,6 +222,18 @@ namespace BrareDor.Tests
             ProcessStartInfo start = new ProcessStartInfo("/usr/bin/python3", "-c \"" + server + "\" " + port + " " + root);
             start.UseShellExecute = false;
             start.RedirectStandardError = true;
+            void Walk()
+            {
+                using (CreateFtpSitemapDialog form = new CreateFtpSitemapDialog())
+                {
+                    form.Show();
+                    Get<TextBox>(form, "textBoxFTPServer").Text = "127.0.0.1:" + port;
+                    Get<TextBox>(form, "textBoxLogin").Text = "user";
+                    Get<TextBox>(form, "textBoxPassword").Text = "secret";
+                    Get<TextBox>(form, "textBoxDirectory").Text = "/public_html/";
+                    ClickAndWait(form, "buttonCreateSitemap");
+                }
+            }
             Process process = Process.Start(start);
             process.ErrorDataReceived += (s, e) => { };
             process.BeginErrorReadLine();
@@ -243,29 +253,13 @@ namespace BrareDor.Tests
                         Thread.Sleep(100);
                     }
                 }
-                using (CreateFtpSitemapDialog form = new CreateFtpSitemapDialog())
-                {
-                    form.Show();
-                    Get<TextBox>(form, "textBoxFTPServer").Text = "127.0.0.1:" + port;
-                    Get<TextBox>(form, "textBoxLogin").Text = "user";
-                    Get<TextBox>(form, "textBoxPassword").Text = "secret";
-                    Get<TextBox>(form, "textBoxDirectory").Text = "/public_html/";
-                    ClickAndWait(form, "buttonCreateSitemap");
-                }
+                Walk();
                 AssertSite(sitemap, "http://127.0.0.1:" + port);
 
                 // An include part that only file names hold: the folders are left out but still listed.
                 sitemap = NewSitemap();
                 sitemap.Includes.Add(".htm");
-                using (CreateFtpSitemapDialog form = new CreateFtpSitemapDialog())
-                {
-                    form.Show();
-                    Get<TextBox>(form, "textBoxFTPServer").Text = "127.0.0.1:" + port;
-                    Get<TextBox>(form, "textBoxLogin").Text = "user";
-                    Get<TextBox>(form, "textBoxPassword").Text = "secret";
-                    Get<TextBox>(form, "textBoxDirectory").Text = "/public_html/";
-                    ClickAndWait(form, "buttonCreateSitemap");
-                }
+                Walk();
                 Assert.Equal(new[] { "http://127.0.0.1:" + port + "/index.html", "http://127.0.0.1:" + port + "/sub/deep/c.htm" }, Urls(sitemap));
             }
             finally
