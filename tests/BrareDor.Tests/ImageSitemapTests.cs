@@ -157,7 +157,7 @@ namespace BrareDor.Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
-            listener.Close();
+            listener.Stop();
 
             Assert.False((bool)working.GetValue(form));
             Assert.Equal("Items count: 4", form.Controls.Find("labelItemsCount", true)[0].Text);
